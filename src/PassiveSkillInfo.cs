@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Passive skill contents with no members of its own yet.
+/// </summary>
+public class PassiveSkillInfo : UIObjContents {
+
+}

@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Carries only an Index; no sprite or amount is stored.
+/// </summary>
+public class SHOPITEMDATA 
+{
+    public int Index { get; set; }
+}

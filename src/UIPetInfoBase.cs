@@ -1,0 +1,9 @@
+using UnityEngine;
+using GlobalDefine;
+
+/// <summary>
+/// Pet information base with no members.
+/// </summary>
+public class UIPetInfoBase : MonoBehaviour
+{
+}

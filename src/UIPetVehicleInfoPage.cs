@@ -1,0 +1,16 @@
+using UnityEngine;
+using GlobalDefine;
+
+/// <summary>
+/// Pet vehicle page with empty Start and Update.
+/// </summary>
+public class UIPetVehicleInfoPage : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Login and ServiceCenter take no arguments and change no state.
+/// </summary>
+public class WebView : MonoBehaviour { 
+
+    public void Login()
+    {
+    }
+
+    public void ServiceCenter()
+    {
+    }	
+
+	void Update () {
+  
+    }
+}
