@@ -6,6 +6,24 @@ using UnityEngine;
 /// </summary>
 public class ItemSlot : MonoBehaviour
 {
+    // Slot index of the old equipment panel (UIEquiment); its title is GET_MESSAGE(129 + value).
+    public enum ITEM_SLOT_TYPE
+    {
+        NONE = -1,
+        FACE,
+        HEAD,
+        HEADBAND,
+        RIGHTHAND,
+        LEFTHAND,
+        BODY,
+        BOOTS,
+        RING,
+        NECKLACE,
+        BRACELET,
+        WING,
+        BOW
+    }
+
     public UISprite             emptyItemSpr;
     public UISprite             SelectSpr;
     public UISprite             ItemSpr;

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Protocol_CG_State;
-using Define_Collision;
-using Define_Effect;
 
 /// <summary>
 /// This is the player to manage.

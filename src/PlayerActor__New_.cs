@@ -1,8 +1,5 @@
 using System;
-using DarkTonic.MasterAudio;
 using UnityEngine;
-using UTIL.CONVERT;
-using UnityEngine.UI;
 
 public partial class PlayerActor : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Text;
-using Network;
 
 
 public partial class S02_NETWORK_OBJECT : MonoBehaviour 

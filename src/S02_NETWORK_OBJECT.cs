@@ -71,8 +71,9 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		// This version value is sent to the locator in GetLocateInfo.
 		mVERSION_VALUE = 65;
 
-		mLOCATE_IP = "203.0.113.10";
-		mLOCATE_PORT = 50001;
+		// The locator address is a setting; the literal is its default.
+		mLOCATE_IP = PlayerPrefs.GetString("LOCATE_IP", "203.0.113.10");
+		mLOCATE_PORT = PlayerPrefs.GetInt("LOCATE_PORT", 50001);
 		mTOTAL_LOCATE_INFO_NUM = 0;
 		mLOCATE_INFO = new LOCATE_INFO[100];
 		tLoopCount = 0;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using STAGE_INFO;
 using System.IO;
 
 public class S13_MAP_OBJECT : MonoBehaviour

@@ -8,6 +8,25 @@ using UnityEngine;
 /// </summary>
 public static class BroadCastMessenger
 {
+    // Event ids. UIChar_Upward shares the close and reset ids of UIChar_Melt (18, 20); its result is
+    // U03_MSG_ORDER.Broad_UI_UpdateItemLevelUpInfo.
+    public const int SERVER_ENHANCE_RESULT = 15;
+    public const int TOP_INFO_UPWARD_EXIT = 18;
+    public const int UIENHANCE_CLOSERESET = 20;
+
+    // GOTO_NORMAL follows an auto-combat or PvP change and is heard by UIAutoCombat (BroadCastType);
+    // CHANGE_RUN_STATE by ButtonBlink (eMsgType.MSG_DIR_SKILL).
+    public static class PlayerState
+    {
+        public const int GOTO_NORMAL = 27;
+        public const int CHANGE_RUN_STATE = 28;
+    }
+
+    public static class BroadcastEventType
+    {
+        public const int UPDATE_IN_GAME_UI_AUTO_BTN = 27;
+    }
+
     static Dictionary<int, List<Delegate>> EventDic = BroadCastMessengerInternal.EventDic;
 
     public static void AddListener(int eventType, PCallback handler)

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GlobalDefine;
-using PROTOCOL;
 
 /// <summary>
 /// One channel row showing its name, its state, and whether it can be selected.

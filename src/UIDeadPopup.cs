@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GlobalDefine;
-using PROTOCOL;
 
 /// <summary>
 /// Death popup: shows lost experience and lost equipment, plus revive buttons gated by a countdown

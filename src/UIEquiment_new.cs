@@ -6,7 +6,7 @@ public class UIEquiment_new : UIObjContents
     public UIEquipmentInfo_new equipmentItemInfo = null;
     public UICharacterItemScrollView_new ItemScrollView = null;
     public UIStatMinimum StatMinimum = null;
-    public UIItemThrowAway ItemThrowAwayInfo = null;
+    public UIInven_ItemThrowAway ItemThrowAwayInfo = null;
     public UIInven_Calculater CalculaterInfo = null;
     public UIChar_Enhance EnhanceInfo = null;
     public UIChar_Upward UpwardInfo = null;

@@ -527,7 +527,7 @@ public class UIEquipmentInfo_new : MonoBehaviour
     {
         bool isVisible = false;
 
-        ITEM_FACTOR itemInfo = null;
+        ITEM_FACTOR itemInfo = new ITEM_FACTOR();
 
         if (currType == -1)
         {

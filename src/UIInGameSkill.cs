@@ -6,6 +6,13 @@ using UnityEngine;
 /// </summary>
 public class UIInGameSkill : MonoBehaviour {
 
+    // Direction passed to OnSkillChange.
+    public static class e_SKILL_CHANGE_TYPE
+    {
+        public const int INC_CHANGE = 1;
+        public const int DEC_CHANGE = -1;
+    }
+
     public UISkillHotBtn[]      SkillHotBtn;
     private int                 currPageLastSkillIndex;
     private int[]               reservationSkillList;

@@ -378,9 +378,3 @@ public class UIInvenHotItemPotionSet : MonoBehaviour
 	}
 	#endregion PRIVATE_METHOD
 }
-
-public class tempInvenItemFactor
-{
-	public int			invenItemSlotIndex;
-	public ITEM_FACTOR	invenItemFactor;
-}

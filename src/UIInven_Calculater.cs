@@ -9,6 +9,13 @@ using System.Collections.Generic;
 /// </summary>
 public class UIInven_Calculater : MonoBehaviour { //장비와 인벤 에서 사용
 
+    // Modes of SetActivate for the character panel: 5 discards silver, 6 discards an item.
+    public enum INVEN_THROW_AWAY_TYPE
+    {
+        VN = 5,
+        NORMAL = 6
+    }
+
     //-----------------------------------
     public UILabel CalculaterDescLabel;
     public UILabel CurrAmountLabel;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using S04_NETWORK_SEND_PAKCET_LIST;
 
 /// <summary>
 /// UI 아이템 버리기 처리 하기 위한 Class

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GlobalDefine;
-using PROTOCOL;
 
 /// <summary>
 /// Holds the attack-skill list the auto-hunt slot picker shows, and forwards the chosen skill to

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GlobalDefine;
-using PROTOCOL;
 
 /// <summary>
 /// Scroll view for UIOptionSkillList; it takes row data from the parent panel by row index.

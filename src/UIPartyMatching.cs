@@ -30,7 +30,7 @@ public class UIPartyMatching : MonoBehaviour
     {
         if (null != defaultPartySetting)
         {
-            defaultPartySetting.SetActiveType(0, 0);
+            defaultPartySetting.SetActiveType(0, 0, true, true);
         }
         else
         {
@@ -47,7 +47,7 @@ public class UIPartyMatching : MonoBehaviour
 
         if (null != defaultPartySetting)
         {
-            defaultPartySetting.SetActiveType(2, 0);
+            defaultPartySetting.SetActiveType(2, 0, true, true);
         }
         else
         {
@@ -89,7 +89,7 @@ public class UIPartyMatching : MonoBehaviour
             default://영입 공고 수정창으로 넘어감
                 if (null != defaultPartySetting)
                 {
-                    defaultPartySetting.SetActiveType(1, 0);
+                    defaultPartySetting.SetActiveType(1, 0, true, true);
                 }
                 else
                 {
@@ -172,7 +172,7 @@ public class UIPartyMatching : MonoBehaviour
 
             defaultPartySetting = partyDefault.GetComponent<UIPartyDefault>();
             defaultPartySetting.Initialize(partyDefault.GetComponent<UIPanel>().depth);
-            defaultPartySetting.SetActiveType(mainType, subtype);
+            defaultPartySetting.SetActiveType(mainType, subtype, true, true);
             // Registered with the controller, and the reference kept, so later clicks reuse this
             // instance.
             UIController.Instance.AddCurrentSceneUIPrefabs(defaultPartySetting);

@@ -1,4 +1,3 @@
-using MCUI;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

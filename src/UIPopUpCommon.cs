@@ -1,5 +1,4 @@
 using UnityEngine;
-using STATEMESSAGECONTAINER;
 
 /// <summary>
 /// Shared popup with a title, center and bottom message and OK/Cancel buttons; each SetActive

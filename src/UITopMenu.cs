@@ -1,6 +1,4 @@
 using UnityEngine;
-using DataInfoEnumList;
-using google.protobuf;
 
 /// <summary>
 /// Top bar of the play scene. It shows gold, silver, skill points, level, inventory fill and the

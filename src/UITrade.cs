@@ -231,7 +231,7 @@ public class UITrade : UIObj
 	{
 		if(null != calculater)
 		{
-			calculater.SetActivate(7,true);
+			calculater.SetActivate(7, true, -1, -1, 0);
 		}
 	}
 

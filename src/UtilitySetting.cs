@@ -1092,4 +1092,276 @@ public static class UtilitySetting
 		eTradeInven,
 		_MAX
 	}
+
+	// Action numbers (G_ACTION_INFO.mIndex) and target sorts used by PlayerActor.9, as the literals of PlayerActor.3/.8/.10.
+	public const int MOTION_COMBAT_SLOT_RUN_ORG = 2;
+	public const int MOTION_COMBAT_SLOT_RUN_WAIT = 3;
+	public const int MOTION_COMBAT_SLOT_DEAD2 = 9;
+	public const int MOTION_COMBAT_SLOT_ATTACK = 16;
+	public const int MOTION_COMBAT_SLOT_ATTACK_FIRST = 17;
+	public const int MOTION_COMBAT_SLOT_ATTACK_SECOND = 18;
+	public const int MOTION_COMBAT_SLOT_ATTACK_GUARD = 20;
+	public const int MOTION_COMBAT_SLOT_ATTACK_GUARD_FIRST = 21;
+	public const int MOTION_COMBAT_SLOT_ATTACK_GUARD_SECOND = 22;
+	public const int MOTION_COMBAT_SLOT_ATTACK_HAMMER = 24;
+	public const int MOTION_COMBAT_SLOT_ATTACK_HAMMER_FIRST = 25;
+	public const int MOTION_COMBAT_SLOT_ATTACK_HAMMER_SECOND = 26;
+	public const int MOTION_COMBAT_SLOT_ATTACK_CRITICAL = 32;
+	public const int MOTION_COMBAT_SLOT_NEXT = 39;
+	public const int MOTION_COMBAT_SLOT_RUN_CHI = 100;
+	public const int MOTION_COMBAT_SLOT_RUN_KAR = 101;
+	public const int MOTION_COMBAT_SLOT_RUN_RI_DING = 103;
+	public const int MOTION_COMBAT_SLOT_RUN = 104;
+	public const int MOTION_COMBAT_SLOT_ATTACK_CRITICAL_MENTAL = 106;
+	public const int WEAPON_TYPE_SWORD = 1;
+	public const int WEAPON_TYPE_SHIELD = 2;
+	public const int PLAYER_INFO_INDEX = 1;
+	public const int MONSTER_INFO_INDEX = 2;
+	public const int ENEMY_INFO_INDEX = 3;
+	public const int ITEM_INFO_INDEX = 4;
+	public const int PLAYER_RECORD_COUNT = 300;
+	public const int MONSTER_RECORD_COUNT = 100;
+	public const int ENEMY_RECORD_COUNT = 300;
+	public const int ITEM_RECORD_COUNT = 100;
+	public const int ITEM_OWNER_TYPE_NONE = 0;
+	public const int ITEM_OWNER_TYPE_PERSON = 1;
+	public const int ITEM_OWNER_TYPE_PARTY = 2;
+	public const float INGAME_ITEM_HIT_DISTANCE = 1.0f;
+	// Indexes into mAutoHuntInfo and the DO_SKILL arguments of the critical skill, as in PlayerActor.8.
+	public const int AUTO_HUNTING_SD_SKILL_INDEX = 1;
+	public const int AUTO_HUNTING_GD_SKILL_INDEX = 3;
+	public const int AUTO_HUNTING_HM_SKILL_INDEX = 5;
+	public const int AUTO_HUNTING_CO_SKILL_INDEX = 7;
+	public const int ATTACK_SKILL_TAB = 2;
+	public const int ATTACK_SKILL_RUNE_LEVEL_RANGE = 1;
+	// Value of mQuestInfo[QUEST_MAX_RECEPT_INDEX] for the shop-NPC quest (PlayerActor.8 uses 5).
+	public const int QUEST_PURPOSE_STEP_SHOP_NPC_MOVE = 5;
+	// Auto recovery ratio in percent; the scrollbars stop at 0.1 and 0.9.
+	public const int FIX_MIN_LIFE_AUTO_RECOVERY_RATIO = 10;
+	public const int FIX_MAX_LIFE_AUTO_RECOVERY_RATIO = 90;
+	// Shop sub tab selected first (SUB_TAB_SHOP_INDEX).
+	public const int MAX_SHOP_RECV_FIRST_INDEX_GROUP_WITH_POTION = 6;
+	public const int MAX_SHOP_RECV_FIRST_INDEX_GROUP_WITH_CUSTOM = 7;
+	public const int MIN_ZERO = 0;
+	// GET_MESSAGE numbers.
+	public const int TEXT_MAX_MESSAGE_053 = 53;
+	public const int TEXT_MAX_MESSAGE_055 = 55;
+	public const int TEXT_MAX_MESSAGE_057 = 57;
+	public const int TEXT_MAX_MESSAGE_121 = 121;
+	public const int TEXT_MAX_MESSAGE_134 = 134;
+	public const int TEXT_MAX_MESSAGE_165 = 165;
+	public const int TEXT_MAX_MESSAGE_303 = 303;
+	public const int TEXT_MAX_MESSAGE_398 = 398;
+
+	public enum E_STRING_INDEX
+	{
+		DESC_INDEX_102 = 102,
+		DESC_INDEX_103 = 103,
+		DESC_INDEX_196 = 196,
+		DESC_INDEX_306 = 306,
+		DESC_INDEX_307 = 307,
+		DESC_INDEX_308 = 308,
+		DESC_INDEX_309 = 309,
+		DESC_INDEX_313 = 313,
+		DESC_INDEX_372 = 372,
+		DESC_INDEX_379 = 379,
+		DESC_INDEX_403 = 403
+	}
+
+	// UISkillItem_New shows 337 and 338 in the same places.
+	public enum MESSAGE
+	{
+		NEED_LEARN_SKILL = 337,
+		ATTACK_TYPE_ONLY_REGIST = 338
+	}
+
+	// UI sounds E_nnn; 3 is the button click.
+	public enum CLIP_UI
+	{
+		UI2_BASIC_BUTTON_CLICK = 3
+	}
+
+	public enum E_EFFECT_SOUNDR_CLIP_NUM
+	{
+		C_SELECT = 3
+	}
+
+	public enum E_UI_EFFECT_SOUND_INDEX
+	{
+		UI_EFFECT_SOUND_CLICK_BASIC = 3
+	}
+
+	public enum E_UI_EFFECT_TYPE
+	{
+		CLICK_3 = 3
+	}
+
+	public static class E_UI_EFFECT_SOUND_TYPE
+	{
+		public const int UI_NORMAL_CLICK = 3;
+	}
+
+	// BroadCastMessenger id.
+	public static class E_BROADCAST_MESSAGE_TYPE
+	{
+		public const int SET_ACTIVE_UISKILL_QUICKSLOT_MANAGER_FALSE = 29;
+	}
+
+	// Mode of UIInven_Calculater.SetActivate; 4 is the shop purchase.
+	public enum ACTIVE_POPUP_TYPE
+	{
+		BUY_SHOP_ITEM = 4
+	}
+
+	// Chat type on the wire (UIInGameChat sends 1 notice, 2 all, 3 whisper, 4 party, 5 guild).
+	public enum E_CHATTING_TYPE
+	{
+		NORMAL = 0,
+		NOTI = 1,
+		ALL = 2,
+		WISPER = 3,
+		PARTY = 4,
+		GUILD = 5,
+		SHOUT = 6,
+		SUPER_USER = 7
+	}
+
+	// R_CREATE_AVATAR_OK result.
+	public enum E_CREATE_OR_DEL_AVATAR_TYPE
+	{
+		CREATE_OK,
+		CREATE_ERROR_EXIST,
+		CREATE_ERROR_DATA,
+		CREATE_ERROR_DUP_NAME,
+		CREATE_ERROR_NOT_ID_TABLE
+	}
+
+	public enum E_CREATE_STEP
+	{
+		STEP0,
+		STEP1,
+		STEP2,
+		STEP3
+	}
+
+	// 0-based gender index of the creation screen (sent plus one).
+	public enum E_ChacaterGender_Type
+	{
+		Man
+	}
+
+	// ITEM_INFO equip info 1: 1 any tribe, tribe n is n + 1.
+	public enum E_NEED_TRIBE_TYPE
+	{
+		E_NEED_TRIBE_ALL = 1,
+		E_NEED_TRIBE_SWORDSMAN = 2,
+		E_NEED_TRIBE_ARCHER = 3,
+		E_NEED_TRIBE_MAGICIAN = 4
+	}
+
+	// ITEM_INFO equip info 2 (as GlobalEnumList.E_ITEM_EQUIP_TYPE); 1 is a stackable item.
+	public enum ITEM_EQUIP_INFO
+	{
+		IS_NOT_EQUIP = 1,
+		IS_EQUIP_NECKLE = 2,
+		IS_EQUIP_UPPERBODY = 3,
+		IS_EQUIP_LOWERBODY = 4,
+		IS_EQUIP_HEAD = 5,
+		IS_EQUIP_RING = 6,
+		IS_EQUIP_BRACELET = 7,
+		IS_EQUIP_WEAPONE = 9
+	}
+
+	// ITEM_INFO type info 2: 2 potion, 3 special item.
+	public enum ITEM_TYPE_INFO
+	{
+		USE = 2,
+		SIDEQUEST = 3
+	}
+
+	public enum ITEM_GRADE
+	{
+		TYPE_00
+	}
+
+	// Equipment slot (index into mEquipInfo; 12 is mWeaponInfo).
+	public enum EQUIPMENT_SLOT_INFOS
+	{
+		HEAD = 1,
+		CHEST = 2,
+		ACCESSORIES = 3,
+		HANDS = 4,
+		SUB_WEAPON = 5,
+		LEGS = 6,
+		SPECIAL = 7,
+		WRISTS = 8,
+		MAIN_WEAPON = 12
+	}
+
+	// Shop sub tabs: weapons 0 to 2, equipment from 3, potions 6, others 7.
+	public enum SUB_TAB_SHOP_INDEX
+	{
+		EQUIPMENT_HEAD = 3,
+		USE_1 = 6,
+		ETC_1 = 7
+	}
+
+	public enum EQUIPMENTPOSITION
+	{
+		EQUIPMENTPOSITION_LEFTHAND = 3
+	}
+
+	// Main shop tab of the first list, the potion tab.
+	public enum E_SMITHY_TEMP_TYPE
+	{
+		E_TEMP_TYPE_CUSTOM = 2
+	}
+
+	public enum E_SMITHY_SELL_TYPE
+	{
+		E_SELL_OK
+	}
+
+	public enum E_SKILL_OP
+	{
+		ATTACK_STATUS,
+		ACTION_TIME,
+		SKILL_AREA_RANGE
+	}
+
+	// Index into UIOption.uiObjContents (UIOption.UIOptionContentsType).
+	public enum E_UI_OPTION_MENU
+	{
+		AUTO_HUNTING_SETTING = 2
+	}
+
+	public enum E_UI_RESET_TYPE
+	{
+		UI_RESET
+	}
+
+	public enum E_UI_TRADE_SLOT_STATE
+	{
+		STATE_REGISTRATION,
+		STATE_UNREGISTRATION
+	}
+
+	// Slot type of UIInvenItem.SetItemData (the material lists pass 5, 7 and 9).
+	public enum UI_INVEN_TYPE
+	{
+		UI_INVEN_TYPE_CHARACTER = 0,
+		UI_INVEN_TYPE_INVEN_PACKUP = 1,
+		UI_INVEN_TYPE_INVEN_REGISTRATION = 2,
+		UI_INVEN_TYPE_INVEN_TRADE = 3,
+		INVEN_ENHANCE_MATERIAL_ITEM = 5,
+		INVEN_UPWARD_MATERIAL_ITEM = 7,
+		INVEN_MELT_MATERIAL_ITEM = 9,
+		UI_INVEN_TYPE_TRADE_INVEN_PACKUP = 10
+	}
+
+	// Second index of mSkillInfo.
+	public enum eSKILL_INFO
+	{
+		_CODE
+	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// A spawn point record: index, active flag (false by default) and position (origin by default).

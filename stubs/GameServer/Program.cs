@@ -1,2 +1,23 @@
-// Stand-in of the game's servers (locator and game server); filled by its own issue.
-class Program { static void Main(string[] args) { } }
+// Stand-in of the game's servers: `dotnet run --project stubs/GameServer -- [--locator-port N] [--game-port N]`.
+using System;
+
+namespace GameServer
+{
+	static class Program
+	{
+		static void Main(string[] args)
+		{
+			int locator = 50001, game = 50002;
+			for (int i = 0; i + 1 < args.Length; i++)
+			{
+				if (args[i] == "--locator-port") locator = int.Parse(args[++i]);
+				else if (args[i] == "--game-port") game = int.Parse(args[++i]);
+			}
+			Server server = new Server(locator, game);
+			server.Start();
+			Console.WriteLine($"GameServer: locator 127.0.0.1:{server.LocatorPort}, game 127.0.0.1:{server.GamePort}");
+			while (Console.In.ReadLine() != null) { }
+			server.Stop();
+		}
+	}
+}

@@ -1,0 +1,4 @@
+public enum E_RESET_TYPE
+{
+	RESET_ALL
+}

@@ -1,0 +1,4 @@
+public static class U03_CONFIG
+{
+	public const int sizeOfInt = sizeof(int);
+}

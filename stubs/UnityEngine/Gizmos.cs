@@ -1,0 +1,11 @@
+// Stand-in of the Unity engine: Gizmos (editor drawing; nothing is drawn).
+namespace UnityEngine
+{
+	public static class Gizmos
+	{
+		public static Color color { get; set; }
+
+		public static void DrawCube(Vector3 center, Vector3 size) { }
+		public static void DrawLine(Vector3 from, Vector3 to) { }
+	}
+}
