@@ -110,7 +110,11 @@ public class S12_CAMERA_OBJECT : MonoBehaviour
 		float tScroll = allowZoomTouch ? mobilescrollDirection : Input.GetAxis("Mouse ScrollWheel");
 		distance = Mathf.Clamp(distance - tScroll * zoomSpeed, minDistance, maxDistance);
 
-		_angle.x = Mathf.Repeat(_angle.x, 360.0f);
+		_angle.x = _angle.x % 360.0f;
+		if (_angle.x < 0.0f)
+		{
+			_angle.x += 360.0f;
+		}
 		_angle.y = Mathf.Clamp(_angle.y, minAngleY, maxAngleY);
 
 		Vector3 tLookAt = target.position + Vector3.up * targetHeight;

@@ -12,8 +12,10 @@ namespace GameServer
 		public const int NpcObject = 1, NpcUnique = 2001, MonsterObject = 1, MonsterUnique = 3001, ItemUnique = 4001, AvatarUnique = 1000;
 		public const int BaseDamage = 10, ReviveSeconds = 10, PickUpAction = 39, GroundItemAction = 2, AppearAction = 1, PerfectReviveItem = 1107;
 		public const int LifePotion = 7, ManaPotion = 8, PotionAmount = 100, WeaponSlot = 5, EquipSlots = 13;
-		public const int QuestTaken = 0, QuestSuccess = 1, QuestInfo = 2;	// IQI_ENUM.QUEST_NET_EVENT_TYPE (not in the repo)
-		public const int QuestState = 0, QuestDataIndex = 1, QuestMaxRecept = 2;	// AVATAR_QUEST_STATE (not in the repo)
+		public const int QuestTaken = 0, QuestSuccess = 1, QuestInfo = 2;	// src/IQI_ENUM.cs QUEST_NET_EVENT_TYPE (T_QUEST sort)
+		public const int QuestAcceptFail = 5, QuestAcceptOk = 6, QuestInfoOk = 7, QuestNpcStateOk = 8;	// src/IQI_ENUM.cs QUEST_UPDATE_SUCESS_CODE (R_QUEST_INFO first int)
+		public const int QuestState = 0, QuestDataIndex = 1, QuestMaxRecept = 2, QuestCondition = 3, QuestReady = 0;	// src/AVATAR_QUEST_STATE.cs
+		public const int QuestTakenState = 1, QuestType = 1;	// any state but ready means taken; QUEST_INFO TYPE of every stand-in quest (the client reads QUEST_DATA_INDEX as the type)
 		public const float Speed = 7f;
 		public static readonly float[] Spawn = { 0f, 0f, 0f }, NpcAt = { 3f, 0f, 3f }, MonsterAt = { 10f, 0f, 10f };
 		public static readonly int[] ShopItems = { 1, 2, 3, 4, 5, 6, 7, 8 };

@@ -316,12 +316,16 @@ namespace GameServer
 			Send(new Pkt(ok).I(pos, value));
 		}
 
+		// Accepting takes the next quest (MAX_RECEPT becomes its step, as UIQuestInfo looks it up), handing in makes the state
+		// ready again, info only reports. The reply's first int is the UIQuestInfo.UpdateData code of the request.
 		void Quest(int sort)
 		{
 			int[] q = Char.Quest;
-			if (sort == Ids.QuestTaken) { q[Ids.QuestState] = 1; q[Ids.QuestDataIndex] = q[Ids.QuestMaxRecept] + 1; }
-			else if (sort == Ids.QuestSuccess && q[Ids.QuestState] != 0) { q[Ids.QuestState] = 0; q[Ids.QuestMaxRecept]++; }
-			Send(new Pkt(63).I(q[Ids.QuestDataIndex]).I(q));
+			bool ready = q[Ids.QuestState] == Ids.QuestReady;
+			int code = sort == Ids.QuestTaken ? (ready ? Ids.QuestAcceptOk : Ids.QuestAcceptFail) : sort == Ids.QuestSuccess ? Ids.QuestNpcStateOk : Ids.QuestInfoOk;
+			if (code == Ids.QuestAcceptOk) { q[Ids.QuestState] = Ids.QuestTakenState; q[Ids.QuestDataIndex] = Ids.QuestType; q[Ids.QuestMaxRecept]++; q[Ids.QuestCondition] = 0; }
+			else if (sort == Ids.QuestSuccess) q[Ids.QuestState] = Ids.QuestReady;
+			Send(new Pkt(63).I(code).I(q));
 		}
 	}
 }

@@ -66,9 +66,24 @@ public class UIScrollBar : UISlider
 {
 }
 
+// The text typed is the value; the label that shows it, when one is bound, follows it.
 public class UIInput : MonoBehaviour
 {
-	public string value = "";
+	public UILabel label;
+	string mValue = "";
+
+	public string value
+	{
+		get { return mValue; }
+		set
+		{
+			mValue = value ?? "";
+			if (label != null)
+			{
+				label.text = mValue;
+			}
+		}
+	}
 
 	public void Set(string val, bool notify)
 	{

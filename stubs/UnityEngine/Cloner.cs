@@ -14,7 +14,7 @@ namespace UnityEngine.StandIn
 	{
 		const BindingFlags Fields = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-		public static Object Clone(Object original, Transform parent)
+		public static Object Clone(Object original)
 		{
 			if ((object)original == null || original.m_destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject g = original as GameObject ?? (original as Component)?.m_gameObject;
@@ -28,28 +28,17 @@ namespace UnityEngine.StandIn
 			GameObject copy = CopyTree(g, map);
 			copy.name = g.name + "(Clone)";
 			FixFields(map);
-			if (parent != null)
-			{
-				copy.m_transform.m_parent = parent;
-				parent.m_children.Add(copy.m_transform);
-			}
-			if (parent == null || parent.m_gameObject.m_live) MakeLive(new List<GameObject> { copy });
+			MakeLive(new List<GameObject> { copy });
 			return original is GameObject ? copy : (Object)map[original];
 		}
 
-		public static List<GameObject> CloneLive(List<GameObject> roots, bool suffix)
+		// A scene: copies of the file's top-level objects, under their own names, all live before any wakes.
+		public static void CloneScene(List<GameObject> roots)
 		{
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-			List<GameObject> copies = new List<GameObject>();
-			foreach (GameObject r in roots)
-			{
-				GameObject c = CopyTree(r, map);
-				if (suffix) c.name += "(Clone)";
-				copies.Add(c);
-			}
+			List<GameObject> copies = roots.ConvertAll(r => CopyTree(r, map));
 			FixFields(map);
 			MakeLive(copies);
-			return copies;
 		}
 
 		static void MakeLive(List<GameObject> roots)

@@ -8,7 +8,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine.StandIn
 {
@@ -21,11 +20,9 @@ namespace UnityEngine.StandIn
 		static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
 		static readonly List<InvokeEntry> s_invokes = new List<InvokeEntry>();
-		static readonly List<KeyValuePair<Object, float>> s_destroyQueue = new List<KeyValuePair<Object, float>>();
+		static readonly List<Object> s_destroyQueue = new List<Object>();
 		static readonly List<SceneLoad> s_loads = new List<SceneLoad>();
 		static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
-		internal static float s_levelStart;
-		internal static string s_sceneName = "";
 
 		sealed class InvokeEntry { public MonoBehaviour owner; public string name; public float due; public float rate; }
 		sealed class SceneLoad { public string name; public AsyncOperation op; }
@@ -42,6 +39,9 @@ namespace UnityEngine.StandIn
 			set { PlayerPrefs.s_path = value; PlayerPrefs.Forget(); }
 		}
 
+		// Unity's default cap on Time.deltaTime.
+		const float MaximumDeltaTime = 1f / 3f;
+
 		internal static double Clock { get { return s_clock.Elapsed.TotalSeconds; } }
 
 		public static void Start(string firstScene)
@@ -56,9 +56,7 @@ namespace UnityEngine.StandIn
 			float dt = s_lastFrame < 0 ? 0.02f : (float)(now - s_lastFrame);
 			s_lastFrame = now;
 			Time.frameCount++;
-			Time.unscaledDeltaTime = dt;
-			Time.unscaledTime += dt;
-			Time.deltaTime = Math.Min(dt, Time.maximumDeltaTime) * Time.timeScale;
+			Time.deltaTime = Math.Min(dt, MaximumDeltaTime) * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();
 			RunSceneLoads();
@@ -122,7 +120,6 @@ namespace UnityEngine.StandIn
 			s_behaviours.Clear();
 			s_coroutines.Clear();
 			s_invokes.Clear();
-			s_sceneName = "";
 			Resources.ClearCache();
 			PlayerPrefs.Forget();
 			Input.Clear();
@@ -136,7 +133,7 @@ namespace UnityEngine.StandIn
 			s_objects.Add(g);
 		}
 
-		internal static IEnumerable<GameObject> Tree(GameObject root)
+		internal static List<GameObject> Tree(GameObject root)
 		{
 			List<GameObject> l = new List<GameObject>();
 			AddTree(root.m_transform, l);
@@ -232,31 +229,12 @@ namespace UnityEngine.StandIn
 			return found;
 		}
 
-		internal static object CallByName(MonoBehaviour b, string name, object value, bool report)
+		internal static object CallByName(MonoBehaviour b, string name)
 		{
-			MethodInfo m = value != null ? FindMethod(b.GetType(), name, 1) : null;
-			if (m != null) return Invoke(b, m, new[] { value });
-			m = FindMethod(b.GetType(), name, 0) ?? FindMethod(b.GetType(), name, 1);
-			if (m == null)
-			{
-				if (report) Debug.LogError("Trying to call method " + b.GetType().Name + "." + name + " which does not exist");
-				return null;
-			}
-			return Invoke(b, m, m.GetParameters().Length == 0 ? null : new[] { value });
-		}
-
-		internal static bool Send(GameObject g, string name, object value)
-		{
-			bool any = false;
-			foreach (Component c in g.m_components.ToArray())
-				if (c is MonoBehaviour b && !b.m_destroyed)
-				{
-					MethodInfo m = (value != null ? FindMethod(b.GetType(), name, 1) : null) ?? FindMethod(b.GetType(), name, 0) ?? FindMethod(b.GetType(), name, 1);
-					if (m == null) continue;
-					any = true;
-					Invoke(b, m, m.GetParameters().Length == 0 ? null : new[] { value });
-				}
-			return any;
+			MethodInfo m = FindMethod(b.GetType(), name, 0);
+			if (m != null) return Invoke(b, m, null);
+			Debug.LogError("Trying to call method " + b.GetType().Name + "." + name + " which does not exist");
+			return null;
 		}
 
 		internal static GameObject Find(string name)
@@ -295,18 +273,16 @@ namespace UnityEngine.StandIn
 
 		// ---- destroy ----
 
-		internal static void DestroyLater(Object obj, float delay)
+		internal static void DestroyLater(Object obj)
 		{
-			if ((object)obj == null || obj.m_destroyed) return;
-			s_destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+			if ((object)obj != null && !obj.m_destroyed) s_destroyQueue.Add(obj);
 		}
 
 		static void RunDestroys()
 		{
-			if (s_destroyQueue.Count == 0) return;
-			List<KeyValuePair<Object, float>> due = s_destroyQueue.FindAll(p => p.Value <= Time.time);
-			s_destroyQueue.RemoveAll(p => p.Value <= Time.time);
-			foreach (KeyValuePair<Object, float> p in due) DestroyNow(p.Key);
+			Object[] due = s_destroyQueue.ToArray();
+			s_destroyQueue.Clear();
+			foreach (Object o in due) DestroyNow(o);
 		}
 
 		internal static void DestroyNow(Object obj)
@@ -315,7 +291,7 @@ namespace UnityEngine.StandIn
 			if (obj is GameObject g)
 			{
 				if (g.m_dying) return;
-				List<GameObject> tree = (List<GameObject>)Tree(g);
+				List<GameObject> tree = Tree(g);
 				foreach (GameObject x in tree) x.m_dying = true;
 				foreach (GameObject x in tree)
 					foreach (Component c in x.m_components.ToArray())
@@ -416,7 +392,7 @@ namespace UnityEngine.StandIn
 				c.m_frame = Time.frameCount;
 				c.m_wait = y;
 				if (y is WaitForSeconds w) c.m_until = Time.time + w.m_Seconds;
-				else if (y is IEnumerator e && !(y is CustomYieldInstruction))
+				else if (y is IEnumerator e)
 				{
 					c.m_stack.Add(e);
 					continue;
@@ -465,11 +441,6 @@ namespace UnityEngine.StandIn
 			s_invokes.RemoveAll(i => i.owner == (object)owner && (name == null || i.name == name));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour owner, string name)
-		{
-			return s_invokes.Exists(i => i.owner == (object)owner && (name == null || i.name == name));
-		}
-
 		static void RunInvokes()
 		{
 			foreach (InvokeEntry i in s_invokes.ToArray())
@@ -479,7 +450,7 @@ namespace UnityEngine.StandIn
 				if (Time.time < i.due) continue;
 				if (i.rate > 0f) i.due += i.rate;
 				else s_invokes.Remove(i);
-				CallByName(i.owner, i.name, null, true);
+				CallByName(i.owner, i.name);
 			}
 		}
 
@@ -518,9 +489,7 @@ namespace UnityEngine.StandIn
 			}
 			foreach (GameObject g in Roots())
 				if (!g.m_keep) DestroyNow(g);
-			s_sceneName = name;
-			s_levelStart = Time.time;
-			Cloner.CloneLive(roots, false);
+			Cloner.CloneScene(roots);
 		}
 	}
 }

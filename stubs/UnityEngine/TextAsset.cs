@@ -8,8 +8,6 @@ namespace UnityEngine
 		byte[] m_bytes = new byte[0];
 		string m_text;
 
-		public TextAsset() { }
-		public TextAsset(string text) { m_text = text ?? ""; m_bytes = Encoding.UTF8.GetBytes(m_text); }
 		internal TextAsset(byte[] bytes) { m_bytes = bytes; }
 
 		public byte[] bytes { get { return m_bytes; } }

@@ -1,6 +1,5 @@
 // Stand-in of the Unity engine: YieldInstruction, Coroutine, WaitForSeconds, WaitForEndOfFrame,
 // CustomYieldInstruction and AsyncOperation (what a coroutine may wait on).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -35,12 +34,9 @@ namespace UnityEngine
 	{
 	}
 
-	public abstract class CustomYieldInstruction : IEnumerator
+	public abstract class CustomYieldInstruction
 	{
 		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public virtual void Reset() { }
 	}
 
 	public class AsyncOperation : YieldInstruction
@@ -51,14 +47,11 @@ namespace UnityEngine
 		public virtual bool isDone { get { return m_isDone; } }
 		public virtual float progress { get { return m_progress; } }
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
-		public event Action<AsyncOperation> completed;
 
 		protected internal void Complete()
 		{
 			m_isDone = true;
 			m_progress = 1f;
-			completed?.Invoke(this);
 		}
 	}
 }
