@@ -110,8 +110,15 @@ namespace UnityEngine.StandIn
 		public static void SetKey(KeyCode key, bool down) { Input.SetKey(key, down); }
 		public static void SetTouches(params Touch[] touches) { Input.s_touches = touches ?? new Touch[0]; }
 
+		// Ends the run as the player's exit does (OnApplicationQuit to every live behaviour), then
+		// destroys every object, so a test starts clean.
 		public static void Reset()
 		{
+			foreach (MonoBehaviour b in s_behaviours.ToArray())
+			{
+				MethodInfo quit = FindMethod(b.GetType(), "OnApplicationQuit", 0);
+				if (quit != null) Invoke(b, quit, null);
+			}
 			s_loads.Clear();
 			s_destroyQueue.Clear();
 			foreach (GameObject g in Roots()) DestroyNow(g);
