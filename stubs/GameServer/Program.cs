@@ -1,5 +1,6 @@
 // Stand-in of the game's servers: `dotnet run --project stubs/GameServer -- [--locator-port N] [--game-port N]`.
 using System;
+using System.Threading;
 
 namespace GameServer
 {
@@ -16,8 +17,9 @@ namespace GameServer
 			Server server = new Server(locator, game);
 			server.Start();
 			Console.WriteLine($"GameServer: locator 127.0.0.1:{server.LocatorPort}, game 127.0.0.1:{server.GamePort}");
-			while (Console.In.ReadLine() != null) { }
-			server.Stop();
+			// Runs until it is stopped (Ctrl+C or kill); each packet type it gets is printed.
+			server.PacketReceived = type => Console.WriteLine("GameServer: received " + type);
+			Thread.Sleep(Timeout.Infinite);
 		}
 	}
 }

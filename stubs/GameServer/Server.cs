@@ -57,7 +57,8 @@ namespace GameServer
 		public IReadOnlyList<int> Received { get { lock (Sync) return received.ToArray(); } }
 		public IReadOnlyList<int> ReceivedBy(string id) { lock (Sync) return received.Where((t, i) => receivedBy[i] == id).ToArray(); }
 
-		internal void Log(Session s, int type) { received.Add(type); receivedBy.Add(s.Account?.Id); }
+		public Action<int> PacketReceived;
+		internal void Log(Session s, int type) { received.Add(type); receivedBy.Add(s.Account?.Id); PacketReceived?.Invoke(type); }
 
 		internal Zone ZoneOf(int number)
 		{
