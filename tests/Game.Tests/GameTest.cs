@@ -93,6 +93,28 @@ public abstract class GameTest : IDisposable
 		Until(() => Shown("UIController/CHARSELECTPanel(Clone)") || Shown("UIController/CHARCREATEPanel(Clone)"));
 	}
 
+	// A new account's first character, created through the creation panel, then the character list.
+	protected void CreateCharacter(string id, string name)
+	{
+		LogIn(id);
+		Connect();
+		Do("call UIController/CHARCREATEPanel(Clone) CHARCREATEPanelUI.OnClickConfirm");
+		Until(() => Shown("UIController/CHARCREATEPanel(Clone)/CharCustomizing"));
+		Do("type UIController/CHARCREATEPanel(Clone)/CharCustomizing/InputUserNickName " + name);
+		Do("call UIController/CHARCREATEPanel(Clone) CHARCREATEPanelUI.OnClickConfirm");
+		Until(() => Shown("UIController/CHARSELECTPanel(Clone)"));
+	}
+
+	protected const string Hud = "UIController/InGameMainUIFourth(Clone)";
+
+	// Play with the selected character: through the loading scene into the zone, up to the HUD.
+	protected void EnterWorld(string id, string name)
+	{
+		CreateCharacter(id, name);
+		Do("call UIController/CHARSELECTPanel(Clone) CHARSELECTPanelUI.OnClickPLAYGAME");
+		Until(() => Shown(Hud) && Find("MONSTER_OBJECT_001") != null, 15f);
+	}
+
 	protected int[] Received(string id)
 	{
 		return server.ReceivedBy(id).ToArray();

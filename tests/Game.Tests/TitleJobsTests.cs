@@ -91,13 +91,7 @@ public class TitleJobsTests : GameTest
 	[Fact]
 	public void ConnectShowsTheAccountsCharactersInTheList()
 	{
-		LogIn("veteran");
-		Connect();
-		Do("call UIController/CHARCREATEPanel(Clone) CHARCREATEPanelUI.OnClickConfirm");
-		Until(() => Shown("UIController/CHARCREATEPanel(Clone)/CharCustomizing"));
-		Do("type UIController/CHARCREATEPanel(Clone)/CharCustomizing/InputUserNickName Hero");
-		Do("call UIController/CHARCREATEPanel(Clone) CHARCREATEPanelUI.OnClickConfirm");
-		Until(() => Shown("UIController/CHARSELECTPanel(Clone)"));
+		CreateCharacter("veteran", "Hero");
 		Do("call UIController/CHARSELECTPanel(Clone) CHARSELECTPanelUI.OnClickBackBtn");
 		Assert.True(Shown("UIController/TITLEPanel(Clone)"));
 		Connect();

@@ -1,0 +1,42 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// In the world: entering the zone, moving, chatting.
+public class WorldJobsTests : GameTest
+{
+	[Fact]
+	public void PlayEntersTheZoneWithTheHudAndTheZonesObjects()
+	{
+		EnterWorld("walker", "Hong");
+		Assert.Equal("Hong", Text(Hud + "/UICharacterInfo/NameLabel"));
+		Assert.Equal(Message(265), Text(Hud + "/UIMiniMap/MapName"));
+		Assert.NotNull(Find("NPC_OBJECT_001"));
+		Assert.Equal(new[] { 1, 3, 5, 6 }, Received("walker").Take(4));
+	}
+
+	[Fact]
+	public void HoldingWMovesThePlayerAndTellsTheServer()
+	{
+		EnterWorld("runner", "Hong");
+		Vector3 start = Find("AVATAR_OBJECT_001").transform.position;
+		Do("key W down");
+		Do("wait 1");
+		Do("key W up");
+		Do("wait 0.5");
+		Assert.NotEqual(start, Find("AVATAR_OBJECT_001").transform.position);
+		Assert.Contains(7, Received("runner").Skip(4));
+		Assert.Contains(9, Received("runner").Skip(4));
+	}
+
+	[Fact]
+	public void AChatLineGoesThroughTheServerIntoTheChatList()
+	{
+		EnterWorld("talker", "Hong");
+		Do("call " + Hud + "/UIIngameChat UIInGameChat.OnClickVisibleEmotion");
+		Do("type " + Hud + "/UIIngameChat/ChatInputRoot/InputChat Hello world");
+		Do("call " + Hud + "/UIIngameChat UIInGameChat.OnClickSendChatting");
+		Until(() => Find(Hud + "/UIIngameChat").GetComponentsInChildren<UILabel>().Any(l => l.text == "Hello world"));
+		Assert.Contains(36, Received("talker"));
+	}
+}
