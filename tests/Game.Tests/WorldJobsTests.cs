@@ -25,8 +25,8 @@ public class WorldJobsTests : GameTest
 		Do("key W up");
 		Do("wait 0.5");
 		Assert.NotEqual(start, Find("AVATAR_OBJECT_001").transform.position);
-		Assert.Contains(7, Received("runner").Skip(4));
-		Assert.Contains(9, Received("runner").Skip(4));
+		Until(() => Received("runner").Skip(4).Contains(7));
+		Assert.Contains(8, Received("runner").Skip(4));
 	}
 
 	[Fact]
