@@ -102,7 +102,9 @@ public class Host
 		for (int i = 0; i < args.Length; i++)
 		{
 			Type t = parameters[i].ParameterType;
-			values[i] = t.IsEnum ? Enum.Parse(t, args[i]) : Convert.ChangeType(args[i], t, CultureInfo.InvariantCulture);
+			// An object argument (a button handing over itself or a widget) is given by its path.
+			values[i] = t == typeof(GameObject) ? Find(args[i]) : typeof(Component).IsAssignableFrom(t) ? Find(args[i]).GetComponent(t)
+				: t.IsEnum ? Enum.Parse(t, args[i]) : Convert.ChangeType(args[i], t, CultureInfo.InvariantCulture);
 		}
 		method.Invoke(component, values);
 	}
