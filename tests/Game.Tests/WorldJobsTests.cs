@@ -12,6 +12,7 @@ public class WorldJobsTests : GameTest
 		Assert.Equal("Hong", Text(Hud + "/UICharacterInfo/NameLabel"));
 		Assert.Equal(Message(265), Text(Hud + "/UIMiniMap/MapName"));
 		Assert.NotNull(Find("NPC_OBJECT_001"));
+		Assert.Equal(0, Find("Z001").GetComponentInChildren<Terrain>().lightmapIndex);
 		Assert.Equal(new[] { 1, 3, 5, 6 }, Received("walker").Take(4));
 	}
 
