@@ -70,11 +70,11 @@ namespace GameServer
 		{
 			S(c.Name, 21).I(0, 0, 0, c.Outlaw, 0, 0, 0, c.Tribe, 0, c.Gender, c.Head, c.Face, c.Weapon, c.Level);
 			for (int i = 0; i < 12; i++) Item(c.Equipment[i]);
-			return Z(42).I(0, 0, 0, 0, 0, 0, 0).Z(88).Z(16).Z(21).Z(12).Act(act).I(c.Life, c.MaxLife, c.Mana, c.MaxMana);
+			return Z(42).I(0, 0, 0, 0, 0, 0, 0).Z(88).Z(16).Z(21).Z(12).Act(act).I(c.MaxLife, c.Life, c.MaxMana, c.Mana);
 		}
 
 		public Pkt Npc(Act act) => I(Ids.Npc).Act(act);
-		public Pkt MonsterRecord(Monster mo) => I(Ids.Monster, 0, 0).Act(mo.Action).I(mo.Life, Ids.MonsterLife);
+		public Pkt MonsterRecord(Monster mo) => I(Ids.Monster, 0, 0).Act(mo.Action).I(Ids.MonsterLife, mo.Life);
 		public Pkt Ground(GroundItem g) => Item(g.Item).I(g.Owner == null ? 0 : 1).S(g.Owner, 21).Act(g.Action);
 	}
 

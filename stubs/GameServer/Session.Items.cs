@@ -56,8 +56,8 @@ namespace GameServer
 
 		void Restore(Item used)
 		{
-			if (used?.Index == Ids.LifePotion) { Char.Life = Math.Min(Char.MaxLife, Char.Life + Ids.PotionAmount); ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.Life, Char.MaxLife)); }
-			if (used?.Index == Ids.ManaPotion) { Char.Mana = Math.Min(Char.MaxMana, Char.Mana + Ids.PotionAmount); ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.Mana, Char.MaxMana)); }
+			if (used?.Index == Ids.LifePotion) { Char.Life = Math.Min(Char.MaxLife, Char.Life + Ids.PotionAmount); ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life)); }
+			if (used?.Index == Ids.ManaPotion) { Char.Mana = Math.Min(Char.MaxMana, Char.Mana + Ids.PotionAmount); ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.MaxMana, Char.Mana)); }
 		}
 
 		void UseItemHotkey(int n)
