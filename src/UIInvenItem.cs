@@ -158,9 +158,8 @@ public class UIInvenItem : MonoBehaviour
 
         if (null != ui)
         {
-            // The slot index is read again from the equipment panel for the broadcast, so both
-            // calls use the slot selected at tap time.
-            ui.Equipment.OnSelectInvenItem(currentIndex, ui.Equipment.GetCurrSelectItemEquipInfoSlotIndex(), currItemInvenInfoIndex);
+            // The item's own equipment slot, as the pack-up branch passes; the panel stores it for the broadcast.
+            ui.Equipment.OnSelectInvenItem(currentIndex, UtilitySetting.GetItemEquipmentSlotIndex(currItemIndex), currItemInvenInfoIndex);
 
             BroadCastMessenger<int, int, int>.Broadcast((int)BroadCastEventList.EVENT_ITEM_EQUIP, currentIndex, ui.Equipment.GetCurrSelectItemEquipInfoSlotIndex(), currItemInvenInfoIndex);
         }

@@ -354,9 +354,8 @@ public class UIQuestInfo : MonoBehaviour
 			case (int)IQI_ENUM.QUEST_UPDATE_SUCESS_CODE.QUEST_UPDATE_SUCESS_CODE_SUCCESS_FOR_ACCEPTING:
 				message			= S03_DATA_OBJECT.Instance.GET_MESSAGE(454);
 				messageColor	= Color.black;
-				// Calls the public Reset, not the private reset, so the quest index is re-derived
-				// before the panel is redrawn.
-				Reset();
+				// Re-derives the taken quest (at MAX_RECEPT_INDEX) before the panel is redrawn.
+				Initialize();
 				SetActivate(true);
 				break;
 			case (int)IQI_ENUM.QUEST_UPDATE_SUCESS_CODE.QUEST_UPDATE_SUCESS_CODE_SUCCESS_FOR_INFO:

@@ -15,6 +15,7 @@ namespace GameServer
 		public const int QuestTaken = 0, QuestSuccess = 1, QuestInfo = 2;	// src/IQI_ENUM.cs QUEST_NET_EVENT_TYPE (T_QUEST sort)
 		public const int QuestAcceptFail = 5, QuestAcceptOk = 6, QuestInfoOk = 7, QuestNpcStateOk = 8;	// src/IQI_ENUM.cs QUEST_UPDATE_SUCESS_CODE (R_QUEST_INFO first int)
 		public const int QuestState = 0, QuestDataIndex = 1, QuestMaxRecept = 2, QuestCondition = 3, QuestReady = 0;	// src/AVATAR_QUEST_STATE.cs
+		public const int QuestMonster = 1, QuestKills = 3;	// QUEST_INFO SOLUTION of every stand-in quest: the monster to hunt and how many
 		public const int QuestTakenState = 1, QuestType = 1;	// any state but ready means taken; QUEST_INFO TYPE of every stand-in quest (the client reads QUEST_DATA_INDEX as the type)
 		public const float Speed = 7f;
 		public static readonly float[] Spawn = { 0f, 0f, 0f }, NpcAt = { 3f, 0f, 3f }, MonsterAt = { 10f, 0f, 10f };

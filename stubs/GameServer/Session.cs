@@ -223,10 +223,11 @@ namespace GameServer
 				int damage = Ids.BaseDamage + Char.Strength;
 				mo.Life = Math.Max(0, mo.Life - damage);
 				ToZone(new Pkt(21).I(1, ObjectIndex, Unique, 3, index, unique, state, action, damage));
-				ToZone(new Pkt(18).I(3, index, unique, mo.Life, Ids.MonsterLife));
+				ToZone(new Pkt(18).I(3, index, unique, Ids.MonsterLife, mo.Life));
 				if (mo.Life > 0) return;
 				ToZone(new Pkt(13).I(index, unique));
 				GainExperience(Ids.MonsterExp);
+				CountKill();
 				z.Monster = new Monster { Unique = unique + 1 };
 				ToZone(new Pkt(9).I(z.Monster.Index, z.Monster.Unique).MonsterRecord(z.Monster));
 			}
@@ -246,7 +247,7 @@ namespace GameServer
 		void Hurt(int damage)
 		{
 			Char.Life = Math.Max(0, Char.Life - damage);
-			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.Life, Char.MaxLife));
+			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life));
 			if (Char.Life == 0) Send(new Pkt(27).I(Ids.ReviveSeconds));
 		}
 
@@ -262,8 +263,8 @@ namespace GameServer
 			Char.Life = Char.MaxLife;
 			Char.Mana = Char.MaxMana;
 			ToZone(new Pkt(26).I(1, ObjectIndex, Unique, Char.Level));
-			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.Life, Char.MaxLife));
-			ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.Mana, Char.MaxMana));
+			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life));
+			ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.MaxMana, Char.Mana));
 			Send(new Pkt(24).I(Char.StatPoint, Char.Vitality, Char.Ki, Char.Strength, Char.Wisdom));
 			Send(new Pkt(25).I(Char.SkillPoint));
 		}
@@ -276,8 +277,8 @@ namespace GameServer
 			Char.Mana = Char.MaxMana;
 			Action = Act.At(Ids.AppearAction, Char.Position);
 			Action.Speed = Ids.Speed;
-			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.Life, Char.MaxLife));
-			ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.Mana, Char.MaxMana));
+			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life));
+			ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.MaxMana, Char.Mana));
 			ToZone(ActionOk(1, ObjectIndex, Unique, Action));
 		}
 
@@ -314,6 +315,15 @@ namespace GameServer
 			if (pos >= 0 && pos < store.Length) store[pos] = value;
 			if (info != 0) Send(new Pkt(info).I(pos, value));
 			Send(new Pkt(ok).I(pos, value));
+		}
+
+		// A kill of the taken quest's target counts towards its condition, reported as an info reply (R_QUEST_INFO).
+		void CountKill()
+		{
+			int[] q = Char.Quest;
+			if (q[Ids.QuestState] == Ids.QuestReady || Ids.QuestMonster != Ids.Monster || q[Ids.QuestCondition] >= Ids.QuestKills) return;
+			q[Ids.QuestCondition]++;
+			Send(new Pkt(63).I(Ids.QuestInfoOk).I(q));
 		}
 
 		// Accepting takes the next quest (MAX_RECEPT becomes its step, as UIQuestInfo looks it up), handing in makes the state

@@ -1,0 +1,118 @@
+using System.Linq;
+using GameServer;
+using Xunit;
+
+// A character's progress: equipment, stat and skill points, selling, the first quest.
+public class ProgressJobsTests : GameTest
+{
+	const string Page = "UIController/UICharacter_new(Clone)";
+	const string Equipment = Page + "/UIEquiment_new";
+	const string Quest = Hud + "/LeftTopMenu/questInfo";
+
+	Character Server(string id)
+	{
+		return server.GetAccount(id).Current;
+	}
+
+	// The character page with its weapons tab open.
+	void OpenWeapons()
+	{
+		Do("call " + Hud + " UIInGame.OnClickShortCutCharacterMenu");
+		Do("wait 0.3");
+		Do("call " + Equipment + " UIEquiment_new.OnClickInvenTypeButton " + Equipment + "/InvenTypeButton1");
+		Do("wait 0.3");
+	}
+
+	const string FirstWeapon = Equipment + "/ItemScrollView/ListView/0 UIInvenItem.OnSelectItem";
+
+	[Fact]
+	public void EquippingTheWeaponPutsItInTheSlotAndRaisesAttack()
+	{
+		EnterWorld("wielder", "Hong");
+		Until(() => UtilitySetting.isCheckAnimationIdle());
+		OpenWeapons();
+		string attack = Text(Equipment + "/StatMinimum/LBAttackValue");
+		Do("call " + FirstWeapon);
+		Do("call " + Equipment + "/equipmentItemInfo UIEquipmentInfo_new.OnClickBtn_Use");
+		Until(() => Server("wielder").Equipment[UtilitySetting.GetItemEquipmentSlotIndex(1)]?.Index == 1);
+		Until(() => Text(Equipment + "/StatMinimum/LBAttackValue") == "30");
+		Assert.Equal("10", attack);
+		Assert.Null(Server("wielder").Inventory[0]);
+	}
+
+	[Fact]
+	public void SavingStatPointsRaisesStrength()
+	{
+		EnterWorld("strong", "Hong");
+		Do("call " + Hud + " UIInGame.OpenMainMenu");
+		Do("call UIController/MainMenu(Clone) UIMainMenu.OpenCharacterPage");
+		Do("wait 0.3");
+		Do("call " + Page + " UICharacterPanel.OnClickStatMenu");
+		Do("call " + Page + "/UIStat UIStat.OnClickUP_STRENGTH_STAT_POINT");
+		Do("call " + Page + "/UIStat UIStat.OnClickUP_STRENGTH_STAT_POINT");
+		Do("call " + Page + "/UIStat UIStat.OnClickSaveStatPoint");
+		Until(() => Server("strong").Strength == 2);
+		Assert.Equal(3, Server("strong").StatPoint);
+		Until(() => Text(Page + "/UIStat/LBStatPoint") == "3");
+		Assert.Equal("2", Text(Page + "/UIStat/LBStregh"));
+	}
+
+	[Fact]
+	public void LearningASkillSpendsASkillPoint()
+	{
+		EnterWorld("scholar", "Hong");
+		Do("call " + Hud + " UIInGame.OnClickShortCutCharacterMenu");
+		Do("wait 0.3");
+		Do("call " + Page + " UICharacterPanel.OnClickSkillMenu");
+		Do("wait 0.3");
+		string item = Page + "/UISkill/ScrollView/ListView/3";
+		string before = Text(item + "/SkillLevel");
+		Do("call " + item + " UISkillItem_New.OnClickSelectSkillItem");
+		Do("call " + item + " UISkillItem_New.OnClickLearnCurrSelectSkill");
+		Until(() => Server("scholar").SkillPoint == 4);
+		Character c = Server("scholar");
+		Assert.Equal(S03_DATA_OBJECT.Instance.GET_NAME_WITH_SKILL_DATA(8), Text(item + "/SkillName"));
+		Assert.Contains(Enumerable.Range(0, 100), i => c.Skills[i, 0] == 8 && c.Skills[i, 1] == 1);
+		Until(() => Text(item + "/SkillLevel") == "Lv. [84d8fe]1[-]");
+		Assert.NotEqual(before, Text(item + "/SkillLevel"));
+	}
+
+	[Fact]
+	public void SellingTheWeaponPaysItsSellCost()
+	{
+		EnterWorld("seller", "Hong");
+		int silver = Server("seller").Silver;
+		OpenWeapons();
+		Do("call " + FirstWeapon);
+		Do("call " + Equipment + " UIEquiment_new.OnClickSellButton");
+		Do("call " + Equipment + "/ItemThrowAwayInfo UIInven_ItemThrowAway.OnClickSellItem");
+		int cost = S03_DATA_OBJECT.Instance.GET_SELL_COST_WITH_ITEM_DATA(1);
+		Until(() => Server("seller").Silver == silver + cost);
+		Assert.Null(Server("seller").Inventory[0]);
+		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver + cost).ToString("N0"));
+	}
+
+	[Fact]
+	public void TheFirstQuestIsTakenHuntedAndHandedIn()
+	{
+		EnterWorld("hunter", "Hong");
+		Assert.Equal(S03_DATA_OBJECT.Instance.GET_SUBJECT_WITH_QUEST_DATA(1), Text(Quest + "/TitleLabel"));
+		Do("call " + Quest + " UIQuestInfo.SetActiveDetaileInfo true");
+		Assert.True(Shown(Quest + "/AcceptingBtnObj"));
+		Do("call " + Quest + " UIQuestInfo.OnClickQuestAccepting");
+		int[] q = Server("hunter").Quest;
+		Until(() => q[(int)AVATAR_QUEST_STATE.QUEST_STATE] != (int)AVATAR_QUEST_STATE.QUEST_STATE_READY);
+		Until(() => Text(Quest + "/DescriptionLabel").EndsWith("(0/3)"));
+		for (int i = 0; i < 150 && q[(int)AVATAR_QUEST_STATE.QUEST_SUCCESS_CONDITION_VALUE] < 3; i++)
+		{
+			Do("call " + Hud + " UIInGame.OnClickNormalATTACK");
+			Do("wait 0.5");
+		}
+		Until(() => Text(Quest + "/DescriptionLabel").EndsWith("(3/3)"));
+		Do("call " + Quest + " UIQuestInfo.SetActiveDetaileInfo true");
+		Assert.True(Shown(Quest + "/CompleteBtnObj"));
+		Do("call " + Quest + " UIQuestInfo.OnClickCompleteQuest");
+		Until(() => q[(int)AVATAR_QUEST_STATE.QUEST_STATE] == (int)AVATAR_QUEST_STATE.QUEST_STATE_READY);
+		Assert.Equal(1, q[(int)AVATAR_QUEST_STATE.QUEST_MAX_RECEPT_INDEX]);
+	}
+}
