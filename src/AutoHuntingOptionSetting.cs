@@ -1,14 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Auto-hunt options page. It shows the skills held in the character's mAutoHuntInfo entries 0 to
-/// 5 (one-target and multi-target skill for each weapon), and owns the skill picker that changes
-/// them through the server.
+/// Auto-hunt options page. It owns the skill picker that changes the character's mAutoHuntInfo
+/// entries through the server.
 /// </summary>
 public class AutoHuntingOptionSetting : UIObjContents
 {
 	public UIOptionSkillList UiOptionSkillList;
-	public UILabel[] SkillNameLabels;
 
 	/// <summary>
 	/// Asks the server to store value in auto-hunt entry index; the reply calls UpdataOptionData.
@@ -50,8 +48,6 @@ public class AutoHuntingOptionSetting : UIObjContents
 		{
 			OptionData.Instance.OptionSetting.SetItemLootingConditionIndex(index - 8, value);
 		}
-
-		setSkillNameLabels();
 	}
 
 	public override void InitializeContents()
@@ -61,35 +57,6 @@ public class AutoHuntingOptionSetting : UIObjContents
 			UiOptionSkillList.Initialize();
 		}
 
-		setSkillNameLabels();
-
 		base.InitializeContents();
-	}
-
-	public override void Reset(int type = 0)
-	{
-		setSkillNameLabels();
-
-		base.Reset();
-	}
-
-	/// <summary>
-	/// An entry of 0 or less holds no skill and shows an empty label.
-	/// </summary>
-	private void setSkillNameLabels()
-	{
-		if (null == SkillNameLabels)
-			return;
-
-		int[] info = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mAutoHuntInfo;
-
-		for (int i = 0; i < SkillNameLabels.Length && null != info && i < info.Length; i++)
-		{
-			if (null == SkillNameLabels[i])
-				continue;
-
-			string skillName = (0 < info[i]) ? S03_DATA_OBJECT.Instance.GET_NAME_WITH_SKILL_DATA(info[i]) : string.Empty;
-			UtilitySetting.SET_LABEL(SkillNameLabels[i], skillName, Color.white);
-		}
 	}
 }

@@ -6,232 +6,405 @@ namespace GameServer
 {
 	partial class Session
 	{
-		Item[] Inv => Char.Inventory;
-		static bool In(int i, int n) => i >= 0 && i < n;
+		Item[] Inventory
+		{
+			get
+			{
+				return Character.Inventory;
+			}
+		}
 
+		static bool InRange(int index, int count)
+		{
+			return index >= 0 && index < count;
+		}
+
+		// The first inventory slot holding the item, or -1.
 		int Slot(int item)
 		{
-			for (int i = 0; i < Ids.InventorySize; i++) if (Inv[i]?.Index == item) return i;
+			for (int i = 0; i < Ids.InventorySize; i++)
+			{
+				if (Inventory[i]?.Index == item)
+				{
+					return i;
+				}
+			}
 			return -1;
 		}
 
 		// A slot for the item: the wanted one if free or of the same item, else a stack of it, else the first free one.
-		int FreeSlot(int item, int want = -1)
+		int FreeSlot(int item, int wanted = -1)
 		{
-			if (In(want, Ids.InventorySize) && (Inv[want] == null || Inv[want].Index == item)) return want;
-			int s = Slot(item);
-			if (s >= 0) return s;
-			for (int i = 0; i < Ids.InventorySize; i++) if (Inv[i] == null) return i;
+			if (InRange(wanted, Ids.InventorySize) && (Inventory[wanted] == null || Inventory[wanted].Index == item))
+			{
+				return wanted;
+			}
+			int slot = Slot(item);
+			if (slot >= 0)
+			{
+				return slot;
+			}
+			for (int i = 0; i < Ids.InventorySize; i++)
+			{
+				if (Inventory[i] == null)
+				{
+					return i;
+				}
+			}
 			return -1;
 		}
 
 		// Puts the item in the inventory and tells the client (kind 3 shows "acquired"); returns the slot or -1.
-		int Put(Item it, int kind, int want = -1)
+		int Put(Item item, int kind, int wanted = -1)
 		{
-			int s = FreeSlot(it.Index, want);
-			if (s < 0) return -1;
-			if (Inv[s] == null) Inv[s] = it; else Inv[s].Count += it.Count;
-			InvInfo(kind, s);
-			return s;
+			int slot = FreeSlot(item.Index, wanted);
+			if (slot < 0)
+			{
+				return -1;
+			}
+			if (Inventory[slot] == null)
+			{
+				Inventory[slot] = item;
+			}
+			else
+			{
+				Inventory[slot].Count += item.Count;
+			}
+			InventoryInfo(kind, slot);
+			return slot;
 		}
 
-		// Takes up to n of the stack in the slot and tells the client; returns what was taken.
-		Item Take(int slot, int n)
+		// Takes up to count of the stack in the slot and tells the client; returns what was taken.
+		Item Take(int slot, int count)
 		{
-			if (!In(slot, Ids.InventorySize) || Inv[slot] == null || n < 1) return null;
-			Item it = Inv[slot];
-			n = Math.Min(n, it.Count);
-			if ((it.Count -= n) == 0) Inv[slot] = null;
-			InvInfo(0, slot);
-			return it.Copy(n);
+			if (!InRange(slot, Ids.InventorySize) || Inventory[slot] == null || count < 1)
+			{
+				return null;
+			}
+			Item item = Inventory[slot];
+			count = Math.Min(count, item.Count);
+			item.Count -= count;
+			if (item.Count == 0)
+			{
+				Inventory[slot] = null;
+			}
+			InventoryInfo(0, slot);
+			return item.Copy(count);
 		}
 
-		void InvInfo(int kind, int slot) => Send(new Pkt(34).I(kind, slot).Item(Inv[slot]));
-		void SilverInfo(int kind) => Send(new Pkt(34).I(kind, -1).Item(new Item { Count = Char.Silver }));
+		// Inventory info (R_INVENTORY_INFO): a slot's item, or with slot -1 the silver as the count.
+		void InventoryInfo(int kind, int slot)
+		{
+			Send(new Packet(34).Int(kind, slot).Item(Inventory[slot]));
+		}
+
+		void SilverInfo(int kind)
+		{
+			Send(new Packet(34).Int(kind, -1).Item(new Item { Count = Character.Silver }));
+		}
+
+		// An equipment slot to the player; the twelve that show on the character to the zone.
 		void EquipInfo(int slot)
 		{
-			Send(new Pkt(35).I(0, slot).Item(Char.Equipment[slot]));
-			if (slot < 12) ToZone(new Pkt(48).I(1, ObjectIndex, Unique, slot).Item(Char.Equipment[slot]));
+			Send(new Packet(35).Int(0, slot).Item(Character.Equipment[slot]));
+			if (slot < 12)
+			{
+				SendToZone(new Packet(48).Int(1, ObjectIndex, Unique, slot).Item(Character.Equipment[slot]));
+			}
 		}
 
+		// A used potion restores life or mana.
 		void Restore(Item used)
 		{
-			if (used?.Index == Ids.LifePotion) { Char.Life = Math.Min(Char.MaxLife, Char.Life + Ids.PotionAmount); ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life)); }
-			if (used?.Index == Ids.ManaPotion) { Char.Mana = Math.Min(Char.MaxMana, Char.Mana + Ids.PotionAmount); ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.MaxMana, Char.Mana)); }
+			if (used?.Index == Ids.LifePotion)
+			{
+				Character.Life = Math.Min(Character.MaxLife, Character.Life + Ids.PotionAmount);
+				SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
+			}
+			if (used?.Index == Ids.ManaPotion)
+			{
+				Character.Mana = Math.Min(Character.MaxMana, Character.Mana + Ids.PotionAmount);
+				SendToZone(new Packet(19).Int(1, ObjectIndex, Unique, Character.MaxMana, Character.Mana));
+			}
 		}
 
-		void UseItemHotkey(int n)
+		void UseItemHotkey(int hotkey)
 		{
-			Item used = In(n - 1, 2) ? Take(Slot(Char.ItemHotkeys[n - 1]), 1) : null;
+			Item used = null;
+			if (InRange(hotkey - 1, 2))
+			{
+				used = Take(Slot(Character.ItemHotkeys[hotkey - 1]), 1);
+			}
 			Restore(used);
-			Send(new Pkt(38).I(used == null ? 1 : 0, n));
+			Send(new Packet(38).Int(used == null ? 1 : 0, hotkey));
 		}
 
 		void UseInventoryItem(int slot)
 		{
 			Item used = Take(slot, 1);
 			Restore(used);
-			Send(new Pkt(46).I(used == null ? 1 : 0, used?.Index ?? 0));
+			Send(new Packet(46).Int(used == null ? 1 : 0, used?.Index ?? 0));
 		}
 
 		// slot -1 drops silver (it leaves the game); an item becomes a ground object of the zone.
-		void ToWorld(int slot, int n)
+		void ToWorld(int slot, int count)
 		{
 			if (slot == -1)
 			{
-				bool ok = n > 0 && n <= Char.Silver;
-				if (ok) { Char.Silver -= n; SilverInfo(0); }
-				Send(new Pkt(47).I(ok ? 0 : 1, -1, -1));
+				bool ok = count > 0 && count <= Character.Silver;
+				if (ok)
+				{
+					Character.Silver -= count;
+					SilverInfo(0);
+				}
+				Send(new Packet(47).Int(ok ? 0 : 1, -1, -1));
 				return;
 			}
-			Item it = Take(slot, n);
-			if (it != null)
+			Item item = Take(slot, count);
+			if (item != null)
 			{
-				GroundItem g = new GroundItem { Index = srv.NextUnique - Ids.ItemUnique + 1, Unique = srv.NextUnique++, Item = it, Action = Act.At(Ids.GroundItemAction, Char.Position) };
-				srv.ZoneOf(Char.Zone).Items.Add(g);
-				ToZone(new Pkt(10).I(g.Index, g.Unique).Ground(g));
+				GroundItem groundItem = new GroundItem
+				{
+					Index = server.NextUnique - Ids.ItemUnique + 1,
+					Unique = server.NextUnique,
+					Item = item,
+					Action = Act.At(Ids.GroundItemAction, Character.Position),
+				};
+				server.NextUnique++;
+				server.ZoneOf(Character.Zone).Items.Add(groundItem);
+				SendToZone(new Packet(10).Int(groundItem.Index, groundItem.Unique).Ground(groundItem));
 			}
-			Send(new Pkt(47).I(it == null ? 1 : 0, it?.Index ?? 0, slot));
+			Send(new Packet(47).Int(item == null ? 1 : 0, item?.Index ?? 0, slot));
 		}
 
+		// A ground item into the inventory; with no room the client is told by a hit reply of sort 4.
 		void PickUp(int index, int unique)
 		{
-			Zone z = srv.ZoneOf(Char.Zone);
-			GroundItem g = z.Items.FirstOrDefault(x => x.Index == index && x.Unique == unique);
-			if (g == null) return;
-			if (Put(g.Item, 3) < 0) { Send(new Pkt(21).I(4, 0, 0, 1, ObjectIndex, Unique, 1, 0, 0)); return; }
-			z.Items.Remove(g);
-			ToZone(new Pkt(14).I(index, unique));
+			Zone zone = server.ZoneOf(Character.Zone);
+			GroundItem groundItem = zone.Items.FirstOrDefault(lying => lying.Index == index && lying.Unique == unique);
+			if (groundItem == null)
+			{
+				return;
+			}
+			if (Put(groundItem.Item, 3) < 0)
+			{
+				Send(new Packet(21).Int(4, 0, 0, 1, ObjectIndex, Unique, 1, 0, 0));
+				return;
+			}
+			zone.Items.Remove(groundItem);
+			SendToZone(new Packet(14).Int(index, unique));
 		}
 
-		void ToEquip(int slot, int eq)
+		// Equipping swaps the slot's item with what the equipment slot held.
+		void ToEquip(int slot, int equipSlot)
 		{
-			bool ok = In(slot, Ids.InventorySize) && Inv[slot] != null && In(eq, Ids.EquipSlots);
+			bool ok = InRange(slot, Ids.InventorySize) && Inventory[slot] != null && InRange(equipSlot, Ids.EquipSlots);
 			if (ok)
 			{
-				Item old = Char.Equipment[eq];
-				Char.Equipment[eq] = Inv[slot];
-				Inv[slot] = old;
-				InvInfo(0, slot);
-				EquipInfo(eq);
+				Item old = Character.Equipment[equipSlot];
+				Character.Equipment[equipSlot] = Inventory[slot];
+				Inventory[slot] = old;
+				InventoryInfo(0, slot);
+				EquipInfo(equipSlot);
 			}
-			Send(new Pkt(49).I(ok ? 0 : 1, slot, ok ? Char.Equipment[eq].Index : 0));
+			Send(new Packet(49).Int(ok ? 0 : 1, slot, ok ? Character.Equipment[equipSlot].Index : 0));
 		}
 
-		void ToInventory(int eq, int slot)
+		// Unequipping goes to the wanted slot if it is free, else to the first free one.
+		void ToInventory(int equipSlot, int slot)
 		{
-			Item it = In(eq, Ids.EquipSlots) ? Char.Equipment[eq] : null;
-			if (it != null && !(In(slot, Ids.InventorySize) && Inv[slot] == null)) slot = FreeSlot(0);
-			bool ok = it != null && slot >= 0;
+			Item item = InRange(equipSlot, Ids.EquipSlots) ? Character.Equipment[equipSlot] : null;
+			if (item != null && !(InRange(slot, Ids.InventorySize) && Inventory[slot] == null))
+			{
+				slot = FreeSlot(0);
+			}
+			bool ok = item != null && slot >= 0;
 			if (ok)
 			{
-				Char.Equipment[eq] = null;
-				Inv[slot] = it;
-				EquipInfo(eq);
-				InvInfo(0, slot);
+				Character.Equipment[equipSlot] = null;
+				Inventory[slot] = item;
+				EquipInfo(equipSlot);
+				InventoryInfo(0, slot);
 			}
-			Send(new Pkt(50).I(ok ? 0 : 1, slot, it?.Index ?? 0));
+			Send(new Packet(50).Int(ok ? 0 : 1, slot, item?.Index ?? 0));
 		}
 
-		// Trade: kind 2/4 own silver/item, 6/8 the partner's (R_TRADE_INFO).
-		void TradeInfo(int t)
+		// Trade: kind 2/4 own silver/item, 6/8 the partner's (R_TRADE_INFO); trade slot -1 is the silver.
+		void TradeInfo(int tradeSlot)
 		{
-			Item it = t < 0 ? new Item { Count = Char.TradeSilver } : Char.Trade[t];
-			Send(new Pkt(36).I(t < 0 ? 2 : 4, Math.Max(t, 0)).Item(it));
-			Partner?.Send(new Pkt(36).I(t < 0 ? 6 : 8, t < 0 ? Char.TradeSilver : t).Item(it));
+			Item item = tradeSlot < 0 ? new Item { Count = Character.TradeSilver } : Character.Trade[tradeSlot];
+			Send(new Packet(36).Int(tradeSlot < 0 ? 2 : 4, Math.Max(tradeSlot, 0)).Item(item));
+			Partner?.Send(new Packet(36).Int(tradeSlot < 0 ? 6 : 8, tradeSlot < 0 ? Character.TradeSilver : tradeSlot).Item(item));
 		}
 
-		void ToTrade(int slot, int n, int t)
+		// Inventory slot -1 puts silver on the table; an item goes to the wanted trade slot if free, else the first free one.
+		void ToTrade(int slot, int count, int tradeSlot)
 		{
 			bool ok;
 			if (slot == -1)
 			{
-				ok = n > 0 && n <= Char.Silver;
-				if (ok) { Char.Silver -= n; Char.TradeSilver += n; SilverInfo(0); TradeInfo(-1); }
+				ok = count > 0 && count <= Character.Silver;
+				if (ok)
+				{
+					Character.Silver -= count;
+					Character.TradeSilver += count;
+					SilverInfo(0);
+					TradeInfo(-1);
+				}
 			}
 			else
 			{
-				if (!In(t, 5) || Char.Trade[t] != null) t = Array.IndexOf(Char.Trade, null);
-				Item it = t >= 0 ? Take(slot, n) : null;
-				ok = it != null;
-				if (ok) { Char.Trade[t] = it; TradeInfo(t); }
+				if (!InRange(tradeSlot, 5) || Character.Trade[tradeSlot] != null)
+				{
+					tradeSlot = Array.IndexOf(Character.Trade, null);
+				}
+				Item item = tradeSlot >= 0 ? Take(slot, count) : null;
+				ok = item != null;
+				if (ok)
+				{
+					Character.Trade[tradeSlot] = item;
+					TradeInfo(tradeSlot);
+				}
 			}
-			Send(new Pkt(51).I(ok ? 0 : 1, slot, slot >= 0 && ok ? Char.Trade[t].Index : 0, t));
+			Send(new Packet(51).Int(ok ? 0 : 1, slot, slot >= 0 && ok ? Character.Trade[tradeSlot].Index : 0, tradeSlot));
 		}
 
-		void FromTrade(int t, int n, int slot)
+		// Trade slot -1 takes silver back from the table; an item goes back to the inventory.
+		void FromTrade(int tradeSlot, int count, int slot)
 		{
 			bool ok;
 			int index = 0;
-			if (t == -1)
+			if (tradeSlot == -1)
 			{
-				ok = n > 0 && n <= Char.TradeSilver;
-				if (ok) { Char.TradeSilver -= n; Char.Silver += n; SilverInfo(0); TradeInfo(-1); }
+				ok = count > 0 && count <= Character.TradeSilver;
+				if (ok)
+				{
+					Character.TradeSilver -= count;
+					Character.Silver += count;
+					SilverInfo(0);
+					TradeInfo(-1);
+				}
 			}
 			else
 			{
-				Item it = In(t, 5) ? Char.Trade[t] : null;
-				ok = it != null && (slot = Put(it, 0, slot)) >= 0;
-				if (ok) { index = it.Index; Char.Trade[t] = null; TradeInfo(t); }
+				Item item = InRange(tradeSlot, 5) ? Character.Trade[tradeSlot] : null;
+				if (item != null)
+				{
+					slot = Put(item, 0, slot);
+				}
+				ok = item != null && slot >= 0;
+				if (ok)
+				{
+					index = item.Index;
+					Character.Trade[tradeSlot] = null;
+					TradeInfo(tradeSlot);
+				}
 			}
-			Send(new Pkt(52).I(ok ? 0 : 1, t, index, slot));
+			Send(new Packet(52).Int(ok ? 0 : 1, tradeSlot, index, slot));
 		}
 
-		// Moves what lies on the trade table into the inventory of `to` (this player on a cancel, the partner on a deal).
-		void EmptyTrade(Session to)
+		// Moves what lies on the trade table into the inventory of `receiver` (this player on a cancel, the partner on a deal).
+		void EmptyTrade(Session receiver)
 		{
-			for (int t = 0; t < 5; t++)
-				if (Char.Trade[t] != null) { to.Put(Char.Trade[t], 0); Char.Trade[t] = null; TradeInfo(t); }
-			if (Char.TradeSilver > 0) { to.Char.Silver += Char.TradeSilver; Char.TradeSilver = 0; to.SilverInfo(0); TradeInfo(-1); }
+			for (int i = 0; i < 5; i++)
+			{
+				if (Character.Trade[i] != null)
+				{
+					receiver.Put(Character.Trade[i], 0);
+					Character.Trade[i] = null;
+					TradeInfo(i);
+				}
+			}
+			if (Character.TradeSilver > 0)
+			{
+				receiver.Character.Silver += Character.TradeSilver;
+				Character.TradeSilver = 0;
+				receiver.SilverInfo(0);
+				TradeInfo(-1);
+			}
 		}
 
-		void Sell(int slot, int n)
+		// Silver shop: selling pays ITEM_INFO SELL_COST a piece, buying costs BUY_COST a piece.
+		void Sell(int slot, int count)
 		{
-			Item it = Take(slot, n);
-			if (it != null) { Char.Silver += Ids.Sell(it.Index) * it.Count; SilverInfo(1); }
-			Send(new Pkt(53).I(it == null ? 1 : 0, it?.Index ?? 0, 0));
+			Item item = Take(slot, count);
+			if (item != null)
+			{
+				Character.Silver += Ids.Sell(item.Index) * item.Count;
+				SilverInfo(1);
+			}
+			Send(new Packet(53).Int(item == null ? 1 : 0, item?.Index ?? 0, 0));
 		}
 
-		void Buy(int item, int n, int want)
+		void Buy(int item, int count, int wanted)
 		{
-			int cost = Ids.Buy(item) * n;
-			bool ok = item > 0 && n > 0 && cost <= Char.Silver && FreeSlot(item, want) >= 0;
+			int cost = Ids.Buy(item) * count;
+			bool ok = item > 0 && count > 0 && cost <= Character.Silver && FreeSlot(item, wanted) >= 0;
 			if (ok)
 			{
-				Put(new Item { Index = item, Count = n }, 3, want);
-				Char.Silver -= cost;
+				Put(new Item { Index = item, Count = count }, 3, wanted);
+				Character.Silver -= cost;
 				SilverInfo(0);
 			}
-			Send(new Pkt(54).I(ok ? 0 : 1, item, Char.Silver, 0));
+			Send(new Packet(54).Int(ok ? 0 : 1, item, Character.Silver, 0));
 		}
 
-		Pkt ShopList(int type, bool gold)
+		// The silver shop's list (R_SHOP_SILVER_INFO): 300 rows of number, state and item.
+		Packet ShopList()
 		{
-			Pkt p = new Pkt(type);
+			Packet packet = new Packet(56);
 			for (int i = 0; i < 300; i++)
 			{
 				int item = i < Ids.ShopItems.Length ? Ids.ShopItems[i] : 0;
-				p.I(item == 0 ? 0 : i + 1, item == 0 ? 0 : 1, item);
-				if (gold) p.I(item == 0 ? 0 : Ids.Buy(item));
+				packet.Int(item == 0 ? 0 : i + 1, item == 0 ? 0 : 1, item);
 			}
-			return p;
+			return packet;
 		}
 
 		// 32 enhance (+1 improve), 33 level-up (ITEM_INFO upgrade index), 34 melt (+1 melt); one material is used up.
-		void Work(int type, int eq, int slot, int material)
+		void Work(int type, int equipSlot, int slot, int material)
 		{
-			Item target = In(eq, Ids.EquipSlots) ? Char.Equipment[eq] : In(slot, Ids.InventorySize) ? Inv[slot] : null;
-			int next = target == null ? 0 : type == 33 ? Ids.Upgrade(target.Index) : target.Index;
+			Item target = null;
+			if (InRange(equipSlot, Ids.EquipSlots))
+			{
+				target = Character.Equipment[equipSlot];
+			}
+			else if (InRange(slot, Ids.InventorySize))
+			{
+				target = Inventory[slot];
+			}
+			int next = 0;
+			if (target != null)
+			{
+				next = type == 33 ? Ids.Upgrade(target.Index) : target.Index;
+			}
 			Item used = next != 0 && material != slot ? Take(material, 1) : null;
 			bool ok = used != null;
 			if (ok)
 			{
-				if (type == 32) target.Improve++;
-				if (type == 33) target.Index = next;
-				if (type == 34) target.Melt++;
-				if (In(eq, Ids.EquipSlots)) EquipInfo(eq); else InvInfo(0, slot);
+				if (type == 32)
+				{
+					target.Improve++;
+				}
+				if (type == 33)
+				{
+					target.Index = next;
+				}
+				if (type == 34)
+				{
+					target.Melt++;
+				}
+				if (InRange(equipSlot, Ids.EquipSlots))
+				{
+					EquipInfo(equipSlot);
+				}
+				else
+				{
+					InventoryInfo(0, slot);
+				}
 			}
-			Send(new Pkt(type + 26).I(ok ? 0 : 1, In(eq, Ids.EquipSlots) ? eq : slot, target?.Index ?? 0, material, used?.Index ?? 0));
+			int targetSlot = InRange(equipSlot, Ids.EquipSlots) ? equipSlot : slot;
+			Send(new Packet(type + 26).Int(ok ? 0 : 1, targetSlot, target?.Index ?? 0, material, used?.Index ?? 0));
 		}
 	}
 }

@@ -8,18 +8,39 @@ namespace GameServer
 {
 	partial class Session
 	{
-		readonly Server srv;
-		readonly Socket sock;
+		readonly Server server;
+		readonly Socket socket;
 		public readonly int Id;
 		public Account Account;
-		public Character Char;
+		public Character Character;
 		public bool InZone;
 		public Act Action;
-		public int ObjectIndex => Id;
-		public int Unique => Ids.AvatarUnique + Id;
 
-		public Session(Server srv, Socket sock, int id) { this.srv = srv; this.sock = sock; Id = id; }
+		public Session(Server server, Socket socket, int id)
+		{
+			this.server = server;
+			this.socket = socket;
+			Id = id;
+		}
 
+		// The player's server index and unique number in the zone.
+		public int ObjectIndex
+		{
+			get
+			{
+				return Id;
+			}
+		}
+
+		public int Unique
+		{
+			get
+			{
+				return Ids.AvatarUnique + Id;
+			}
+		}
+
+		// Reads the packets one by one (the type tells the size) and handles each under the server's lock.
 		public void Run()
 		{
 			try
@@ -28,314 +49,652 @@ namespace GameServer
 				while (Read(head, 0, 4))
 				{
 					int type = BitConverter.ToInt32(head, 0);
-					if (type < 1 || type >= Req.Sizes.Length) break;
-					byte[] b = new byte[Req.Sizes[type]];
-					head.CopyTo(b, 0);
-					if (!Read(b, 4, b.Length - 4)) break;
-					lock (srv.Sync) { Handle(new Req(b)); srv.Log(this, type); }
+					if (type < 1 || type >= Request.Sizes.Length)
+					{
+						break;
+					}
+					byte[] data = new byte[Request.Sizes[type]];
+					head.CopyTo(data, 0);
+					if (!Read(data, 4, data.Length - 4))
+					{
+						break;
+					}
+					lock (server.Sync)
+					{
+						Handle(new Request(data));
+						server.Log(this, type, data);
+					}
 				}
 			}
-			catch (Exception e) { if (!(e is SocketException || e is ObjectDisposedException)) Console.Error.WriteLine(e); }
-			finally { lock (srv.Sync) { Leave(); srv.Sessions.Remove(this); } Close(); }
+			catch (Exception exception)
+			{
+				if (!(exception is SocketException || exception is ObjectDisposedException))
+				{
+					Console.Error.WriteLine(exception);
+				}
+			}
+			finally
+			{
+				lock (server.Sync)
+				{
+					Leave();
+					server.Sessions.Remove(this);
+				}
+				Close();
+			}
 		}
 
-		bool Read(byte[] b, int off, int n)
+		bool Read(byte[] buffer, int offset, int count)
 		{
-			while (n > 0) { int k = sock.Receive(b, off, n, SocketFlags.None); if (k < 1) return false; off += k; n -= k; }
+			while (count > 0)
+			{
+				int received = socket.Receive(buffer, offset, count, SocketFlags.None);
+				if (received < 1)
+				{
+					return false;
+				}
+				offset += received;
+				count -= received;
+			}
 			return true;
 		}
 
-		public void Close() { try { sock.Close(); } catch (Exception) { } }
-
-		public void Send(Pkt p) => Send(p.Bytes());
-		void Send(byte[] b) { try { sock.Send(b); } catch (Exception) { } }
-
-		IEnumerable<Session> Here => srv.Sessions.Where(s => s.InZone && s.Char.Zone == Char.Zone);
-		IEnumerable<Session> Others => Here.Where(s => s != this);
-		void ToZone(Pkt p) { byte[] b = p.Bytes(); foreach (Session s in Here.ToList()) s.Send(b); }
-		void ToOthers(Pkt p) { byte[] b = p.Bytes(); foreach (Session s in Others.ToList()) s.Send(b); }
-		Session Player(int index, int unique) => Here.FirstOrDefault(s => s.ObjectIndex == index && s.Unique == unique);
-		int Present => srv.Sessions.Count(s => s.Account != null);
-
-		void Handle(Req r)
+		public void Close()
 		{
-			if (r.Type > 6 && !InZone) return;
-			switch (r.Type)
+			try
 			{
-				case 1: Load(r.S(12, 101), r.S(113, 101)); break;
-				case 3: Create(r.I(4), r.S(8, 21), r.I(29), r.I(33), r.I(37), r.I(41), r.I(45)); break;
-				case 4: Delete(r.I(4)); break;
-				case 5: Zone1(r.I(4), r.I(8)); break;
-				case 6: Zone2(r.S(4, 101)); break;
-				case 7: Action1(r.Act(4)); break;
-				case 8: Action2(r); break;
-				case 9: Char.Position = new[] { r.F(4), r.F(8), r.F(12) }; Action.From = (float[])Char.Position.Clone(); break;
-				case 10: Hit(r.I(4), r.I(20), r.I(24), r.I(28), r.I(32)); break;
-				case 11: Revive(r.I(4)); break;
-				case 12: UseStatPoint(r.I(4), r.I(8), r.I(12), r.I(16)); break;
-				case 13: UseSkillPoint(r.I(4), r.I(8)); break;
-				case 14: Char.Outlaw = r.I(4); ToZone(new Pkt(31).I(1, ObjectIndex, Unique, 0, 0, Char.Outlaw, 0, 0, 0)); Send(new Pkt(32).I(Char.Outlaw)); break;
-				case 15: Char.LifeRatio = r.I(4); Char.ManaRatio = r.I(8); Send(new Pkt(33).I(Char.LifeRatio, Char.ManaRatio)); break;
-				case 16: UseItemHotkey(r.I(4)); break;
-				case 17: SetHotkey(Char.ItemHotkeys, r.I(4) - 1, r.I(8), 37, 39); break;
-				case 18: SetHotkey(Char.SkillHotkeys, r.I(4) - 1, r.I(8), 40, 41); break;
-				case 19: SetHotkey(Char.CommunityOptions, r.I(4), r.I(8), 0, 43); break;
-				case 20: SetHotkey(Char.AutoHunt, r.I(4), r.I(8), 0, 44); break;
-				case 21: UseInventoryItem(r.I(4)); break;
-				case 22: ToWorld(r.I(4), r.I(8)); break;
-				case 23: ToEquip(r.I(4), r.I(8)); break;
-				case 24: ToInventory(r.I(4), r.I(8)); break;
-				case 25: ToTrade(r.I(4), r.I(8), r.I(12)); break;
-				case 26: FromTrade(r.I(4), r.I(8), r.I(12)); break;
-				case 27: Sell(r.I(4), r.I(8)); break;
-				case 28: Buy(r.I(4), r.I(8), r.I(12)); break;
-				case 29: Send(ShopList(55, true)); break;
-				case 30: Send(ShopList(56, false)); break;
-				case 31: Send(new Pkt(57).Z(7000)); break;
-				case 32: case 33: case 34: Work(r.Type, r.I(4), r.I(8), r.I(12)); break;
-				case 35: Send(new Pkt(61).I(1, r.I(8) >= 0 ? r.I(8) : r.I(12), 0, r.I(16), 0, 0)); break;
-				case 36: ToZone(new Pkt(62).I(r.I(4)).B(r.Raw(109, 21), 21).B(r.Raw(8, 101), 101)); break;
-				case 37: Quest(r.I(4)); break;
-				case 38: Community(r.I(4), r.I(8), r.I(12)); break;
-				case 48: Send(new Pkt(80).I(0)); break;
-				default: if (r.Type >= 39 && r.Type <= 47) Send(new Pkt(72 + r.Type - 39).I(0)); break;
+				socket.Close();
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		public void Send(Packet packet)
+		{
+			Send(packet.ToArray());
+		}
+
+		void Send(byte[] bytes)
+		{
+			try
+			{
+				socket.Send(bytes);
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		// The players in this player's zone, this one included or not.
+		IEnumerable<Session> ZoneSessions
+		{
+			get
+			{
+				return server.Sessions.Where(session => session.InZone && session.Character.Zone == Character.Zone);
+			}
+		}
+
+		IEnumerable<Session> Others
+		{
+			get
+			{
+				return ZoneSessions.Where(session => session != this);
+			}
+		}
+
+		void SendToZone(Packet packet)
+		{
+			byte[] bytes = packet.ToArray();
+			foreach (Session session in ZoneSessions.ToList())
+			{
+				session.Send(bytes);
+			}
+		}
+
+		void SendToOthers(Packet packet)
+		{
+			byte[] bytes = packet.ToArray();
+			foreach (Session session in Others.ToList())
+			{
+				session.Send(bytes);
+			}
+		}
+
+		Session Player(int index, int unique)
+		{
+			return ZoneSessions.FirstOrDefault(session => session.ObjectIndex == index && session.Unique == unique);
+		}
+
+		// The logged-in players.
+		int Present
+		{
+			get
+			{
+				return server.Sessions.Count(session => session.Account != null);
+			}
+		}
+
+		// Client packet types as the client's T_* senders number them (1-12 and 36-38 by their literals,
+		// 13-35 by PACKET_SORT); the fields are read at the senders' offsets. Past zone entry (6) a packet
+		// counts only in a zone.
+		void Handle(Request request)
+		{
+			if (request.Type > 6 && !InZone)
+			{
+				return;
+			}
+			switch (request.Type)
+			{
+				// Lobby and zone entry.
+				case 1:
+					Load(request.String(12, 101), request.String(113, 101));
+					break;
+				case 3:
+					Create(request.Int(4), request.String(8, 21), request.Int(29), request.Int(33), request.Int(37), request.Int(41), request.Int(45));
+					break;
+				case 4:
+					Delete(request.Int(4));
+					break;
+				case 5:
+					Zone1(request.Int(4), request.Int(8));
+					break;
+				case 6:
+					Zone2(request.String(4, 101));
+					break;
+				// Moving, fighting, the character's points and settings.
+				case 7:
+					Action1(request.Action(4));
+					break;
+				case 8:
+					Action2(request);
+					break;
+				case 9:
+					Coordinate(request.Float(4), request.Float(8), request.Float(12));
+					break;
+				case 10:
+					Hit(request.Int(4), request.Int(20), request.Int(24), request.Int(28), request.Int(32));
+					break;
+				case 11:
+					Revive(request.Int(4));
+					break;
+				case 12:
+					UseStatPoint(request.Int(4), request.Int(8), request.Int(12), request.Int(16));
+					break;
+				case 13:
+					UseSkillPoint(request.Int(4), request.Int(8));
+					break;
+				case 14:
+					SetOutlaw(request.Int(4));
+					break;
+				case 15:
+					SetRecoveryRatio(request.Int(4), request.Int(8));
+					break;
+				case 16:
+					UseItemHotkey(request.Int(4));
+					break;
+				case 17:
+					SetHotkey(Character.ItemHotkeys, request.Int(4) - 1, request.Int(8), 37, 39);
+					break;
+				case 18:
+					SetHotkey(Character.SkillHotkeys, request.Int(4) - 1, request.Int(8), 40, 41);
+					break;
+				case 20:
+					SetHotkey(Character.AutoHunt, request.Int(4), request.Int(8), 0, 44);
+					break;
+				// Items (Session.Items.cs).
+				case 21:
+					UseInventoryItem(request.Int(4));
+					break;
+				case 22:
+					ToWorld(request.Int(4), request.Int(8));
+					break;
+				case 23:
+					ToEquip(request.Int(4), request.Int(8));
+					break;
+				case 24:
+					ToInventory(request.Int(4), request.Int(8));
+					break;
+				case 25:
+					ToTrade(request.Int(4), request.Int(8), request.Int(12));
+					break;
+				case 26:
+					FromTrade(request.Int(4), request.Int(8), request.Int(12));
+					break;
+				case 27:
+					Sell(request.Int(4), request.Int(8));
+					break;
+				case 28:
+					Buy(request.Int(4), request.Int(8), request.Int(12));
+					break;
+				case 30:
+					Send(ShopList());
+					break;
+				case 32:
+				case 33:
+				case 34:
+					Work(request.Type, request.Int(4), request.Int(8), request.Int(12));
+					break;
+				// Chat, quest and community (Session.Community.cs).
+				case 36:
+					Chat(request);
+					break;
+				case 37:
+					Quest(request.Int(4));
+					break;
+				case 38:
+					Community(request.Int(4), request.Int(8), request.Int(12));
+					break;
 			}
 		}
 
 		// Lobby ------------------------------------------------------------------------------------
 
+		// A new ID makes an account with the password given; a known one needs its password.
 		void Load(string id, string password)
 		{
-			if (!srv.Accounts.TryGetValue(id, out Account a)) srv.Accounts[id] = a = new Account { Id = id, Password = password };
-			int fail = a.Password == password ? 0 : Ids.LoadWrongPassword;
-			if (fail == 0) Account = a;
-			Pkt p = new Pkt(2).I(fail, Ids.PlayerLimit, Present, Ids.Channel).Member(a).S(fail == 0 ? a.Id : "", 101);
-			foreach (Character c in a.Characters) p.Avatar(a, fail == 0 ? c : null);
-			Send(p);
+			if (!server.Accounts.TryGetValue(id, out Account account))
+			{
+				account = new Account { Id = id, Password = password };
+				server.Accounts[id] = account;
+			}
+			int fail = account.Password == password ? 0 : Ids.LoadWrongPassword;
+			if (fail == 0)
+			{
+				Account = account;
+			}
+			Packet packet = new Packet(2).Int(fail, Ids.PlayerLimit, Present, Ids.Channel).Member(account).String(fail == 0 ? account.Id : "", 101);
+			foreach (Character character in account.Characters)
+			{
+				packet.Avatar(account, fail == 0 ? character : null);
+			}
+			Send(packet);
 		}
 
 		void Create(int slot, string name, int tribe, int gender, int head, int face, int weapon)
 		{
 			int result = Ids.CreateOk;
-			if (Account == null || slot < 1 || slot > 3 || Account.Characters[slot - 1] != null) result = Ids.CreateExist;
-			else if (name.Length == 0 || srv.Accounts.Values.Any(a => a.Characters.Any(c => c?.Name == name))) result = Ids.CreateDupName;
-			Character ch = null;
+			if (Account == null || slot < 1 || slot > 3 || Account.Characters[slot - 1] != null)
+			{
+				result = Ids.CreateExist;
+			}
+			else if (name.Length == 0 || server.Accounts.Values.Any(account => account.Characters.Any(character => character?.Name == name)))
+			{
+				result = Ids.CreateDupName;
+			}
+			Character created = null;
 			if (result == Ids.CreateOk)
 			{
-				ch = new Character { Name = name, Tribe = tribe, Gender = gender, Head = head, Face = face, Weapon = weapon,
-					Silver = Ids.StartSilver, StatPoint = Ids.StartStatPoint, SkillPoint = Ids.StartSkillPoint };
-				ch.Life = ch.MaxLife;
-				ch.Mana = ch.MaxMana;
-				ch.Inventory[0] = new Item { Index = Ids.StartWeapon(tribe), Count = 1 };
-				ch.Inventory[1] = new Item { Index = Ids.StartArmour(tribe), Count = 1 };
-				ch.Inventory[2] = new Item { Index = Ids.LifePotion, Count = 10 };
-				ch.Inventory[3] = new Item { Index = Ids.ManaPotion, Count = 10 };
-				ch.ItemHotkeys = new[] { Ids.LifePotion, Ids.ManaPotion };
+				created = new Character
+				{
+					Name = name,
+					Tribe = tribe,
+					Gender = gender,
+					Head = head,
+					Face = face,
+					Weapon = weapon,
+					Silver = Ids.StartSilver,
+					StatPoint = Ids.StartStatPoint,
+					SkillPoint = Ids.StartSkillPoint,
+				};
+				created.Life = created.MaxLife;
+				created.Mana = created.MaxMana;
+				created.Inventory[0] = new Item { Index = Ids.StartWeapon(tribe), Count = 1 };
+				created.Inventory[1] = new Item { Index = Ids.StartArmour(tribe), Count = 1 };
+				created.Inventory[2] = new Item { Index = Ids.LifePotion, Count = 10 };
+				created.Inventory[3] = new Item { Index = Ids.ManaPotion, Count = 10 };
+				created.ItemHotkeys = new[] { Ids.LifePotion, Ids.ManaPotion };
 				int[] skills = Ids.Skills(tribe);
-				for (int i = 0; i < skills.Length; i++) { ch.Skills[i, 0] = skills[i]; ch.Skills[i, 1] = 1; }
-				Account.Characters[slot - 1] = ch;
+				for (int i = 0; i < skills.Length; i++)
+				{
+					created.Skills[i, 0] = skills[i];
+					created.Skills[i, 1] = 1;
+				}
+				Account.Characters[slot - 1] = created;
 				Account.Slot = slot;
 			}
-			Send(new Pkt(3).I(result, result == Ids.CreateOk ? slot : 0).Avatar(Account, ch));
+			Send(new Packet(3).Int(result, result == Ids.CreateOk ? slot : 0).Avatar(Account, created));
 		}
 
 		void Delete(int slot)
 		{
 			bool ok = Account != null && slot >= 1 && slot <= 3 && Account.Characters[slot - 1] != null;
-			if (ok) Account.Characters[slot - 1] = null;
-			Send(new Pkt(4).I(ok ? 0 : 2, slot));
+			if (ok)
+			{
+				Account.Characters[slot - 1] = null;
+			}
+			Send(new Packet(4).Int(ok ? 0 : 2, slot));
 		}
 
 		// In the lobby the first value is the slot; in a zone it is the kind of move and zone the target (0 = stay).
-		void Zone1(int a, int zone)
+		// The reply sends the client to this server's game port for the zone.
+		void Zone1(int slotOrMove, int zone)
 		{
 			if (!InZone)
 			{
-				if (Account == null || a < 1 || a > 3 || Account.Characters[a - 1] == null) { Send(new Pkt(5).I(1, 0).Z(16).I(0)); return; }
-				Account.Slot = a;
-				Char = Account.Current;
+				if (Account == null || slotOrMove < 1 || slotOrMove > 3 || Account.Characters[slotOrMove - 1] == null)
+				{
+					Send(new Packet(5).Int(1, 0).Zeros(16).Int(0));
+					return;
+				}
+				Account.Slot = slotOrMove;
+				Character = Account.Current;
 			}
 			else
 			{
 				Leave();
-				if (zone > 0 && zone != Char.Zone) { Char.Zone = zone; Char.Position = (float[])Ids.Spawn.Clone(); }
+				if (zone > 0 && zone != Character.Zone)
+				{
+					Character.Zone = zone;
+					Character.Position = (float[])Ids.Spawn.Clone();
+				}
 			}
-			Send(new Pkt(5).I(0, Char.Zone).S("127.0.0.1", 16).I(srv.GamePort));
+			Send(new Packet(5).Int(0, Character.Zone).String("127.0.0.1", 16).Int(server.GamePort));
 		}
 
-		void Zone2(string gid)
+		// Zone entry with the account's ID: the player's own data, then the zone's objects and players; the
+		// others of the zone are told of the newcomer. An older connection of the account leaves the zone.
+		void Zone2(string accountId)
 		{
-			if (!srv.Accounts.TryGetValue(gid, out Account a) || a.Current == null) { Close(); return; }
-			foreach (Session old in srv.Sessions.Where(x => x != this && x.Account == a && x.InZone).ToList()) old.Leave();
-			Account = a;
-			Char = a.Current;
-			if (Char.Life <= 0) Char.Life = Char.MaxLife;
-			Action = Act.At(Ids.AppearAction, Char.Position);
+			if (!server.Accounts.TryGetValue(accountId, out Account account) || account.Current == null)
+			{
+				Close();
+				return;
+			}
+			foreach (Session old in server.Sessions.Where(session => session != this && session.Account == account && session.InZone).ToList())
+			{
+				old.Leave();
+			}
+			Account = account;
+			Character = account.Current;
+			if (Character.Life <= 0)
+			{
+				Character.Life = Character.MaxLife;
+			}
+			Action = Act.At(Ids.AppearAction, Character.Position);
 			Action.Speed = Ids.Speed;
 			InZone = true;
-			Send(new Pkt(6).I(Ids.PlayerLimit, Present).Z(7000).I(Ids.Channel).Avatar(a, Char).Z(138).Z(1625).I(ObjectIndex, Unique).ObjectAvatar(Char, Action));
-			Zone z = srv.ZoneOf(Char.Zone);
-			Send(new Pkt(8).I(Ids.NpcObject, Ids.NpcUnique).Npc(Act.At(Ids.AppearAction, Ids.NpcAt)));
-			Send(new Pkt(9).I(z.Monster.Index, z.Monster.Unique).MonsterRecord(z.Monster));
-			foreach (GroundItem g in z.Items) Send(new Pkt(10).I(g.Index, g.Unique).Ground(g));
-			foreach (Session s in Others) Send(new Pkt(7).I(s.ObjectIndex, s.Unique).ObjectAvatar(s.Char, s.Action));
-			ToOthers(new Pkt(7).I(ObjectIndex, Unique).ObjectAvatar(Char, Action));
+			// Player counts, world info, channel, the avatar, party and guild info, then the player's own object.
+			Send(new Packet(6).Int(Ids.PlayerLimit, Present).Zeros(7000).Int(Ids.Channel).Avatar(account, Character).Zeros(138).Zeros(1625)
+				.Int(ObjectIndex, Unique).ObjectAvatar(Character, Action));
+			Zone zoneState = server.ZoneOf(Character.Zone);
+			Send(new Packet(8).Int(Ids.NpcObject, Ids.NpcUnique).Npc(Act.At(Ids.AppearAction, Ids.NpcAt)));
+			Send(new Packet(9).Int(zoneState.Monster.Index, zoneState.Monster.Unique).MonsterRecord(zoneState.Monster));
+			foreach (GroundItem groundItem in zoneState.Items)
+			{
+				Send(new Packet(10).Int(groundItem.Index, groundItem.Unique).Ground(groundItem));
+			}
+			foreach (Session other in Others)
+			{
+				Send(new Packet(7).Int(other.ObjectIndex, other.Unique).ObjectAvatar(other.Character, other.Action));
+			}
+			SendToOthers(new Packet(7).Int(ObjectIndex, Unique).ObjectAvatar(Character, Action));
 		}
 
 		void Leave()
 		{
-			if (!InZone) return;
-			ToOthers(new Pkt(11).I(ObjectIndex, Unique));
+			if (!InZone)
+			{
+				return;
+			}
+			SendToOthers(new Packet(11).Int(ObjectIndex, Unique));
 			CancelTrade();
 			InZone = false;
 		}
 
 		// Zone -------------------------------------------------------------------------------------
 
-		Pkt ActionOk(int sort, int index, int unique, Act a) => new Pkt(16).I(sort, index, unique).Act(a);
-
-		void Action1(Act a)
+		Packet ActionOk(int sort, int index, int unique, Act action)
 		{
-			Action = a;
-			Char.Position = (float[])a.From.Clone();
-			ToZone(ActionOk(1, ObjectIndex, Unique, a));
-			if (a.Index == Ids.PickUpAction && a.TargetSort == 4) PickUp(a.TargetIndex, a.TargetUnique);
+			return new Packet(16).Int(sort, index, unique).Action(action);
 		}
 
-		void Action2(Req r)
+		// A full action: to every player of the zone; a pick-up action picks up its ground item.
+		void Action1(Act action)
+		{
+			Action = action;
+			Character.Position = (float[])action.From.Clone();
+			SendToZone(ActionOk(1, ObjectIndex, Unique, action));
+			if (action.Index == Ids.PickUpAction && action.TargetSort == 4)
+			{
+				PickUp(action.TargetIndex, action.TargetUnique);
+			}
+		}
+
+		// A short action (index, front, place): the last full action standing there, to the others.
+		void Action2(Request request)
 		{
 			Action = Action.Copy();
-			Action.Index = r.I(4);
-			Action.Front = r.F(8);
-			Action.From = new[] { r.F(12), r.F(16), r.F(20) };
+			Action.Index = request.Int(4);
+			Action.Front = request.Float(8);
+			Action.From = new[] { request.Float(12), request.Float(16), request.Float(20) };
 			Action.To = (float[])Action.From.Clone();
-			Char.Position = (float[])Action.From.Clone();
-			ToOthers(ActionOk(1, ObjectIndex, Unique, Action));
+			Character.Position = (float[])Action.From.Clone();
+			SendToOthers(ActionOk(1, ObjectIndex, Unique, Action));
+		}
+
+		void Coordinate(float x, float y, float z)
+		{
+			Character.Position = new[] { x, y, z };
+			Action.From = (float[])Character.Position.Clone();
 		}
 
 		// hitState 1: this player hit the other object; 2: the other object hit this player.
 		void Hit(int state, int sort, int index, int unique, int action)
 		{
-			Zone z = srv.ZoneOf(Char.Zone);
-			if (state == 1 && sort == 3 && z.Monster.Index == index && z.Monster.Unique == unique)
+			Zone zone = server.ZoneOf(Character.Zone);
+			if (state == 1 && sort == 3 && zone.Monster.Index == index && zone.Monster.Unique == unique)
 			{
-				Monster mo = z.Monster;
-				int damage = Ids.BaseDamage + Char.Strength;
-				mo.Life = Math.Max(0, mo.Life - damage);
-				ToZone(new Pkt(21).I(1, ObjectIndex, Unique, 3, index, unique, state, action, damage));
-				ToZone(new Pkt(18).I(3, index, unique, Ids.MonsterLife, mo.Life));
-				if (mo.Life > 0) return;
-				ToZone(new Pkt(13).I(index, unique));
+				Monster monster = zone.Monster;
+				int damage = Ids.BaseDamage + Character.Strength;
+				monster.Life = Math.Max(0, monster.Life - damage);
+				SendToZone(new Packet(21).Int(1, ObjectIndex, Unique, 3, index, unique, state, action, damage));
+				SendToZone(new Packet(18).Int(3, index, unique, Ids.MonsterLife, monster.Life));
+				if (monster.Life > 0)
+				{
+					return;
+				}
+				// The monster dies and the next one appears in its place.
+				SendToZone(new Packet(13).Int(index, unique));
 				GainExperience(Ids.MonsterExp);
 				CountKill();
-				z.Monster = new Monster { Unique = unique + 1 };
-				ToZone(new Pkt(9).I(z.Monster.Index, z.Monster.Unique).MonsterRecord(z.Monster));
+				zone.Monster = new Monster { Unique = unique + 1 };
+				SendToZone(new Packet(9).Int(zone.Monster.Index, zone.Monster.Unique).MonsterRecord(zone.Monster));
 			}
-			else if (state == 1 && sort == 1 && Player(index, unique) is Session t && t != this && t.Char.Life > 0)
+			else if (state == 1 && sort == 1 && Player(index, unique) is Session target && target != this && target.Character.Life > 0)
 			{
-				int damage = Ids.BaseDamage + Char.Strength;
-				ToZone(new Pkt(21).I(1, ObjectIndex, Unique, 1, index, unique, state, action, damage));
-				t.Hurt(damage);
+				int damage = Ids.BaseDamage + Character.Strength;
+				SendToZone(new Packet(21).Int(1, ObjectIndex, Unique, 1, index, unique, state, action, damage));
+				target.Hurt(damage);
 			}
-			else if (state == 2 && Char.Life > 0 && (sort == 3 || Player(index, unique) != null))
+			else if (state == 2 && Character.Life > 0 && (sort == 3 || Player(index, unique) != null))
 			{
-				ToZone(new Pkt(21).I(sort, index, unique, 1, ObjectIndex, Unique, state, action, Ids.MonsterDamage));
+				SendToZone(new Packet(21).Int(sort, index, unique, 1, ObjectIndex, Unique, state, action, Ids.MonsterDamage));
 				Hurt(Ids.MonsterDamage);
 			}
 		}
 
 		void Hurt(int damage)
 		{
-			Char.Life = Math.Max(0, Char.Life - damage);
-			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life));
-			if (Char.Life == 0) Send(new Pkt(27).I(Ids.ReviveSeconds));
+			Character.Life = Math.Max(0, Character.Life - damage);
+			SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
+			if (Character.Life == 0)
+			{
+				Send(new Packet(27).Int(Ids.ReviveSeconds));
+			}
 		}
 
 		void GainExperience(int gain)
 		{
-			Char.Experience += gain;
-			Send(new Pkt(22).I(Char.Experience, 0, 0));
-			if (Char.Experience < Ids.LevelUpExp(Char.Level)) return;
-			Char.Level++;
-			Char.Experience = 0;
-			Char.StatPoint += Ids.StartStatPoint;
-			Char.SkillPoint++;
-			Char.Life = Char.MaxLife;
-			Char.Mana = Char.MaxMana;
-			ToZone(new Pkt(26).I(1, ObjectIndex, Unique, Char.Level));
-			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life));
-			ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.MaxMana, Char.Mana));
-			Send(new Pkt(24).I(Char.StatPoint, Char.Vitality, Char.Ki, Char.Strength, Char.Wisdom));
-			Send(new Pkt(25).I(Char.SkillPoint));
+			Character.Experience += gain;
+			Send(new Packet(22).Int(Character.Experience, 0, 0));
+			if (Character.Experience < Ids.LevelUpExp(Character.Level))
+			{
+				return;
+			}
+			Character.Level++;
+			Character.Experience = 0;
+			Character.StatPoint += Ids.StartStatPoint;
+			Character.SkillPoint++;
+			Character.Life = Character.MaxLife;
+			Character.Mana = Character.MaxMana;
+			SendToZone(new Packet(26).Int(1, ObjectIndex, Unique, Character.Level));
+			SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
+			SendToZone(new Packet(19).Int(1, ObjectIndex, Unique, Character.MaxMana, Character.Mana));
+			Send(new Packet(24).Int(Character.StatPoint, Character.Vitality, Character.Ki, Character.Strength, Character.Wisdom));
+			Send(new Packet(25).Int(Character.SkillPoint));
 		}
 
 		// 0 = where the player died, 2 = "perfect" revive with its item.
 		void Revive(int sort)
 		{
-			if (sort == 2) Take(Slot(Ids.PerfectReviveItem), 1);
-			Char.Life = Char.MaxLife;
-			Char.Mana = Char.MaxMana;
-			Action = Act.At(Ids.AppearAction, Char.Position);
-			Action.Speed = Ids.Speed;
-			ToZone(new Pkt(18).I(1, ObjectIndex, Unique, Char.MaxLife, Char.Life));
-			ToZone(new Pkt(19).I(1, ObjectIndex, Unique, Char.MaxMana, Char.Mana));
-			ToZone(ActionOk(1, ObjectIndex, Unique, Action));
-		}
-
-		void UseStatPoint(int v, int k, int s, int w)
-		{
-			if (v >= 0 && k >= 0 && s >= 0 && w >= 0 && v + k + s + w <= Char.StatPoint)
+			if (sort == 2)
 			{
-				Char.StatPoint -= v + k + s + w;
-				Char.Vitality += v; Char.Ki += k; Char.Strength += s; Char.Wisdom += w;
+				Take(Slot(Ids.PerfectReviveItem), 1);
 			}
-			Send(new Pkt(24).I(Char.StatPoint, Char.Vitality, Char.Ki, Char.Strength, Char.Wisdom));
-			Send(new Pkt(28).I(Char.StatPoint, Char.Vitality, Char.Ki, Char.Strength));
+			Character.Life = Character.MaxLife;
+			Character.Mana = Character.MaxMana;
+			Action = Act.At(Ids.AppearAction, Character.Position);
+			Action.Speed = Ids.Speed;
+			SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
+			SendToZone(new Packet(19).Int(1, ObjectIndex, Unique, Character.MaxMana, Character.Mana));
+			SendToZone(ActionOk(1, ObjectIndex, Unique, Action));
 		}
 
+		void UseStatPoint(int vitality, int ki, int strength, int wisdom)
+		{
+			int total = vitality + ki + strength + wisdom;
+			if (vitality >= 0 && ki >= 0 && strength >= 0 && wisdom >= 0 && total <= Character.StatPoint)
+			{
+				Character.StatPoint -= total;
+				Character.Vitality += vitality;
+				Character.Ki += ki;
+				Character.Strength += strength;
+				Character.Wisdom += wisdom;
+			}
+			Send(new Packet(24).Int(Character.StatPoint, Character.Vitality, Character.Ki, Character.Strength, Character.Wisdom));
+			Send(new Packet(28).Int(Character.StatPoint, Character.Vitality, Character.Ki, Character.Strength));
+		}
+
+		// The skill's row, or the first empty one for a new skill.
 		void UseSkillPoint(int points, int skill)
 		{
 			int row = -1;
-			for (int i = 0; i < 100 && row < 0; i++) if (Char.Skills[i, 0] == skill) row = i;
-			for (int i = 0; i < 100 && row < 0; i++) if (Char.Skills[i, 0] == 0) row = i;
-			bool ok = row >= 0 && skill > 0 && points > 0 && points <= Char.SkillPoint;
+			for (int i = 0; i < 100 && row < 0; i++)
+			{
+				if (Character.Skills[i, 0] == skill)
+				{
+					row = i;
+				}
+			}
+			for (int i = 0; i < 100 && row < 0; i++)
+			{
+				if (Character.Skills[i, 0] == 0)
+				{
+					row = i;
+				}
+			}
+			bool ok = row >= 0 && skill > 0 && points > 0 && points <= Character.SkillPoint;
 			if (ok)
 			{
-				Char.SkillPoint -= points;
-				Char.Skills[row, 0] = skill;
-				Char.Skills[row, 1]++;
-				Send(new Pkt(29).I(Char.SkillPoint, row, skill, Char.Skills[row, 1]));
+				Character.SkillPoint -= points;
+				Character.Skills[row, 0] = skill;
+				Character.Skills[row, 1]++;
+				Send(new Packet(29).Int(Character.SkillPoint, row, skill, Character.Skills[row, 1]));
 			}
-			Send(new Pkt(30).I(ok ? 0 : 1));
+			Send(new Packet(30).Int(ok ? 0 : 1));
 		}
 
-		// Item/skill hotkeys (1-based slot in, 0-based position out), community options, auto hunt.
-		void SetHotkey(int[] store, int pos, int value, int info, int ok)
+		// The outlaw state: shown to the zone, confirmed to the player.
+		void SetOutlaw(int outlaw)
 		{
-			if (pos >= 0 && pos < store.Length) store[pos] = value;
-			if (info != 0) Send(new Pkt(info).I(pos, value));
-			Send(new Pkt(ok).I(pos, value));
+			Character.Outlaw = outlaw;
+			SendToZone(new Packet(31).Int(1, ObjectIndex, Unique, 0, 0, Character.Outlaw, 0, 0, 0));
+			Send(new Packet(32).Int(Character.Outlaw));
+		}
+
+		void SetRecoveryRatio(int lifeRatio, int manaRatio)
+		{
+			Character.LifeRatio = lifeRatio;
+			Character.ManaRatio = manaRatio;
+			Send(new Packet(33).Int(Character.LifeRatio, Character.ManaRatio));
+		}
+
+		// Item/skill hotkeys (1-based slot in, 0-based position out) and auto hunt: the info reply (0 = none)
+		// and the ok reply.
+		void SetHotkey(int[] store, int position, int value, int info, int ok)
+		{
+			if (position >= 0 && position < store.Length)
+			{
+				store[position] = value;
+			}
+			if (info != 0)
+			{
+				Send(new Packet(info).Int(position, value));
+			}
+			Send(new Packet(ok).Int(position, value));
+		}
+
+		// Chat: the type, the message (101 bytes at 8) and a name (21 bytes at 109), which is the speaker's for
+		// every type but a whisper, whose name is the one it is for. A whisper goes to that character only,
+		// with the speaker's name; the rest goes to the zone as it came.
+		void Chat(Request request)
+		{
+			int type = request.Int(4);
+			byte[] message = request.Bytes(8, 101);
+			if (type != Ids.ChatWhisper)
+			{
+				SendToZone(new Packet(62).Int(type).Bytes(request.Bytes(109, 21), 21).Bytes(message, 101));
+				return;
+			}
+			string name = request.String(109, 21);
+			Session target = server.Sessions.FirstOrDefault(session => session.InZone && session.Character.Name == name);
+			target?.Send(new Packet(62).Int(type).String(Character.Name, 21).Bytes(message, 101));
 		}
 
 		// A kill of the taken quest's target counts towards its condition, reported as an info reply (R_QUEST_INFO).
 		void CountKill()
 		{
-			int[] q = Char.Quest;
-			if (q[Ids.QuestState] == Ids.QuestReady || Ids.QuestMonster != Ids.Monster || q[Ids.QuestCondition] >= Ids.QuestKills) return;
-			q[Ids.QuestCondition]++;
-			Send(new Pkt(63).I(Ids.QuestInfoOk).I(q));
+			int[] quest = Character.Quest;
+			if (quest[Ids.QuestState] == Ids.QuestReady || Ids.QuestMonster != Ids.Monster || quest[Ids.QuestCondition] >= Ids.QuestKills)
+			{
+				return;
+			}
+			quest[Ids.QuestCondition]++;
+			Send(new Packet(63).Int(Ids.QuestInfoOk).Int(quest));
 		}
 
 		// Accepting takes the next quest (MAX_RECEPT becomes its step, as UIQuestInfo looks it up), handing in makes the state
 		// ready again, info only reports. The reply's first int is the UIQuestInfo.UpdateData code of the request.
 		void Quest(int sort)
 		{
-			int[] q = Char.Quest;
-			bool ready = q[Ids.QuestState] == Ids.QuestReady;
-			int code = sort == Ids.QuestTaken ? (ready ? Ids.QuestAcceptOk : Ids.QuestAcceptFail) : sort == Ids.QuestSuccess ? Ids.QuestNpcStateOk : Ids.QuestInfoOk;
-			if (code == Ids.QuestAcceptOk) { q[Ids.QuestState] = Ids.QuestTakenState; q[Ids.QuestDataIndex] = Ids.QuestType; q[Ids.QuestMaxRecept]++; q[Ids.QuestCondition] = 0; }
-			else if (sort == Ids.QuestSuccess) q[Ids.QuestState] = Ids.QuestReady;
-			Send(new Pkt(63).I(code).I(q));
+			int[] quest = Character.Quest;
+			bool ready = quest[Ids.QuestState] == Ids.QuestReady;
+			int code;
+			if (sort == Ids.QuestTaken)
+			{
+				code = ready ? Ids.QuestAcceptOk : Ids.QuestAcceptFail;
+			}
+			else if (sort == Ids.QuestSuccess)
+			{
+				code = Ids.QuestNpcStateOk;
+			}
+			else
+			{
+				code = Ids.QuestInfoOk;
+			}
+			if (code == Ids.QuestAcceptOk)
+			{
+				quest[Ids.QuestState] = Ids.QuestTakenState;
+				quest[Ids.QuestDataIndex] = Ids.QuestType;
+				quest[Ids.QuestMaxRecept]++;
+				quest[Ids.QuestCondition] = 0;
+			}
+			else if (sort == Ids.QuestSuccess)
+			{
+				quest[Ids.QuestState] = Ids.QuestReady;
+			}
+			Send(new Packet(63).Int(code).Int(quest));
 		}
 	}
 }

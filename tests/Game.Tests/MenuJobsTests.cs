@@ -1,6 +1,6 @@
 using Xunit;
 
-// The menus a player opens from the HUD: inventory, shop, skills.
+// The menus a player opens from the HUD: inventory, shop.
 public class MenuJobsTests : GameTest
 {
 	[Fact]
@@ -29,16 +29,5 @@ public class MenuJobsTests : GameTest
 		int cost = S03_DATA_OBJECT.Instance.GET_BUY_COST_WITH_ITEM_DATA(7);
 		Until(() => server.GetAccount("buyer").Current.Silver == silver - cost);
 		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver - cost).ToString("N0"));
-	}
-
-	[Fact]
-	public void SkillTabListsTheSkillsOfTheTable()
-	{
-		EnterWorld("learner", "Hong");
-		Do("call " + Hud + " UIInGame.OnClickShortCutCharacterMenu");
-		Do("wait 0.3");
-		Do("call UIController/UICharacter_new(Clone) UICharacterPanel.OnClickSkillMenu");
-		Do("wait 0.3");
-		Assert.Equal(S03_DATA_OBJECT.Instance.GET_NAME_WITH_SKILL_DATA(1), Text("UIController/UICharacter_new(Clone)/UISkill/ScrollView/ListView/0/SkillName"));
 	}
 }

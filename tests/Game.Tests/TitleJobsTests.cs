@@ -1,5 +1,7 @@
 using System.Linq;
+using GameServer;
 using UnityEngine;
+using UnityEngine.StandIn;
 using Xunit;
 
 // From the start to the character list: splash, platform login, account login, server list and
@@ -66,6 +68,18 @@ public class TitleJobsTests : GameTest
 	}
 
 	[Fact]
+	public void AccountLoginShowsTheLocatorsRefusalOfAnotherVersion()
+	{
+		StartToTitle();
+		// An older client: the version it sends the locator is not the server's.
+		S02_NETWORK_OBJECT.Instance.mVERSION_VALUE = Ids.Version - 1;
+		Do("call UIController/LOGINPanel(Clone)/PlatformRoot PlatformLogin.OnClickPlatformLogin");
+		Do("call UIController/LOGINPanel(Clone)/AccountRoot AccountLogin.OnClickAccountLogin");
+		Assert.Equal(Message(13), Text("UIController/COMMONPanel(Clone)/ExceptionLabel"));
+		Assert.False(Shown("UIController/TITLEPanel(Clone)"));
+	}
+
+	[Fact]
 	public void ServerSelectionListsTheServersAndReturnsToConnect()
 	{
 		LogIn("hero");
@@ -86,6 +100,25 @@ public class TitleJobsTests : GameTest
 		Assert.True(Shown("UIController/CHARCREATEPanel(Clone)"));
 		Assert.Equal(new[] { 1 }, Received("newcomer"));
 		Assert.Equal("newcomer", S01_GLOBAL_OBJECT.Instance.mG_ID);
+	}
+
+	[Fact]
+	public void ConnectWithAnotherPasswordShowsTheWrongPasswordMessage()
+	{
+		LogIn("guarded");
+		Connect();
+		// The same ID again, in a new run of the game, with another password.
+		Engine.Reset();
+		PlayerPrefs.SetString("LOCATE_IP", "127.0.0.1");
+		PlayerPrefs.SetInt("LOCATE_PORT", server.LocatorPort);
+		StartToTitle();
+		Do("call UIController/LOGINPanel(Clone)/PlatformRoot PlatformLogin.OnClickPlatformLogin");
+		Do("type UIController/LOGINPanel(Clone)/AccountRoot/IdInput guarded");
+		Do("type UIController/LOGINPanel(Clone)/AccountRoot/PwInput other");
+		Do("call UIController/LOGINPanel(Clone)/AccountRoot AccountLogin.OnClickAccountLogin");
+		Do("call UIController/TITLEPanel(Clone)/TitleConnect TitleConnect.OnClickConnect");
+		Until(() => Text("UIController/COMMONPanel(Clone)/ExceptionLabel") == Message(32));
+		Assert.False(Shown("UIController/CHARCREATEPanel(Clone)"));
 	}
 
 	[Fact]

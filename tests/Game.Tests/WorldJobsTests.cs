@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -20,14 +22,32 @@ public class WorldJobsTests : GameTest
 	public void HoldingWMovesThePlayerAndTellsTheServer()
 	{
 		EnterWorld("runner", "Hong");
+		List<float> speeds = new List<float>();
+		server.PacketReceived = (type, data) =>
+		{
+			// T_ACTION_1: the action record after the type, its speed at offset 36.
+			lock (speeds)
+			{
+				if (type == 7)
+				{
+					speeds.Add(BitConverter.ToSingle(data, 36));
+				}
+			}
+		};
 		Vector3 start = Find("AVATAR_OBJECT_001").transform.position;
 		Do("key W down");
 		Do("wait 1");
+		lock (speeds)
+		{
+			Assert.Contains(speeds, speed => speed > 0f);
+		}
 		Do("key W up");
 		Do("wait 0.5");
 		Assert.NotEqual(start, Find("AVATAR_OBJECT_001").transform.position);
-		Until(() => Received("runner").Skip(4).Contains(7));
-		Assert.Contains(8, Received("runner").Skip(4));
+		lock (speeds)
+		{
+			Assert.Equal(0f, speeds.Last());
+		}
 	}
 
 	[Fact]
