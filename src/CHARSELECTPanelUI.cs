@@ -381,11 +381,11 @@ public class CHARSELECTPanelUI : UIObj {
             charModelObjs[5] = null;
         }
 
-        // A missing cape also counts as a failure here, so a character without a cape still shows
-        // the message. Only one message is shown per load.
+        // The empty cape of a character wearing none is not a failed load. Only one message is
+        // shown per load.
         for (int i = 0; i < charModelObjs.Length; i++) {
 
-            if (charModelObjs[i] == null) {
+            if (charModelObjs[i] == null && (i != 5 || S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[charAvatarSlotIndex].mEquipInfo[1].mIndex != 0)) {
                 S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_2("모델 로딩 실패 ", Color.red);
                 break;
             }

@@ -10,8 +10,9 @@ public class UIShop : UIObj {
 	{
 		S01_GLOBAL_OBJECT.Instance.PLAY_UI_EFFECT_SOUND(UtilitySetting.E_UI_EFFECT_SOUND_TYPE.UI_NORMAL_CLICK);
 		setActiveSelectBgSpr(0);
+		// Menu 1 holds the equipment sub-tabs (3 to 5), menu 0 the weapon ones (0 to 2).
 		if ( null != SelectItemSubData ) {
-			SelectItemSubData.DefaultSelectedShopMenu(0, 0);
+			SelectItemSubData.DefaultSelectedShopMenu(1, (int)UtilitySetting.EQUIPMENTPOSITION.EQUIPMENTPOSITION_LEFTHAND);
 		}
 	}
 	
@@ -20,7 +21,7 @@ public class UIShop : UIObj {
 		S01_GLOBAL_OBJECT.Instance.PLAY_UI_EFFECT_SOUND(UtilitySetting.E_UI_EFFECT_SOUND_TYPE.UI_NORMAL_CLICK);
 		setActiveSelectBgSpr(1);
 		if ( null != SelectItemSubData ) {
-			SelectItemSubData.DefaultSelectedShopMenu(1, (int)UtilitySetting.EQUIPMENTPOSITION.EQUIPMENTPOSITION_LEFTHAND);
+			SelectItemSubData.DefaultSelectedShopMenu(0, 0);
 		}
 	}
 	
@@ -212,6 +213,7 @@ public class UIShop : UIObj {
 	public override void Initialize(int depth) {
 		this.setData(UtilitySetting.E_SCENE_TYPE.PLAY, gameObject);
 		reset();
+		setMenuTapLabel();
 		base.Initialize(depth);
 	}
 	
