@@ -51,8 +51,9 @@ public class AssetBundleManager : MonoBehaviour
             mState = false;
             mAssetBundle = null;
             mAssetBundlVersion = 1;
-            mURL_01 = "http://assets.example/AssetBundle/Version/";
-            mURL_02 = "http://assets.example/AssetBundle/AssetBundles/";
+            // The content server's addresses are settings; the literals are their defaults.
+            mURL_01 = PlayerPrefs.GetString("BUNDLE_VERSION_URL", "http://assets.example/AssetBundle/Version/");
+            mURL_02 = PlayerPrefs.GetString("BUNDLE_URL", "http://assets.example/AssetBundle/AssetBundles/");
         }
         else
         {

@@ -874,7 +874,8 @@ public static class AssetLoad
 		return null;
 	}
 	
-	private static string mURL_02 = "https://cdn.game-assets.example/AssetBundle/AssetBundles/";
+	// The content server's address is a setting, read at each use; the literal is its default.
+	private static string mURL_02 { get { return PlayerPrefs.GetString("BUNDLE_URL", "https://cdn.game-assets.example/AssetBundle/AssetBundles/"); } }
 	private static StringBuilder sb = new StringBuilder();
 }
 

@@ -28,7 +28,8 @@ public class UI_Temp : MonoBehaviour
     /// </summary>
     public IEnumerator LoadFromCacheOrDownload()
     {
-        string mURL_01 = "http://cdn.example/AssetBundle/Version/";
+        // The content server's address is a setting; the literal is its default.
+        string mURL_01 = PlayerPrefs.GetString("BUNDLE_VERSION_URL", "http://cdn.example/AssetBundle/Version/");
 
         WWW tWWW = new WWW(mURL_01 + "AppVersion.txt");
         yield return tWWW;

@@ -2,9 +2,9 @@
 // A bundle is a folder, or a zip of one, holding files in the formats of Resources: .prefab
 // (GameObject), .txt/.csv/.bytes/.json (TextAsset), .manifest (AssetBundleManifest: one bundle a
 // line, its name and optionally its hash) and art files, which load as blank placeholders. An
-// asset is named by its path in the bundle, with or without extension, or by its file name
-// without extension, in any case. Downloaded zips are unpacked to a temporary folder. There is no
-// cache: Caching is always ready.
+// asset is named by its path in the bundle or by its file name, with or without extension, in any
+// case; a missing one is the bundle's _placeholder file of the type asked for, named after it.
+// Downloaded zips are unpacked to a temporary folder. There is no cache: Caching is always ready.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -75,9 +75,17 @@ namespace UnityEngine
 			{
 				string l = f.ToLowerInvariant();
 				string bare = Path.ChangeExtension(l, null);
-				if (l == n || bare == n || Path.GetFileName(bare) == n)
+				if (l == n || bare == n || Path.GetFileName(l) == n || Path.GetFileName(bare) == n)
 				{
 					T a = Load(f, typeof(T)) as T;
+					if (a != null) return a;
+				}
+			}
+			foreach (string f in m_files)
+			{
+				if (Path.GetFileNameWithoutExtension(f) == "_placeholder")
+				{
+					T a = Load(f, typeof(T), Path.GetFileNameWithoutExtension(name)) as T;
 					if (a != null) return a;
 				}
 			}
@@ -103,7 +111,8 @@ namespace UnityEngine
 			m_files.Clear();
 		}
 
-		Object Load(string file, Type type)
+		// name: the asset a placeholder file stands for.
+		Object Load(string file, Type type, string name = null)
 		{
 			Type own = typeof(TextAsset);
 			foreach (string[] t in s_types)
@@ -111,11 +120,11 @@ namespace UnityEngine
 			if (type == typeof(Object) || type.IsAbstract && !typeof(Component).IsAssignableFrom(type)) type = own;
 			if (typeof(Component).IsAssignableFrom(type) && own == typeof(GameObject))
 			{
-				GameObject g = Load(file, own) as GameObject;
+				GameObject g = Load(file, own, name) as GameObject;
 				return g != null ? g.GetComponent(type) : null;
 			}
 			if (!type.IsAssignableFrom(own) && !(type == typeof(AssetBundleManifest) && own == typeof(TextAsset))) return null;
-			string key = type.FullName + "|" + file;
+			string key = type.FullName + "|" + file + "|" + name;
 			Object o;
 			if (m_loaded.TryGetValue(key, out o)) return o;
 			string full = Path.Combine(m_folder, file);
@@ -128,7 +137,7 @@ namespace UnityEngine
 			else if (type == typeof(AssetBundleManifest)) o = new AssetBundleManifest(File.ReadAllText(full));
 			else o = (Object)Activator.CreateInstance(type, true);
 			if (o == null) return null;
-			o.name = Path.GetFileNameWithoutExtension(file);
+			o.name = name ?? Path.GetFileNameWithoutExtension(file);
 			m_loaded[key] = o;
 			return o;
 		}

@@ -39,6 +39,10 @@ namespace UnityEngine.StandIn
 			set { PlayerPrefs.s_path = value; PlayerPrefs.Forget(); }
 		}
 
+		// A start option of the host: called with each scene's objects as its file gives them, before
+		// they wake, to set their fields as an inspector does. Reset clears it.
+		public static Action<string, List<GameObject>> SceneParsed;
+
 		// Unity's default cap on Time.deltaTime.
 		const float MaximumDeltaTime = 1f / 3f;
 
@@ -119,6 +123,7 @@ namespace UnityEngine.StandIn
 				MethodInfo quit = FindMethod(b.GetType(), "OnApplicationQuit", 0);
 				if (quit != null) Invoke(b, quit, null);
 			}
+			SceneParsed = null;
 			s_loads.Clear();
 			s_destroyQueue.Clear();
 			foreach (GameObject g in Roots()) DestroyNow(g);
@@ -494,6 +499,7 @@ namespace UnityEngine.StandIn
 				Debug.LogError("Scene '" + name + "' couldn't be loaded: no file Scenes/" + name + ".prefab under " + ResourcesPath);
 				return;
 			}
+			SceneParsed?.Invoke(name, roots);
 			foreach (GameObject g in Roots())
 				if (!g.m_keep) DestroyNow(g);
 			Cloner.CloneScene(roots);

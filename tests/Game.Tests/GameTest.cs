@@ -23,6 +23,8 @@ public abstract class GameTest : IDisposable
 		Engine.PlayerPrefsPath = Path.GetTempFileName();
 		PlayerPrefs.SetString("LOCATE_IP", "127.0.0.1");
 		PlayerPrefs.SetInt("LOCATE_PORT", server.LocatorPort);
+		// No content server runs unless a test starts one: the version check's fetch is refused here.
+		PlayerPrefs.SetString("BUNDLE_VERSION_URL", "http://127.0.0.1:1/");
 	}
 
 	public void Dispose()
