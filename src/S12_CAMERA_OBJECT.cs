@@ -120,5 +120,80 @@ public class S12_CAMERA_OBJECT : MonoBehaviour
 		Vector3 tLookAt = target.position + Vector3.up * targetHeight;
 		transform.position = tLookAt + Quaternion.Euler(_angle.y, _angle.x, 0.0f) * new Vector3(0.0f, 0.0f, -distance);
 		transform.LookAt(tLookAt);
+
+		PICK_FOR_TOUCH();
+	}
+
+	/// <summary>
+	/// A finger landing on an actor picks it: the ray from this camera through the touch hits the
+	/// actor's collider, and the nearest actor in use goes with its kind to SetPickingTarget. The
+	/// actor pools keep their unused slots in the world, so those are passed over.
+	/// </summary>
+	void PICK_FOR_TOUCH()
+	{
+		for (int i = 0; i < Input.touchCount; i++)
+		{
+			Touch tTouch = Input.GetTouch(i);
+			if (TouchPhase.Began != tTouch.phase)
+			{
+				continue;
+			}
+
+			Ray tRay = GetComponent<Camera>().ScreenPointToRay(tTouch.position);
+			RaycastHit[] tHits = Physics.RaycastAll(tRay, Mathf.Infinity);
+			GameObject tPickingObject = null;
+			int tPickingType = -1;
+			float tPickingDistance = Mathf.Infinity;
+			for (int j = 0; j < tHits.Length; j++)
+			{
+				int tType = GET_PICKING_TYPE(tHits[j].collider.gameObject);
+				if (-1 == tType || tHits[j].distance >= tPickingDistance)
+				{
+					continue;
+				}
+
+				tPickingObject = tHits[j].collider.gameObject;
+				tPickingType = tType;
+				tPickingDistance = tHits[j].distance;
+			}
+
+			if (null != tPickingObject)
+			{
+				InGameManager.Instance.SetPickingTarget(tPickingType, tPickingObject);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The SetPickingTarget kind of an actor in use: 0 player, 1 monster, 2 NPC, 3 item; -1 for
+	/// anything else.
+	/// </summary>
+	int GET_PICKING_TYPE(GameObject tObject)
+	{
+		PlayerActor tPlayer = tObject.GetComponent<PlayerActor>();
+		if (null != tPlayer && tPlayer.mValidState)
+		{
+			return 0;
+		}
+
+		EnemyActor tEnemy = tObject.GetComponent<EnemyActor>();
+		if (null != tEnemy && tEnemy.mValidState)
+		{
+			return 1;
+		}
+
+		NPCActor tNpc = tObject.GetComponent<NPCActor>();
+		if (null != tNpc && tNpc.mValidState)
+		{
+			return 2;
+		}
+
+		ItemActor tItem = tObject.GetComponent<ItemActor>();
+		if (null != tItem && tItem.mValidState)
+		{
+			return 3;
+		}
+
+		return -1;
 	}
 }

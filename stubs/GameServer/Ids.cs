@@ -53,6 +53,16 @@ namespace GameServer
 		public const int AppearAction = 1;
 		public const int PerfectReviveItem = 1107;
 
+		// Community: mCommunityObjectInfo[0] in a duel (PlayerActor.VALID_ATTACK_TARGET reads 3) and in a
+		// trade (any other value but 0 reads as busy); R_COMMUNITY_OK mode 3's count-down (7 shows 5 ... 11
+		// shows 1, 12 ends it) a second apart, and its result 13, the duel's end.
+		public const int DuelCommunity = 3;
+		public const int TradeCommunity = 6;
+		public const int DuelCountFirst = 7;
+		public const int DuelCountLast = 12;
+		public const int DuelCountMilliseconds = 1000;
+		public const int DuelEnd = 13;
+
 		// Potions (ITEM_INFO 7 and 8) and equipment slots.
 		public const int LifePotion = 7;
 		public const int ManaPotion = 8;

@@ -214,6 +214,7 @@ namespace GameServer
 					break;
 				case 10:
 					Hit(request.Int(4), request.Int(20), request.Int(24), request.Int(28), request.Int(32));
+					EndDuelOnDeath();
 					break;
 				case 11:
 					Revive(request.Int(4));
@@ -438,7 +439,11 @@ namespace GameServer
 				return;
 			}
 			SendToOthers(new Packet(11).Int(ObjectIndex, Unique));
-			CancelTrade();
+			// A trade or duel under way ends with the player leaving; with no partner there is nothing to tell.
+			if (Partner != null)
+			{
+				CancelTrade();
+			}
 			InZone = false;
 		}
 

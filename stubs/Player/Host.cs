@@ -1,5 +1,5 @@
 // Stand-in of the Unity player: starts the game at its first scene, runs frames and carries out
-// the typed commands of the host (see the README): wait, tree, type, call, key, pref, quit.
+// the typed commands of the host (see the README): wait, tree, type, call, key, tap, pref, quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -45,6 +45,9 @@ public class Host
 			case "key":
 				Engine.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), args[0], true), args[1] == "down");
 				return null;
+			case "tap":
+				Tap(Find(rest));
+				return null;
 			case "pref":
 				SetPref(args[0], rest.Length > args[0].Length ? rest.Substring(args[0].Length + 1) : "");
 				return null;
@@ -63,6 +66,23 @@ public class Host
 			throw new ArgumentException("no object at " + path);
 		}
 		return go;
+	}
+
+	// A finger on the object's screen point (its collider's centre, if it has one) as the main
+	// camera sees it, for one frame; lifted on the next.
+	static void Tap(GameObject go)
+	{
+		Collider collider = go.GetComponent<Collider>();
+		Vector3 point = Camera.main.WorldToScreenPoint(collider != null ? collider.bounds.center : go.transform.position);
+		Touch touch = new Touch();
+		touch.position = new Vector2(point.x, point.y);
+		touch.phase = TouchPhase.Began;
+		Engine.SetTouches(touch);
+		Engine.Frame();
+		touch.phase = TouchPhase.Ended;
+		Engine.SetTouches(touch);
+		Engine.Frame();
+		Engine.SetTouches();
 	}
 
 	static void SetPref(string key, string value)

@@ -39,6 +39,12 @@ namespace UnityEngine
 			return new Vector3(0.5f + d.x / (2f * h * aspect), 0.5f + d.y / (2f * h), d.z);
 		}
 
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			Vector3 viewport = WorldToViewportPoint(position);
+			return new Vector3(viewport.x * Screen.width, viewport.y * Screen.height, viewport.z);
+		}
+
 		public Vector3 ViewportToWorldPoint(Vector3 position)
 		{
 			float h = HalfHeight(position.z);

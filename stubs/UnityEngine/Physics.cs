@@ -1,5 +1,8 @@
 // Stand-in of the Unity engine: Physics, Ray, RaycastHit. Nothing falls: a cast tests the enabled
-// colliders on active objects in the layer mask against their world bounds and reports the nearest.
+// colliders on active objects in the layer mask against their world bounds and reports the nearest
+// (RaycastAll: every one hit, in no set order).
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public struct Ray
@@ -25,6 +28,7 @@ namespace UnityEngine
 
 		public Collider collider { get { return m_collider; } }
 		public Vector3 point { get { return m_point; } }
+		public float distance { get { return m_distance; } }
 	}
 
 	public static class Physics
@@ -44,6 +48,30 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			return Cast(ray.origin, 0f, ray.direction, out hitInfo, maxDistance, DefaultRaycastLayers);
+		}
+
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance)
+		{
+			List<RaycastHit> hits = new List<RaycastHit>();
+			foreach (Collider c in LiveObjects.Of<Collider>())
+			{
+				if (!c.enabled || !c.gameObject.activeInHierarchy || (DefaultRaycastLayers & (1 << c.gameObject.layer)) == 0)
+				{
+					continue;
+				}
+				Bounds b = c.bounds;
+				float t;
+				if (!Enter(ray.origin, ray.direction, b.center - b.extents, b.center + b.extents, out t) || t > maxDistance)
+				{
+					continue;
+				}
+				RaycastHit hit = new RaycastHit();
+				hit.m_collider = c;
+				hit.m_distance = t;
+				hit.m_point = ray.origin + ray.direction * t;
+				hits.Add(hit);
+			}
+			return hits.ToArray();
 		}
 
 		public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
