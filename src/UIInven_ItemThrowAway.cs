@@ -231,6 +231,14 @@ public class UIInven_ItemThrowAway : MonoBehaviour
 			return;
 		}
 
+		// On the character page the page's own calculator takes the amount.
+		UIEquiment_new equipment = transform.parent.GetComponent<UIEquiment_new>();
+		if(null != equipment)
+		{
+			equipment.SetThrowAwaySilver();
+			return;
+		}
+
 		// The parent inventory is looked up by its scene object name. If there is no UIInven
 		// component on it, nothing happens.
 		UIInven uiInven = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIInven").CurrSceneUIObj.GetComponent<UIInven>();

@@ -1139,9 +1139,9 @@ public static class UtilitySetting
 	// Auto recovery ratio in percent; the scrollbars stop at 0.1 and 0.9.
 	public const int FIX_MIN_LIFE_AUTO_RECOVERY_RATIO = 10;
 	public const int FIX_MAX_LIFE_AUTO_RECOVERY_RATIO = 90;
-	// Shop sub tab selected first (SUB_TAB_SHOP_INDEX).
+	// Shop sub tab selected first: the first of the potion tab's and of the other tab's (SUB_TAB_SHOP_INDEX).
 	public const int MAX_SHOP_RECV_FIRST_INDEX_GROUP_WITH_POTION = 6;
-	public const int MAX_SHOP_RECV_FIRST_INDEX_GROUP_WITH_CUSTOM = 7;
+	public const int MAX_SHOP_RECV_FIRST_INDEX_GROUP_WITH_CUSTOM = 9;
 	public const int MIN_ZERO = 0;
 	// GET_MESSAGE numbers.
 	public const int TEXT_MAX_MESSAGE_053 = 53;
@@ -1298,14 +1298,15 @@ public static class UtilitySetting
 		MAIN_WEAPON = 12
 	}
 
-	// Shop sub tabs: weapons 0 to 2, equipment from 3, potions 6, others 7.
+	// Shop sub tabs (UIShopSubTab.getSubTabIndex): weapons 0 to 2, equipment from 3, potions from 6, others 9.
 	public enum SUB_TAB_SHOP_INDEX
 	{
 		EQUIPMENT_HEAD = 3,
 		USE_1 = 6,
-		ETC_1 = 7
+		ETC_1 = 9
 	}
 
+	// The equipment menu's first sub tab (SUB_TAB_SHOP_INDEX.EQUIPMENT_HEAD).
 	public enum EQUIPMENTPOSITION
 	{
 		EQUIPMENTPOSITION_LEFTHAND = 3

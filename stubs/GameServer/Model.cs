@@ -142,6 +142,8 @@ namespace GameServer
 		public int Unique;
 		public int Life = Ids.MonsterLife;
 		public Act Action = Act.At(Ids.AppearAction, Ids.MonsterAt);
+		// The player it fights back at, while it does.
+		internal Session Target;
 	}
 
 	// An item lying in a zone; the owner's name, if any, is shown with it.

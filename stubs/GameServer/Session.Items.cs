@@ -113,19 +113,37 @@ namespace GameServer
 			}
 		}
 
-		// A used potion restores life or mana.
+		// A used potion restores life or mana, as its ITEM_INFO POTION_TYPE says.
 		void Restore(Item used)
 		{
-			if (used?.Index == Ids.LifePotion)
+			if (used == null)
 			{
-				Character.Life = Math.Min(Character.MaxLife, Character.Life + Ids.PotionAmount);
+				return;
+			}
+			ItemRow row = Ids.Item(used.Index);
+			if (row.PotionKind == Ids.LifePotionKind)
+			{
+				Character.Life = Math.Min(Character.MaxLife, Character.Life + row.PotionAmount);
 				SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
 			}
-			if (used?.Index == Ids.ManaPotion)
+			if (row.PotionKind == Ids.ManaPotionKind)
 			{
-				Character.Mana = Math.Min(Character.MaxMana, Character.Mana + Ids.PotionAmount);
+				Character.Mana = Math.Min(Character.MaxMana, Character.Mana + row.PotionAmount);
 				SendToZone(new Packet(19).Int(1, ObjectIndex, Unique, Character.MaxMana, Character.Mana));
 			}
+		}
+
+		// Item hotkeys (T_SET_ITEM_HOTKEY, 1-based): the info reply stores the 0-based position, the ok reply
+		// carries the hotkey as it came (UIIngamePotionOption compares it with its potion type).
+		void SetItemHotkey(int hotkey, int item)
+		{
+			int position = hotkey - 1;
+			if (InRange(position, Character.ItemHotkeys.Length))
+			{
+				Character.ItemHotkeys[position] = item;
+			}
+			Send(new Packet(37).Int(position, item));
+			Send(new Packet(39).Int(hotkey, item));
 		}
 
 		void UseItemHotkey(int hotkey)
@@ -157,7 +175,7 @@ namespace GameServer
 					Character.Silver -= count;
 					SilverInfo(0);
 				}
-				Send(new Packet(47).Int(ok ? 0 : 1, -1, -1));
+				Send(new Packet(47).Int(Ids.DroppedSilver, -1, -1));
 				return;
 			}
 			Item item = Take(slot, count);
@@ -195,7 +213,8 @@ namespace GameServer
 			SendToZone(new Packet(14).Int(index, unique));
 		}
 
-		// Equipping swaps the slot's item with what the equipment slot held.
+		// Equipping swaps the slot's item with what the equipment slot held. The reply carries the request's
+		// two slots (the client looks for the second weapon's 12 in the last).
 		void ToEquip(int slot, int equipSlot)
 		{
 			bool ok = InRange(slot, Ids.InventorySize) && Inventory[slot] != null && InRange(equipSlot, Ids.EquipSlots);
@@ -207,12 +226,20 @@ namespace GameServer
 				InventoryInfo(0, slot);
 				EquipInfo(equipSlot);
 			}
-			Send(new Packet(49).Int(ok ? 0 : 1, slot, ok ? Character.Equipment[equipSlot].Index : 0));
+			Send(new Packet(49).Int(ok ? 0 : 1, slot, equipSlot));
 		}
 
-		// Unequipping goes to the wanted slot if it is free, else to the first free one.
+		// Unequipping goes to the wanted slot if it is free, else to the first free one; the weapon sent to
+		// slot 300 changes places with the second weapon instead. The reply carries the request's two slots
+		// (the client looks for the 300 in the last).
 		void ToInventory(int equipSlot, int slot)
 		{
+			if (equipSlot == Ids.WeaponSlot && slot == Ids.SecondWeaponSwap)
+			{
+				SwapWeapons();
+				return;
+			}
+			int wanted = slot;
 			Item item = InRange(equipSlot, Ids.EquipSlots) ? Character.Equipment[equipSlot] : null;
 			if (item != null && !(InRange(slot, Ids.InventorySize) && Inventory[slot] == null))
 			{
@@ -226,7 +253,21 @@ namespace GameServer
 				EquipInfo(equipSlot);
 				InventoryInfo(0, slot);
 			}
-			Send(new Packet(50).Int(ok ? 0 : 1, slot, item?.Index ?? 0));
+			Send(new Packet(50).Int(ok ? 0 : 1, equipSlot, wanted));
+		}
+
+		void SwapWeapons()
+		{
+			Item second = Character.Equipment[Ids.SecondWeaponSlot];
+			bool ok = second != null;
+			if (ok)
+			{
+				Character.Equipment[Ids.SecondWeaponSlot] = Character.Equipment[Ids.WeaponSlot];
+				Character.Equipment[Ids.WeaponSlot] = second;
+				EquipInfo(Ids.WeaponSlot);
+				EquipInfo(Ids.SecondWeaponSlot);
+			}
+			Send(new Packet(50).Int(ok ? 0 : 1, Ids.WeaponSlot, Ids.SecondWeaponSwap));
 		}
 
 		// Trade: kind 2/4 own silver/item, 6/8 the partner's (R_TRADE_INFO); trade slot -1 is the silver.
@@ -349,62 +390,141 @@ namespace GameServer
 			Send(new Packet(54).Int(ok ? 0 : 1, item, Character.Silver, 0));
 		}
 
-		// The silver shop's list (R_SHOP_SILVER_INFO): 300 rows of number, state and item.
+		// The silver shop's list (R_SHOP_SILVER_INFO): 300 rows of number, shop type and item.
 		Packet ShopList()
 		{
 			Packet packet = new Packet(56);
 			for (int i = 0; i < 300; i++)
 			{
 				int item = i < Ids.ShopItems.Length ? Ids.ShopItems[i] : 0;
-				packet.Int(item == 0 ? 0 : i + 1, item == 0 ? 0 : 1, item);
+				int type = Array.IndexOf(Ids.ShopOtherItems, item) >= 0 ? Ids.ShopOtherType : Ids.ShopType;
+				packet.Int(item == 0 ? 0 : i + 1, item == 0 ? 0 : type, item);
 			}
 			return packet;
 		}
 
-		// 32 enhance (+1 improve), 33 level-up (ITEM_INFO upgrade index), 34 melt (+1 melt); one material is used up.
-		void Work(int type, int equipSlot, int slot, int material)
+		// Enhance, level-up and melt (T_ITEM_IMPROVE, T_ITEM_LEVEL_UP, T_ITEM_MELT) work on an equipped item
+		// (equipment slot, 12 the second weapon) or else an inventory one, with the material in an inventory
+		// slot. A material that doesn't fit, or too little silver, is refused and nothing changes.
+		Item WorkTarget(int equipSlot, int slot)
 		{
-			Item target = null;
 			if (InRange(equipSlot, Ids.EquipSlots))
 			{
-				target = Character.Equipment[equipSlot];
+				return Character.Equipment[equipSlot];
 			}
-			else if (InRange(slot, Ids.InventorySize))
+			return InRange(slot, Ids.InventorySize) ? Inventory[slot] : null;
+		}
+
+		Item Material(int slot)
+		{
+			return InRange(slot, Ids.InventorySize) ? Inventory[slot] : null;
+		}
+
+		// The worked item to the client, then the reply (R_ITEM_IMPROVE_OK and the two after it).
+		void FinishWork(int type, int equipSlot, int slot, int material, Item used, int cost)
+		{
+			Character.Silver -= cost;
+			SilverInfo(0);
+			if (InRange(equipSlot, Ids.EquipSlots))
 			{
-				target = Inventory[slot];
+				EquipInfo(equipSlot);
 			}
-			int next = 0;
-			if (target != null)
+			else
 			{
-				next = type == 33 ? Ids.Upgrade(target.Index) : target.Index;
+				InventoryInfo(0, slot);
 			}
-			Item used = next != 0 && material != slot ? Take(material, 1) : null;
-			bool ok = used != null;
-			if (ok)
-			{
-				if (type == 32)
-				{
-					target.Improve++;
-				}
-				if (type == 33)
-				{
-					target.Index = next;
-				}
-				if (type == 34)
-				{
-					target.Melt++;
-				}
-				if (InRange(equipSlot, Ids.EquipSlots))
-				{
-					EquipInfo(equipSlot);
-				}
-				else
-				{
-					InventoryInfo(0, slot);
-				}
-			}
+			WorkReply(type, Ids.WorkDone, equipSlot, slot, material, used);
+		}
+
+		void WorkReply(int type, int result, int equipSlot, int slot, int material, Item used)
+		{
+			Item target = WorkTarget(equipSlot, slot);
 			int targetSlot = InRange(equipSlot, Ids.EquipSlots) ? equipSlot : slot;
-			Send(new Packet(type + 26).Int(ok ? 0 : 1, targetSlot, target?.Index ?? 0, material, used?.Index ?? 0));
+			Send(new Packet(type + 26).Int(result, targetSlot, target?.Index ?? 0, material, used?.Index ?? 0));
+		}
+
+		// An enhance stone raises the improve by one; from improve 38 on it takes 7 attack stones or 3 of the others.
+		void Enhance(int equipSlot, int slot, int material)
+		{
+			Item target = WorkTarget(equipSlot, slot);
+			Item stones = Material(material);
+			int stone = stones == null ? -1 : Array.IndexOf(Ids.EnhanceStones, stones.Index);
+			int needed = 0;
+			if (target != null && stone >= 0)
+			{
+				needed = target.Improve >= Ids.HighImprove ? Ids.EnhanceStonesFromHighImprove[stone] : 1;
+			}
+			if (needed == 0 || stones.Count < needed || Character.Silver < Ids.EnhanceCost)
+			{
+				WorkReply(32, Ids.WorkRefused, equipSlot, slot, material, null);
+				return;
+			}
+			Item used = Take(material, needed);
+			target.Improve++;
+			FinishWork(32, equipSlot, slot, material, used, Ids.EnhanceCost);
+		}
+
+		// Red jade turns the item into its ITEM_INFO UPGRADE_INDEX; an item with none has no higher grade.
+		void LevelUp(int equipSlot, int slot, int material)
+		{
+			Item target = WorkTarget(equipSlot, slot);
+			Item stones = Material(material);
+			if (target == null || stones?.Index != Ids.LevelUpStone)
+			{
+				WorkReply(33, Ids.WorkRefused, equipSlot, slot, material, null);
+				return;
+			}
+			ItemRow row = Ids.Item(target.Index);
+			if (row.UpgradeIndex <= 0)
+			{
+				WorkReply(33, Ids.WorkNoHigherGrade, equipSlot, slot, material, null);
+				return;
+			}
+			int needed = Ids.LevelUpStones(row.UpgradeLevel);
+			int cost = Ids.LevelUpCost(Ids.Item(row.UpgradeIndex).UpgradeLevel);
+			if (stones.Count < needed || Character.Silver < cost)
+			{
+				WorkReply(33, Ids.WorkRefused, equipSlot, slot, material, null);
+				return;
+			}
+			Item used = Take(material, needed);
+			target.Index = row.UpgradeIndex;
+			FinishWork(33, equipSlot, slot, material, used, cost);
+		}
+
+		// Another unworked piece of equipment of grade 3 or more melts into the item: its melt goes up by one.
+		void Melt(int equipSlot, int slot, int material)
+		{
+			Item target = WorkTarget(equipSlot, slot);
+			Item melted = Material(material);
+			bool fits = target != null && melted != null && melted != target && melted.Improve == 0 && melted.Melt == 0;
+			if (fits)
+			{
+				ItemRow row = Ids.Item(melted.Index);
+				fits = row.Grade >= Ids.MeltMaterialGrade && Array.IndexOf(Ids.MeltMaterialKinds, row.EquipKind) >= 0;
+			}
+			if (!fits || Character.Silver < Ids.MeltCost)
+			{
+				WorkReply(34, Ids.WorkRefused, equipSlot, slot, material, null);
+				return;
+			}
+			Item used = Take(material, 1);
+			target.Melt++;
+			FinishWork(34, equipSlot, slot, material, used, Ids.MeltCost);
+		}
+
+		// A pet gains what its owner gains: the owner's R_EXPERIENCE_INFO carries it and the zone hears it
+		// (R_OBJECT_PET_EXPERIENCE_INFO). Returns the pet's experience, 0 with no pet.
+		int GainPetExperience(int gain)
+		{
+			Item pet = Character.Equipment[Ids.PetSlot];
+			if (pet == null)
+			{
+				return 0;
+			}
+			pet.Experience += gain;
+			SendToZone(new Packet(23).Int(1, ObjectIndex, Unique, pet.Experience));
+			return pet.Experience;
 		}
 	}
 }

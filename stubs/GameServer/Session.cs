@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
+using System.Threading;
 
 namespace GameServer
 {
@@ -213,7 +214,7 @@ namespace GameServer
 					Coordinate(request.Float(4), request.Float(8), request.Float(12));
 					break;
 				case 10:
-					Hit(request.Int(4), request.Int(20), request.Int(24), request.Int(28), request.Int(32));
+					Hit(request.Int(4), request.Int(20), request.Int(24), request.Int(28), request.Int(32), request.Int(36));
 					EndDuelOnDeath();
 					break;
 				case 11:
@@ -235,7 +236,7 @@ namespace GameServer
 					UseItemHotkey(request.Int(4));
 					break;
 				case 17:
-					SetHotkey(Character.ItemHotkeys, request.Int(4) - 1, request.Int(8), 37, 39);
+					SetItemHotkey(request.Int(4), request.Int(8));
 					break;
 				case 18:
 					SetHotkey(Character.SkillHotkeys, request.Int(4) - 1, request.Int(8), 40, 41);
@@ -272,9 +273,13 @@ namespace GameServer
 					Send(ShopList());
 					break;
 				case 32:
+					Enhance(request.Int(4), request.Int(8), request.Int(12));
+					break;
 				case 33:
+					LevelUp(request.Int(4), request.Int(8), request.Int(12));
+					break;
 				case 34:
-					Work(request.Type, request.Int(4), request.Int(8), request.Int(12));
+					Melt(request.Int(4), request.Int(8), request.Int(12));
 					break;
 				// Chat, quest and community (Session.Community.cs).
 				case 36:
@@ -464,6 +469,54 @@ namespace GameServer
 			{
 				PickUp(action.TargetIndex, action.TargetUnique);
 			}
+			SpendMana(action);
+		}
+
+		// A skill's action takes the skill's mana at the character's grade of it; the run towards the skill's
+		// target carries the skill too and takes nothing.
+		void SpendMana(Act action)
+		{
+			if (action.Skill <= 0 || (action.Index >= Ids.RunSkillAction && action.Index < Ids.RunSkillAction + 3))
+			{
+				return;
+			}
+			int cost = Ids.Skill(action.Skill).Mana(SkillGrade(action.Skill));
+			if (cost <= 0)
+			{
+				return;
+			}
+			Character.Mana = Math.Max(0, Character.Mana - cost);
+			SendToZone(new Packet(19).Int(1, ObjectIndex, Unique, Character.MaxMana, Character.Mana));
+		}
+
+		// The character's grade of a skill, 0 if not learned.
+		int SkillGrade(int skill)
+		{
+			for (int i = 0; i < 100; i++)
+			{
+				if (Character.Skills[i, 0] == skill)
+				{
+					return Character.Skills[i, 1];
+				}
+			}
+			return 0;
+		}
+
+		// A hit's damage: the attack of the attacker's level (LEVEL_INFO), its strength, its weapon's attack
+		// (ITEM_INFO) and, for a skill, the skill's attack at the attacker's grade of it (SKILL_INFO).
+		int Damage(int skill)
+		{
+			int damage = Ids.Attack(Character.Level) + Character.Strength;
+			Item weapon = Character.Equipment[Ids.WeaponSlot];
+			if (weapon != null)
+			{
+				damage += Ids.Item(weapon.Index).Attack;
+			}
+			if (skill > 0)
+			{
+				damage += Ids.Skill(skill).Attack(SkillGrade(skill));
+			}
+			return damage;
 		}
 
 		// A short action (index, front, place): the last full action standing there, to the others.
@@ -484,19 +537,22 @@ namespace GameServer
 			Action.From = (float[])Character.Position.Clone();
 		}
 
-		// hitState 1: this player hit the other object; 2: the other object hit this player.
-		void Hit(int state, int sort, int index, int unique, int action)
+		// hitState 1: this player hit the other object; 2: the other object hit this player. A player's hit does
+		// the attacker's damage with the hit's skill, the zone's monster its MONSTER_INFO attack.
+		void Hit(int state, int sort, int index, int unique, int action, int skill)
 		{
 			Zone zone = server.ZoneOf(Character.Zone);
-			if (state == 1 && sort == 3 && zone.Monster.Index == index && zone.Monster.Unique == unique)
+			bool zoneMonster = sort == 3 && zone.Monster.Index == index && zone.Monster.Unique == unique;
+			if (state == 1 && zoneMonster)
 			{
 				Monster monster = zone.Monster;
-				int damage = Ids.BaseDamage + Character.Strength;
+				int damage = Damage(skill);
 				monster.Life = Math.Max(0, monster.Life - damage);
 				SendToZone(new Packet(21).Int(1, ObjectIndex, Unique, 3, index, unique, state, action, damage));
 				SendToZone(new Packet(18).Int(3, index, unique, Ids.MonsterLife, monster.Life));
 				if (monster.Life > 0)
 				{
+					FightBack(zone, monster);
 					return;
 				}
 				// The monster dies and the next one appears in its place.
@@ -508,56 +564,129 @@ namespace GameServer
 			}
 			else if (state == 1 && sort == 1 && Player(index, unique) is Session target && target != this && target.Character.Life > 0)
 			{
-				int damage = Ids.BaseDamage + Character.Strength;
+				int damage = Damage(skill);
 				SendToZone(new Packet(21).Int(1, ObjectIndex, Unique, 1, index, unique, state, action, damage));
 				target.Hurt(damage);
 			}
-			else if (state == 2 && Character.Life > 0 && (sort == 3 || Player(index, unique) != null))
+			else if (state == 2 && Character.Life > 0 && zoneMonster)
 			{
-				SendToZone(new Packet(21).Int(sort, index, unique, 1, ObjectIndex, Unique, state, action, Ids.MonsterDamage));
-				Hurt(Ids.MonsterDamage);
+				SendToZone(new Packet(21).Int(sort, index, unique, 1, ObjectIndex, Unique, state, action, Ids.MonsterAttack));
+				Hurt(Ids.MonsterAttack);
+			}
+			else if (state == 2 && Character.Life > 0 && sort == 1 && Player(index, unique) is Session attacker)
+			{
+				int damage = attacker.Damage(skill);
+				SendToZone(new Packet(21).Int(sort, index, unique, 1, ObjectIndex, Unique, state, action, damage));
+				Hurt(damage);
 			}
 		}
 
+		// A monster hit by a player fights back: its attack action aimed at the player (the client reports the
+		// hit, T_HIT state 2), one every MonsterAttackMilliseconds, until it dies or the player dies or leaves
+		// the zone.
+		void FightBack(Zone zone, Monster monster)
+		{
+			if (monster.Target != null)
+			{
+				return;
+			}
+			monster.Target = this;
+			Thread thread = new Thread(() =>
+			{
+				while (true)
+				{
+					Thread.Sleep(Ids.MonsterAttackMilliseconds);
+					lock (server.Sync)
+					{
+						if (zone.Monster != monster || !InZone || Character.Zone != zone.Number || Character.Life <= 0)
+						{
+							monster.Target = null;
+							return;
+						}
+						Act attack = Act.At(Ids.MonsterAttackAction, monster.Action.From);
+						attack.TargetSort = 1;
+						attack.TargetIndex = ObjectIndex;
+						attack.TargetUnique = Unique;
+						monster.Action = attack;
+						SendToZone(ActionOk(3, monster.Index, monster.Unique, attack));
+					}
+				}
+			});
+			thread.IsBackground = true;
+			thread.Start();
+		}
+
+		// Life lost; with none left the player is dead: R_REVIVE_TIME opens the death popup with the seconds
+		// before a revive, and is sent again a second apart down to 0 (the popup counts nothing down itself).
 		void Hurt(int damage)
 		{
 			Character.Life = Math.Max(0, Character.Life - damage);
 			SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
-			if (Character.Life == 0)
-			{
-				Send(new Packet(27).Int(Ids.ReviveSeconds));
-			}
-		}
-
-		void GainExperience(int gain)
-		{
-			Character.Experience += gain;
-			Send(new Packet(22).Int(Character.Experience, 0, 0));
-			if (Character.Experience < Ids.LevelUpExp(Character.Level))
+			if (Character.Life > 0)
 			{
 				return;
 			}
-			Character.Level++;
-			Character.Experience = 0;
-			Character.StatPoint += Ids.StartStatPoint;
-			Character.SkillPoint++;
-			Character.Life = Character.MaxLife;
-			Character.Mana = Character.MaxMana;
-			SendToZone(new Packet(26).Int(1, ObjectIndex, Unique, Character.Level));
-			SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
-			SendToZone(new Packet(19).Int(1, ObjectIndex, Unique, Character.MaxMana, Character.Mana));
-			Send(new Packet(24).Int(Character.StatPoint, Character.Vitality, Character.Ki, Character.Strength, Character.Wisdom));
-			Send(new Packet(25).Int(Character.SkillPoint));
+			Thread thread = new Thread(() =>
+			{
+				for (int seconds = Ids.ReviveSeconds; seconds >= 0; seconds--)
+				{
+					lock (server.Sync)
+					{
+						if (!InZone || Character.Life > 0)
+						{
+							return;
+						}
+						Send(new Packet(27).Int(seconds));
+					}
+					Thread.Sleep(1000);
+				}
+			});
+			thread.IsBackground = true;
+			thread.Start();
 		}
 
-		// 0 = where the player died, 2 = "perfect" revive with its item.
+		// Experience counts within the level: reaching the level's LEVEL_UP_EXP raises the level and what is
+		// over carries on. The level goes first (the client sets its experience to 0 on it), then what is left.
+		void GainExperience(int gain)
+		{
+			Character.Experience += gain;
+			int petExperience = GainPetExperience(gain);
+			int level = Character.Level;
+			while (Character.Experience >= Ids.LevelUpExp(Character.Level))
+			{
+				Character.Experience -= Ids.LevelUpExp(Character.Level);
+				Character.Level++;
+				Character.StatPoint += Ids.StartStatPoint;
+				Character.SkillPoint++;
+			}
+			if (Character.Level > level)
+			{
+				Character.Life = Character.MaxLife;
+				Character.Mana = Character.MaxMana;
+				SendToZone(new Packet(26).Int(1, ObjectIndex, Unique, Character.Level));
+				SendToZone(new Packet(18).Int(1, ObjectIndex, Unique, Character.MaxLife, Character.Life));
+				SendToZone(new Packet(19).Int(1, ObjectIndex, Unique, Character.MaxMana, Character.Mana));
+				Send(new Packet(24).Int(Character.StatPoint, Character.Vitality, Character.Ki, Character.Strength, Character.Wisdom));
+				Send(new Packet(25).Int(Character.SkillPoint));
+			}
+			Send(new Packet(22).Int(Character.Experience, petExperience, 0));
+		}
+
+		// 0 = where the player died, 2 = "perfect" revive with its item, which is refused without it
+		// (R_INVALID_T_G_ACTION_INFO_1 frees the client's action wait); each brings back its share of life.
 		void Revive(int sort)
 		{
-			if (sort == 2)
+			int slot = Slot(Ids.PerfectReviveItem);
+			if (sort == Ids.PerfectRevive && slot < 0)
 			{
-				Take(Slot(Ids.PerfectReviveItem), 1);
+				Send(new Packet(15));
+				return;
 			}
-			Character.Life = Character.MaxLife;
+			if (sort == Ids.PerfectRevive)
+			{
+				Take(slot, 1);
+			}
+			Character.Life = Math.Max(1, Character.MaxLife * Ids.ReviveLifePercent[Math.Clamp(sort, 0, Ids.PerfectRevive)] / 100);
 			Character.Mana = Character.MaxMana;
 			Action = Act.At(Ids.AppearAction, Character.Position);
 			Action.Speed = Ids.Speed;
@@ -625,7 +754,7 @@ namespace GameServer
 			Send(new Packet(33).Int(Character.LifeRatio, Character.ManaRatio));
 		}
 
-		// Item/skill hotkeys (1-based slot in, 0-based position out) and auto hunt: the info reply (0 = none)
+		// Skill hotkeys (1-based slot in, 0-based position out) and auto hunt: the info reply (0 = none)
 		// and the ok reply.
 		void SetHotkey(int[] store, int position, int value, int info, int ok)
 		{
@@ -657,11 +786,13 @@ namespace GameServer
 			target?.Send(new Packet(62).Int(type).String(Character.Name, 21).Bytes(message, 101));
 		}
 
-		// A kill of the taken quest's target counts towards its condition, reported as an info reply (R_QUEST_INFO).
+		// A kill of the taken quest's monster counts towards the number its row asks for, reported as an info
+		// reply (R_QUEST_INFO).
 		void CountKill()
 		{
 			int[] quest = Character.Quest;
-			if (quest[Ids.QuestState] == Ids.QuestReady || Ids.QuestMonster != Ids.Monster || quest[Ids.QuestCondition] >= Ids.QuestKills)
+			QuestRow taken = Ids.Quest(Character.Tribe, quest[Ids.QuestMaxRecept]);
+			if (quest[Ids.QuestState] == Ids.QuestReady || taken == null || taken.Monster != Ids.Monster || quest[Ids.QuestCondition] >= taken.Count)
 			{
 				return;
 			}
@@ -669,8 +800,10 @@ namespace GameServer
 			Send(new Packet(63).Int(Ids.QuestInfoOk).Int(quest));
 		}
 
-		// Accepting takes the next quest (MAX_RECEPT becomes its step, as UIQuestInfo looks it up), handing in makes the state
-		// ready again, info only reports. The reply's first int is the UIQuestInfo.UpdateData code of the request.
+		// Accepting takes the tribe's next quest (MAX_RECEPT becomes its step, as UIQuestInfo looks it up, and
+		// QUEST_DATA_INDEX its TYPE, which the client reads as the type). Handing in a taken quest whose number
+		// is reached gives its reward and makes the state ready again; before, it is refused. Info only reports.
+		// The reply's first int is the UIQuestInfo.UpdateData code of the request.
 		void Quest(int sort)
 		{
 			int[] quest = Character.Quest;
@@ -678,28 +811,55 @@ namespace GameServer
 			int code;
 			if (sort == Ids.QuestTaken)
 			{
-				code = ready ? Ids.QuestAcceptOk : Ids.QuestAcceptFail;
+				QuestRow next = Ids.Quest(Character.Tribe, quest[Ids.QuestMaxRecept] + 1);
+				code = ready && next != null ? Ids.QuestAcceptOk : Ids.QuestAcceptFail;
+				if (code == Ids.QuestAcceptOk)
+				{
+					quest[Ids.QuestState] = Ids.QuestTakenState;
+					quest[Ids.QuestDataIndex] = next.Type;
+					quest[Ids.QuestMaxRecept]++;
+					quest[Ids.QuestCondition] = 0;
+				}
 			}
 			else if (sort == Ids.QuestSuccess)
 			{
-				code = Ids.QuestNpcStateOk;
+				QuestRow taken = Ids.Quest(Character.Tribe, quest[Ids.QuestMaxRecept]);
+				code = !ready && taken != null && quest[Ids.QuestCondition] >= taken.Count ? Ids.QuestHandInOk : Ids.QuestHandInFail;
+				if (code == Ids.QuestHandInOk)
+				{
+					quest[Ids.QuestState] = Ids.QuestReady;
+					Reward(taken);
+				}
 			}
 			else
 			{
 				code = Ids.QuestInfoOk;
 			}
-			if (code == Ids.QuestAcceptOk)
-			{
-				quest[Ids.QuestState] = Ids.QuestTakenState;
-				quest[Ids.QuestDataIndex] = Ids.QuestType;
-				quest[Ids.QuestMaxRecept]++;
-				quest[Ids.QuestCondition] = 0;
-			}
-			else if (sort == Ids.QuestSuccess)
-			{
-				quest[Ids.QuestState] = Ids.QuestReady;
-			}
 			Send(new Packet(63).Int(code).Int(quest));
+		}
+
+		// A quest's reward, three (kind, value) pairs: experience, silver (kind 1 of the silver record shows
+		// what was gained), one of an item (kind 3 shows it acquired).
+		void Reward(QuestRow row)
+		{
+			for (int i = 0; i < row.Rewards.Length; i += 2)
+			{
+				int kind = row.Rewards[i];
+				int value = row.Rewards[i + 1];
+				if (kind == Ids.RewardExperience)
+				{
+					GainExperience(value);
+				}
+				else if (kind == Ids.RewardSilver)
+				{
+					Character.Silver += value;
+					SilverInfo(1);
+				}
+				else if (kind == Ids.RewardItem)
+				{
+					Put(new Item { Index = value, Count = 1 }, 3);
+				}
+			}
 		}
 	}
 }

@@ -93,26 +93,47 @@ public class ProgressJobsTests : GameTest
 	}
 
 	[Fact]
-	public void TheFirstQuestIsTakenHuntedAndHandedIn()
+	public void AQuestHandedInEarlyIsRefusedThenHuntedAndHandedInForItsRewardAndTheNextQuest()
 	{
-		EnterWorld("hunter", "Hong");
-		Assert.Equal(S03_DATA_OBJECT.Instance.GET_SUBJECT_WITH_QUEST_DATA(1), Text(Quest + "/TitleLabel"));
+		CreateCharacter("hunter", "Hong");
+		Character hunter = Server("hunter");
+		// Strong enough to fell each wolf with one blow, before it fights back.
+		hunter.Strength = 110;
+		Do("call UIController/CHARSELECTPanel(Clone) CHARSELECTPanelUI.OnClickPLAYGAME");
+		Until(() => Shown(Hud) && Find("MONSTER_OBJECT_001") != null, 15f);
+		S03_DATA_OBJECT data = S03_DATA_OBJECT.Instance;
+		Assert.Equal(data.GET_SUBJECT_WITH_QUEST_DATA(1), Text(Quest + "/TitleLabel"));
 		Do("call " + Quest + " UIQuestInfo.SetActiveDetaileInfo true");
 		Assert.True(Shown(Quest + "/AcceptingBtnObj"));
 		Do("call " + Quest + " UIQuestInfo.OnClickQuestAccepting");
-		int[] q = Server("hunter").Quest;
+		int[] q = hunter.Quest;
 		Until(() => q[(int)AVATAR_QUEST_STATE.QUEST_STATE] != (int)AVATAR_QUEST_STATE.QUEST_STATE_READY);
 		Until(() => Text(Quest + "/DescriptionLabel").EndsWith("(0/3)"));
-		for (int i = 0; i < 150 && q[(int)AVATAR_QUEST_STATE.QUEST_SUCCESS_CONDITION_VALUE] < 3; i++)
+		int silver = hunter.Silver;
+		// Handed in with no wolf hunted: refused with the item failure code, nothing given.
+		Do("call " + Quest + " UIQuestInfo.OnClickCompleteQuest");
+		Until(() => Text("UIController/PopUpCommonMsg/LBMsg") == Message(456));
+		Assert.NotEqual((int)AVATAR_QUEST_STATE.QUEST_STATE_READY, q[(int)AVATAR_QUEST_STATE.QUEST_STATE]);
+		Assert.Equal(silver, hunter.Silver);
+		for (int i = 0; i < 100 && q[(int)AVATAR_QUEST_STATE.QUEST_SUCCESS_CONDITION_VALUE] < 3; i++)
 		{
 			Do("call " + Hud + " UIInGame.OnClickNormalATTACK");
-			Do("wait 0.5");
+			Do("wait 0.2");
 		}
 		Until(() => Text(Quest + "/DescriptionLabel").EndsWith("(3/3)"));
 		Do("call " + Quest + " UIQuestInfo.SetActiveDetaileInfo true");
 		Assert.True(Shown(Quest + "/CompleteBtnObj"));
 		Do("call " + Quest + " UIQuestInfo.OnClickCompleteQuest");
-		Until(() => q[(int)AVATAR_QUEST_STATE.QUEST_STATE] == (int)AVATAR_QUEST_STATE.QUEST_STATE_READY);
+		Until(() => Text("UIController/PopUpCommonMsg/LBMsg") == Message(455));
+		Assert.Equal((int)AVATAR_QUEST_STATE.QUEST_STATE_READY, q[(int)AVATAR_QUEST_STATE.QUEST_STATE]);
+		// QUEST_INFO 1's reward: 100 experience (with the hunt's 90, level 2 and 90 over), 50 silver, a life potion.
 		Assert.Equal(1, q[(int)AVATAR_QUEST_STATE.QUEST_MAX_RECEPT_INDEX]);
+		Assert.Equal(silver + data.GET_REWARD_2_WITH_QUEST_DATA(1, 2), hunter.Silver);
+		Assert.Equal(2, hunter.Level);
+		Assert.Equal(90, hunter.Experience);
+		Assert.Equal(11, hunter.Inventory[2].Count);
+		// The panel moves on to the tribe's next quest.
+		Assert.Equal(data.GET_SUBJECT_WITH_QUEST_DATA(2), Text(Quest + "/TitleLabel"));
+		Assert.Equal(data.GET_CALL_SPEECH_WITH_QUEST_DATA(2, 1), Text(Quest + "/DescriptionLabel"));
 	}
 }
