@@ -18,15 +18,22 @@ public class CommunityJobsTests : GameTest
 	const string Trade = "UIController/UITrade(Clone)";
 	const string Shout = "UIController/PopUpCommonMsg/LBMsg";
 
+	// Hong asks Kim from the picked player's menu and confirms; Kim gets the request and answers it
+	// (accept 1, refuse 2).
+	void AskAndAnswer(OtherPlayer kim, string menu, int request, int answer, int accept)
+	{
+		Do("call " + ActorInfo + " UIInGameActorInfo." + menu);
+		Do("call " + PopupOk);
+		kim.WaitForCommunity(request, 4);
+		kim.Send(38, answer, accept, 0);
+	}
+
 	[Fact]
 	public void ATradeMovesTheRegisteredItemsAndSilverBetweenThePlayers()
 	{
 		using (OtherPlayer kim = Meet())
 		{
-			Do("call " + ActorInfo + " UIInGameActorInfo.OnClickTrade");
-			Do("call " + PopupOk);
-			kim.WaitForCommunity(4, 4);
-			kim.Send(38, 6, 1, 0);
+			AskAndAnswer(kim, "OnClickTrade", 4, 6, 1);
 			Until(() => Shown(Trade));
 			Assert.Equal("Kim", Text(Trade + "/targetTradeCartInfo/ownerAvatarName"));
 			Character hong = server.GetAccount("alpha").Current;
@@ -77,10 +84,7 @@ public class CommunityJobsTests : GameTest
 	{
 		using (OtherPlayer kim = Meet())
 		{
-			Do("call " + ActorInfo + " UIInGameActorInfo.OnClickTrade");
-			Do("call " + PopupOk);
-			kim.WaitForCommunity(4, 4);
-			kim.Send(38, 6, 1, 0);
+			AskAndAnswer(kim, "OnClickTrade", 4, 6, 1);
 			Until(() => Shown(Trade));
 			Character hong = server.GetAccount("alpha").Current;
 			RegisterListItem(1);
@@ -101,10 +105,7 @@ public class CommunityJobsTests : GameTest
 	{
 		using (OtherPlayer kim = Meet(life: 10))
 		{
-			Do("call " + ActorInfo + " UIInGameActorInfo.OnClickPVP");
-			Do("call " + PopupOk);
-			kim.WaitForCommunity(1, 4);
-			kim.Send(38, 3, 1, 0);
+			AskAndAnswer(kim, "OnClickPVP", 1, 3, 1);
 			Until(() => Shown(Hud + "/UIpvpInfo/CntLabel") && Text(Hud + "/UIpvpInfo/CntLabel") == "1", 8f);
 			Until(() => Hong().AvatarInfo.mCommunityObjectInfo[1] == 0, 3f);
 			Assert.Equal(Ids.DuelCommunity, Hong().AvatarInfo.mCommunityObjectInfo[0]);
@@ -128,10 +129,7 @@ public class CommunityJobsTests : GameTest
 	{
 		using (OtherPlayer kim = Meet())
 		{
-			Do("call " + ActorInfo + " UIInGameActorInfo.OnClickFriend");
-			Do("call " + PopupOk);
-			kim.WaitForCommunity(10, 4);
-			kim.Send(38, 12, 1, 0);
+			AskAndAnswer(kim, "OnClickFriend", 10, 12, 1);
 			Until(() => Text(Shout) == Message(462));
 			Assert.Contains("Kim", server.GetAccount("alpha").Current.Friends);
 			Assert.Contains("Hong", server.GetAccount("beta").Current.Friends);
@@ -153,10 +151,7 @@ public class CommunityJobsTests : GameTest
 	{
 		using (OtherPlayer kim = Meet())
 		{
-			Do("call " + ActorInfo + " UIInGameActorInfo.OnClickFriend");
-			Do("call " + PopupOk);
-			kim.WaitForCommunity(10, 4);
-			kim.Send(38, 12, 2, 0);
+			AskAndAnswer(kim, "OnClickFriend", 10, 12, 2);
 			kim.WaitForCommunity(12, 4);
 			Until(() => Text(Shout) == Message(499));
 			Assert.False(UIController.Instance.IsActiveCommunityRequestPopup());

@@ -179,6 +179,7 @@ public class ItemJobsTests : GameTest
 	{
 		EnterWorld("browser", "Hong");
 		OpenShop();
+		Assert.Equal(Message(UtilitySetting.TEXT_MAX_MESSAGE_121), Text(Shop + "/SelectMenuTabLabel"));
 		Do("call " + Shop + " UIShop.OnClickShopEquipment");
 		Do("wait 0.3");
 		Assert.Equal(Message(131), Text(ShopList + "/SubMenuItem0/SubTabNameLabel"));
