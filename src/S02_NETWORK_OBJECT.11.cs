@@ -541,8 +541,8 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         // UPDATE
         UITopMenu tempTopMenu = null;
 
-		// The top menu and the character panel are refreshed on success and on failure. These
-		// lookups are not inside a try.
+		// The top menu, and the character panel when that page has been opened, are refreshed on
+		// success and on failure.
 		tempTopMenu = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY , "TopMenu").CurrSceneUIObj.GetComponent<UITopMenu>();
 		if (null != tempTopMenu)
 		{
@@ -551,7 +551,11 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 
 		UICharacterPanel tempCharacter = null;
 
-		tempCharacter = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY , "UICharacter").CurrSceneUIObj.GetComponent<UICharacterPanel>();
+		UIObj tempCharacterObj = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY , "UICharacter");
+		if (null != tempCharacterObj)
+		{
+			tempCharacter = tempCharacterObj.CurrSceneUIObj.GetComponent<UICharacterPanel>();
+		}
 		if (null != tempCharacter)
 		{
 			tempCharacter.Equipment.ItemThrowAwayInfo.UpdateSellItem();

@@ -25,6 +25,8 @@ namespace GameServer
 
 		// A new character.
 		public const int InventorySize = 40;
+		// Most of one item a slot holds (UtilitySetting.LIMIT_ITEM_MAX_DUPLICATION_AMOUNT).
+		public const int StackLimit = 999;
 		public const int StartSilver = 100000;
 		public const int StartStatPoint = 5;
 		public const int StartSkillPoint = 5;
@@ -84,7 +86,6 @@ namespace GameServer
 		// src/IQI_ENUM.cs QUEST_NET_EVENT_TYPE (T_QUEST sort).
 		public const int QuestTaken = 0;
 		public const int QuestSuccess = 1;
-		public const int QuestInfo = 2;
 		// src/IQI_ENUM.cs QUEST_UPDATE_SUCESS_CODE (R_QUEST_INFO first int); a hand-in is answered with the
 		// item codes: the reward refused or received.
 		public const int QuestHandInFail = 3;
@@ -143,27 +144,27 @@ namespace GameServer
 		// ITEM_INFO rows, the columns the stand-in uses.
 		public static readonly ItemRow[] Items =
 		{
-			new ItemRow { Number = 1, UpgradeIndex = 9, EquipKind = 9, BuyCost = 100, SellCost = 25, Attack = 15 },
-			new ItemRow { Number = 2, EquipKind = 4, BuyCost = 80, SellCost = 20 },
-			new ItemRow { Number = 3, EquipKind = 9, BuyCost = 110, SellCost = 27, Attack = 17 },
-			new ItemRow { Number = 4, EquipKind = 4, BuyCost = 85, SellCost = 21 },
-			new ItemRow { Number = 5, EquipKind = 9, BuyCost = 120, SellCost = 30, Attack = 19 },
-			new ItemRow { Number = 6, EquipKind = 4, BuyCost = 90, SellCost = 22 },
-			new ItemRow { Number = 7, EquipKind = 1, BuyCost = 10, SellCost = 2, PotionKind = 2, PotionAmount = 100 },
-			new ItemRow { Number = 8, EquipKind = 1, BuyCost = 12, SellCost = 3, PotionKind = 4, PotionAmount = 100 },
-			new ItemRow { Number = 9, UpgradeLevel = 1, UpgradeIndex = -1, EquipKind = 9, BuyCost = 200, SellCost = 50, Attack = 22 },
-			new ItemRow { Number = 10, Grade = 3, EquipKind = 5, BuyCost = 300, SellCost = 75 },
-			new ItemRow { Number = 23, EquipKind = 1, BuyCost = 5, SellCost = 1, PotionKind = 2, PotionAmount = 50 },
-			new ItemRow { Number = 24, EquipKind = 1, BuyCost = 15, SellCost = 3, PotionKind = 2, PotionAmount = 150 },
-			new ItemRow { Number = 25, EquipKind = 1, BuyCost = 30, SellCost = 7, PotionKind = 2, PotionAmount = 300 },
-			new ItemRow { Number = 29, EquipKind = 1, BuyCost = 6, SellCost = 1, PotionKind = 4, PotionAmount = 50 },
-			new ItemRow { Number = 30, EquipKind = 1, BuyCost = 18, SellCost = 4, PotionKind = 4, PotionAmount = 150 },
-			new ItemRow { Number = 31, EquipKind = 1, BuyCost = 36, SellCost = 9, PotionKind = 4, PotionAmount = 300 },
-			new ItemRow { Number = 1002, EquipKind = 10, BuyCost = 5000, SellCost = 1250 },
-			new ItemRow { Number = 1019, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
-			new ItemRow { Number = 1020, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
-			new ItemRow { Number = 1021, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
-			new ItemRow { Number = 1025, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
+			new ItemRow { Number = 1, Type = 13, UpgradeIndex = 9, EquipKind = 9, BuyCost = 100, SellCost = 25, Attack = 15 },
+			new ItemRow { Number = 2, Type = 9, EquipKind = 4, BuyCost = 80, SellCost = 20 },
+			new ItemRow { Number = 3, Type = 17, EquipKind = 9, BuyCost = 110, SellCost = 27, Attack = 17 },
+			new ItemRow { Number = 4, Type = 9, EquipKind = 4, BuyCost = 85, SellCost = 21 },
+			new ItemRow { Number = 5, Type = 19, EquipKind = 9, BuyCost = 120, SellCost = 30, Attack = 19 },
+			new ItemRow { Number = 6, Type = 9, EquipKind = 4, BuyCost = 90, SellCost = 22 },
+			new ItemRow { Number = 7, Type = 2, EquipKind = 1, BuyCost = 10, SellCost = 2, PotionKind = 2, PotionAmount = 100 },
+			new ItemRow { Number = 8, Type = 2, EquipKind = 1, BuyCost = 12, SellCost = 3, PotionKind = 4, PotionAmount = 100 },
+			new ItemRow { Number = 9, Type = 13, UpgradeLevel = 1, UpgradeIndex = -1, EquipKind = 9, BuyCost = 200, SellCost = 50, Attack = 22 },
+			new ItemRow { Number = 10, Type = 8, Grade = 3, EquipKind = 5, BuyCost = 300, SellCost = 75 },
+			new ItemRow { Number = 23, Type = 2, EquipKind = 1, BuyCost = 5, SellCost = 1, PotionKind = 2, PotionAmount = 50 },
+			new ItemRow { Number = 24, Type = 2, EquipKind = 1, BuyCost = 15, SellCost = 3, PotionKind = 2, PotionAmount = 150 },
+			new ItemRow { Number = 25, Type = 2, EquipKind = 1, BuyCost = 30, SellCost = 7, PotionKind = 2, PotionAmount = 300 },
+			new ItemRow { Number = 29, Type = 2, EquipKind = 1, BuyCost = 6, SellCost = 1, PotionKind = 4, PotionAmount = 50 },
+			new ItemRow { Number = 30, Type = 2, EquipKind = 1, BuyCost = 18, SellCost = 4, PotionKind = 4, PotionAmount = 150 },
+			new ItemRow { Number = 31, Type = 2, EquipKind = 1, BuyCost = 36, SellCost = 9, PotionKind = 4, PotionAmount = 300 },
+			new ItemRow { Number = 1002, Type = 22, EquipKind = 10, BuyCost = 5000, SellCost = 1250 },
+			new ItemRow { Number = 1019, Type = 3, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
+			new ItemRow { Number = 1020, Type = 3, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
+			new ItemRow { Number = 1021, Type = 3, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
+			new ItemRow { Number = 1025, Type = 3, EquipKind = 1, BuyCost = 1000, SellCost = 250 },
 		};
 
 		// The row of an item number; a number the table lacks gets an empty row (buying costs 100, selling pays 10).
@@ -247,8 +248,7 @@ namespace GameServer
 		public const int SecondWeaponSwap = 300;
 		public const int PetSlot = 0;
 
-		// R_INVENTORY_TO_WORLD_OK's kind: 0 shows "item dropped" (message 396), another "silver dropped" (397).
-		public const int DroppedItem = 0;
+		// R_INVENTORY_TO_WORLD_OK's kind for silver: any but 0 (item dropped, message 396) shows "silver dropped" (397).
 		public const int DroppedSilver = 1;
 
 		// Starting gear per tribe 1..3 (weapon, armour) and the three basic skills of the tribe.
@@ -330,6 +330,8 @@ namespace GameServer
 		public int Number;
 		// TYPE_INFO's first value, the grade.
 		public int Grade = 1;
+		// TYPE_INFO's second value; types 6 to 22 and 27 to 29 are equipment (S03_DATA_OBJECT.CHECK_EQUIP_ITEM_INDEX).
+		public int Type;
 		public int UpgradeLevel;
 		// The next grade's item; -1 at the highest grade, 0 for none.
 		public int UpgradeIndex;
@@ -341,6 +343,14 @@ namespace GameServer
 		public int PotionKind;
 		public int PotionAmount;
 		public int Attack;
+
+		public bool Equipment
+		{
+			get
+			{
+				return (Type >= 6 && Type <= 22) || (Type >= 27 && Type <= 29);
+			}
+		}
 	}
 
 	// One SKILL_INFO row: MANA and ATTACK_INFO's attack at the first grade (NEED_LEARN_POINT 1) and the

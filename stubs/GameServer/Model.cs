@@ -146,13 +146,12 @@ namespace GameServer
 		internal Session Target;
 	}
 
-	// An item lying in a zone; the owner's name, if any, is shown with it.
+	// An item lying in a zone (with no owner).
 	public class GroundItem
 	{
 		public int Index;
 		public int Unique;
 		public Item Item;
-		public string Owner;
 		public Act Action;
 	}
 

@@ -71,9 +71,6 @@ namespace GameServer
 				case 14:
 					ListFriends();
 					return;
-				default:
-					Send(CommunityOk(0, sort, index, unique));
-					return;
 			}
 		}
 

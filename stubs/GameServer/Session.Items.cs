@@ -32,17 +32,34 @@ namespace GameServer
 			return -1;
 		}
 
-		// A slot for the item: the wanted one if free or of the same item, else a stack of it, else the first free one.
-		int FreeSlot(int item, int wanted = -1)
+		// Whether count of the item goes into the slot: an empty one, or a stack of the same item that stays within
+		// the limit; equipment does not stack (as PlayerActor.CHECK_INVENTORY_SPACE counts).
+		bool Fits(int slot, int item, int count)
 		{
-			if (InRange(wanted, Ids.InventorySize) && (Inventory[wanted] == null || Inventory[wanted].Index == item))
+			if (!InRange(slot, Ids.InventorySize))
+			{
+				return false;
+			}
+			if (Inventory[slot] == null)
+			{
+				return true;
+			}
+			return Inventory[slot].Index == item && !Ids.Item(item).Equipment && Inventory[slot].Count + count <= Ids.StackLimit;
+		}
+
+		// A slot for the item: the wanted one if it fits, else a stack of it, else the first free one.
+		int FreeSlot(int item, int count, int wanted = -1)
+		{
+			if (Fits(wanted, item, count))
 			{
 				return wanted;
 			}
-			int slot = Slot(item);
-			if (slot >= 0)
+			for (int i = 0; i < Ids.InventorySize; i++)
 			{
-				return slot;
+				if (Inventory[i] != null && Fits(i, item, count))
+				{
+					return i;
+				}
 			}
 			for (int i = 0; i < Ids.InventorySize; i++)
 			{
@@ -57,7 +74,7 @@ namespace GameServer
 		// Puts the item in the inventory and tells the client (kind 3 shows "acquired"); returns the slot or -1.
 		int Put(Item item, int kind, int wanted = -1)
 		{
-			int slot = FreeSlot(item.Index, wanted);
+			int slot = FreeSlot(item.Index, item.Count, wanted);
 			if (slot < 0)
 			{
 				return -1;
@@ -243,7 +260,7 @@ namespace GameServer
 			Item item = InRange(equipSlot, Ids.EquipSlots) ? Character.Equipment[equipSlot] : null;
 			if (item != null && !(InRange(slot, Ids.InventorySize) && Inventory[slot] == null))
 			{
-				slot = FreeSlot(0);
+				slot = FreeSlot(item.Index, item.Count);
 			}
 			bool ok = item != null && slot >= 0;
 			if (ok)
@@ -278,18 +295,17 @@ namespace GameServer
 			Partner?.Send(new Packet(36).Int(tradeSlot < 0 ? 6 : 8, tradeSlot < 0 ? Character.TradeSilver : tradeSlot).Item(item));
 		}
 
-		// Inventory slot -1 puts silver on the table; an item goes to the wanted trade slot if free, else the first free one.
+		// Inventory slot -1 puts silver on the table (the character's silver, as the client is told of it, changes only when
+		// the trade is done); an item goes to the wanted trade slot if free, else the first free one.
 		void ToTrade(int slot, int count, int tradeSlot)
 		{
 			bool ok;
 			if (slot == -1)
 			{
-				ok = count > 0 && count <= Character.Silver;
+				ok = count > 0 && count <= Character.Silver - Character.TradeSilver;
 				if (ok)
 				{
-					Character.Silver -= count;
 					Character.TradeSilver += count;
-					SilverInfo(0);
 					TradeInfo(-1);
 				}
 			}
@@ -321,8 +337,6 @@ namespace GameServer
 				if (ok)
 				{
 					Character.TradeSilver -= count;
-					Character.Silver += count;
-					SilverInfo(0);
 					TradeInfo(-1);
 				}
 			}
@@ -358,9 +372,14 @@ namespace GameServer
 			}
 			if (Character.TradeSilver > 0)
 			{
+				Character.Silver -= Character.TradeSilver;
 				receiver.Character.Silver += Character.TradeSilver;
 				Character.TradeSilver = 0;
-				receiver.SilverInfo(0);
+				if (receiver != this)
+				{
+					SilverInfo(0);
+					receiver.SilverInfo(0);
+				}
 				TradeInfo(-1);
 			}
 		}
@@ -380,7 +399,7 @@ namespace GameServer
 		void Buy(int item, int count, int wanted)
 		{
 			int cost = Ids.Buy(item) * count;
-			bool ok = item > 0 && count > 0 && cost <= Character.Silver && FreeSlot(item, wanted) >= 0;
+			bool ok = item > 0 && count > 0 && cost <= Character.Silver && FreeSlot(item, count, wanted) >= 0;
 			if (ok)
 			{
 				Put(new Item { Index = item, Count = count }, 3, wanted);

@@ -537,8 +537,8 @@ namespace GameServer
 			Action.From = (float[])Character.Position.Clone();
 		}
 
-		// hitState 1: this player hit the other object; 2: the other object hit this player. A player's hit does
-		// the attacker's damage with the hit's skill, the zone's monster its MONSTER_INFO attack.
+		// hitState 1: this player hit the other object; 2: the zone's monster hit this player (the client reports
+		// no other). A player's hit does the attacker's damage with the hit's skill, the monster its MONSTER_INFO attack.
 		void Hit(int state, int sort, int index, int unique, int action, int skill)
 		{
 			Zone zone = server.ZoneOf(Character.Zone);
@@ -572,12 +572,6 @@ namespace GameServer
 			{
 				SendToZone(new Packet(21).Int(sort, index, unique, 1, ObjectIndex, Unique, state, action, Ids.MonsterAttack));
 				Hurt(Ids.MonsterAttack);
-			}
-			else if (state == 2 && Character.Life > 0 && sort == 1 && Player(index, unique) is Session attacker)
-			{
-				int damage = attacker.Damage(skill);
-				SendToZone(new Packet(21).Int(sort, index, unique, 1, ObjectIndex, Unique, state, action, damage));
-				Hurt(damage);
 			}
 		}
 

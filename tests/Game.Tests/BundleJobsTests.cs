@@ -107,10 +107,12 @@ public class BundleJobsTests : GameTest, IDisposable
 		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();
 		PointAt(((IPEndPoint)free.LocalEndpoint).Port);
-		free.Stop();
 		Program.BundleMode();
 		host.Start();
-		Engine.Run(2f);
+		// The patch has got as far as the version fetch; the server goes down under it, and the fetch fails.
+		Until(() => free.Pending());
+		free.Stop();
+		Engine.Run(1f);
 		Assert.NotNull(Find("AssetBundleManager"));
 		Assert.Null(Find("LOGIC_OBJECT"));
 		Assert.False(Shown("BundleNameLabel") || Shown("ProgressBar"));

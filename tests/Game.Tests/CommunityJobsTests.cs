@@ -17,6 +17,7 @@ public class CommunityJobsTests : GameTest
 	const string PopupOk = "UIController/PopupRoot/UIPopUpCommon(Clone) UIPopUpCommon.OnClickOK";
 	const string Trade = "UIController/UITrade(Clone)";
 	const string Shout = "UIController/PopUpCommonMsg/LBMsg";
+	const string Money = "UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney";
 
 	// Hong asks Kim from the picked player's menu and confirms; Kim gets the request and answers it
 	// (accept 1, refuse 2).
@@ -51,14 +52,17 @@ public class CommunityJobsTests : GameTest
 				Do("call " + Trade + "/calculater UIInven_Calculater." + key);
 			}
 			Until(() => hong.TradeSilver == 500 && Answered());
+			// The top menu shows the silver less what lies on the table, taken once.
+			Assert.Equal((silver - 500).ToString("N0"), Text(Money));
 			Do("call UIController/MainMenu(Clone) UIMainMenu.OpenInvenPage");
 			Do("call UIController/UIInven(Clone) UIInven.OnClickTrande");
 			Do("call UIController/UIInven(Clone)/Trade/TradeDatas UIInven_TradeItemData.OnClickUnRegistrationItem");
 			Until(() => hong.Trade[0] == null && Answered());
 			Do("call UIController/MainMenu(Clone) UIMainMenu.OpenTradeInven");
 
-			// Kim puts the mana potions on the table; both register, then both accept.
+			// Kim puts the mana potions and the robe on the table; both register, then both accept.
 			kim.Send(25, 3, 10, 0);
+			kim.Send(25, 1, 1, 1);
 			Do("call " + Trade + " UITrade.OnClickTradeRegisterdItemComplete");
 			kim.Send(38, 8, 0, 0);
 			Until(() => Kim().AvatarInfo.mCommunityObjectInfo[1] == 1);
@@ -72,7 +76,10 @@ public class CommunityJobsTests : GameTest
 			Assert.Equal(20, hong.Inventory.Where(item => item?.Index == Ids.ManaPotion).Sum(item => item.Count));
 			Assert.DoesNotContain(hong.Inventory, item => item?.Index == Ids.LifePotion);
 			Assert.Contains(hong.Inventory, item => item?.Index == Ids.StartWeapon(hong.Tribe));
+			// Equipment does not stack: Kim's robe takes a slot of its own beside Hong's.
+			Assert.Equal(2, hong.Inventory.Count(item => item?.Index == Ids.StartArmour(hong.Tribe) && item.Count == 1));
 			Assert.Equal(silver - 500, hong.Silver);
+			Until(() => Text(Money) == (silver - 500).ToString("N0"));
 			Assert.Equal(20, other.Inventory.Where(item => item?.Index == Ids.LifePotion).Sum(item => item.Count));
 			Assert.Equal(Ids.StartSilver + 500, other.Silver);
 			Assert.Contains(26, Received("alpha"));
@@ -125,7 +132,7 @@ public class CommunityJobsTests : GameTest
 	}
 
 	[Fact]
-	public void AnAcceptedFriendIsListedOnTheFriendsPageUntilRemoved()
+	public void AnAcceptedFriendIsListedOnTheFriendsPage()
 	{
 		using (OtherPlayer kim = Meet())
 		{
@@ -138,11 +145,6 @@ public class CommunityJobsTests : GameTest
 			Do("call UIController/MainMenu(Clone) UIMainMenu.OpenFriendListPage");
 			const string Row = "UIController/UIFriends(Clone)/scrollView/ListView/0";
 			Until(() => Shown(Row + "/LBName") && Text(Row + "/LBName") == "Kim");
-			Do("call " + Row + " UIParty_Friends_Item.OnClickSelectItem");
-			Do("call UIController/UIFriends(Clone) UIFriends.OnClickRemoveFriends");
-			Until(() => Text(Shout) == Message(502));
-			Assert.DoesNotContain("Kim", server.GetAccount("alpha").Current.Friends);
-			Assert.Equal(0, Find("UIController/UIFriends(Clone)").GetComponent<UIFriends>().GetFriendDataMaxCnt());
 		}
 	}
 

@@ -92,6 +92,27 @@ public class ProgressJobsTests : GameTest
 		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver + cost).ToString("N0"));
 	}
 
+	// The inventory page sells too, with the character page never opened: the reply is taken (no network error).
+	[Fact]
+	public void SellingFromTheInventoryPagePaysAndTheGameGoesOn()
+	{
+		EnterWorld("pedlar", "Hong");
+		int silver = Server("pedlar").Silver;
+		string inventory = "UIController/UIInven(Clone)";
+		Do("call " + Hud + " UIInGame.OnClickShortCutInvenMenu");
+		Do("call " + inventory + "/PackUp UIInven_PackUp.OnClickThrowAway");
+		Do("call " + inventory + "/PackUp/ScrollView/ListView/2 UIInvenItem.OnSelectItem");
+		foreach (string key in new[] { "OnClickClear", "OnClick_No4", "OnClickConfirm" })
+		{
+			Do("call " + inventory + "/CalculaterInfo UIInven_Calculater." + key);
+		}
+		Do("call " + inventory + "/PackUp/ItemThrowAwayInfo UIInven_ItemThrowAway.OnClickSellItem");
+		int cost = 4 * S03_DATA_OBJECT.Instance.GET_SELL_COST_WITH_ITEM_DATA(Ids.LifePotion);
+		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver + cost).ToString("N0"));
+		Assert.Equal(Message(394), Text("UIController/PopUpCommonMsg/LBMsg"));
+		Assert.Equal(6, Server("pedlar").Inventory[2].Count);
+	}
+
 	[Fact]
 	public void AQuestHandedInEarlyIsRefusedThenHuntedAndHandedInForItsRewardAndTheNextQuest()
 	{
