@@ -17,7 +17,6 @@ public class CommunityJobsTests : GameTest
 	const string PopupOk = "UIController/PopupRoot/UIPopUpCommon(Clone) UIPopUpCommon.OnClickOK";
 	const string Trade = "UIController/UITrade(Clone)";
 	const string Shout = "UIController/PopUpCommonMsg/LBMsg";
-	const string Money = "UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney";
 
 	// Hong asks Kim from the picked player's menu and confirms; Kim gets the request and answers it
 	// (accept 1, refuse 2).

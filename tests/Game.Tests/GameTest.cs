@@ -108,6 +108,8 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected const string Hud = "UIController/InGameMainUIFourth(Clone)";
+	// The top menu's silver.
+	protected const string Money = "UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney";
 
 	// Play with the selected character: through the loading scene into the zone, up to the HUD.
 	protected void EnterWorld(string id, string name)

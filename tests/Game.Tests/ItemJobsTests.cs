@@ -111,7 +111,7 @@ public class ItemJobsTests : GameTest
 		Until(() => Text(Equipment + "/MeltInfo" + Result) == "[FFF392FF]1[-]");
 		Assert.Equal(1, Server("melter").Inventory[1].Melt);
 		Assert.DoesNotContain(Server("melter").Inventory, item => item?.Index == 10);
-		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver - Ids.MeltCost).ToString("N0"));
+		Until(() => Text(Money) == (silver - Ids.MeltCost).ToString("N0"));
 	}
 
 	[Fact]
@@ -212,7 +212,7 @@ public class ItemJobsTests : GameTest
 		Do("call " + Equipment + "/CalculaterInfo UIInven_Calculater.OnClickConfirm");
 		Until(() => Server("spender").Silver == silver - 500);
 		Until(() => Text("UIController/PopUpCommonMsg/LBMsg") == Message(397));
-		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver - 500).ToString("N0"));
+		Until(() => Text(Money) == (silver - 500).ToString("N0"));
 	}
 
 	[Fact]

@@ -28,6 +28,6 @@ public class MenuJobsTests : GameTest
 		Do("call UIController/UIShop(Clone)/CalculaterInfo UIInven_Calculater.OnClickConfirm");
 		int cost = S03_DATA_OBJECT.Instance.GET_BUY_COST_WITH_ITEM_DATA(7);
 		Until(() => server.GetAccount("buyer").Current.Silver == silver - cost);
-		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver - cost).ToString("N0"));
+		Until(() => Text(Money) == (silver - cost).ToString("N0"));
 	}
 }

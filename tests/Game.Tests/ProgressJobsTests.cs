@@ -89,7 +89,7 @@ public class ProgressJobsTests : GameTest
 		int cost = S03_DATA_OBJECT.Instance.GET_SELL_COST_WITH_ITEM_DATA(1);
 		Until(() => Server("seller").Silver == silver + cost);
 		Assert.Null(Server("seller").Inventory[0]);
-		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver + cost).ToString("N0"));
+		Until(() => Text(Money) == (silver + cost).ToString("N0"));
 	}
 
 	// The inventory page sells too, with the character page never opened: the reply is taken (no network error).
@@ -108,7 +108,7 @@ public class ProgressJobsTests : GameTest
 		}
 		Do("call " + inventory + "/PackUp/ItemThrowAwayInfo UIInven_ItemThrowAway.OnClickSellItem");
 		int cost = 4 * S03_DATA_OBJECT.Instance.GET_SELL_COST_WITH_ITEM_DATA(Ids.LifePotion);
-		Until(() => Text("UIController/TopMenu(Clone)/GameMoneyRoot/LBGameMoney") == (silver + cost).ToString("N0"));
+		Until(() => Text(Money) == (silver + cost).ToString("N0"));
 		Assert.Equal(Message(394), Text("UIController/PopUpCommonMsg/LBMsg"));
 		Assert.Equal(6, Server("pedlar").Inventory[2].Count);
 	}
