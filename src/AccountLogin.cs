@@ -135,7 +135,7 @@ public class AccountLogin : MonoBehaviour {
             if(false == string.IsNullOrEmpty(PlayerPrefs.GetString("mI_ID").ToString())) {
                 IdLabel.text = PlayerPrefs.GetString("mI_ID");
             } else {
-                IdLabel.text = "test02";
+                IdLabel.text = string.Empty;
             }
 
             if (null != IdInput) {

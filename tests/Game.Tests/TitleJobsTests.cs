@@ -62,6 +62,7 @@ public class TitleJobsTests : GameTest
 		server.Stop();
 		StartToTitle();
 		Do("call UIController/LOGINPanel(Clone)/PlatformRoot PlatformLogin.OnClickPlatformLogin");
+		Do("type UIController/LOGINPanel(Clone)/AccountRoot/IdInput hero");
 		Do("call UIController/LOGINPanel(Clone)/AccountRoot AccountLogin.OnClickAccountLogin");
 		Assert.Equal(Message(12), Text("UIController/COMMONPanel(Clone)/ExceptionLabel"));
 		Assert.False(Shown("UIController/TITLEPanel(Clone)"));
@@ -74,6 +75,7 @@ public class TitleJobsTests : GameTest
 		// An older client: the version it sends the locator is not the server's.
 		S02_NETWORK_OBJECT.Instance.mVERSION_VALUE = Ids.Version - 1;
 		Do("call UIController/LOGINPanel(Clone)/PlatformRoot PlatformLogin.OnClickPlatformLogin");
+		Do("type UIController/LOGINPanel(Clone)/AccountRoot/IdInput hero");
 		Do("call UIController/LOGINPanel(Clone)/AccountRoot AccountLogin.OnClickAccountLogin");
 		Assert.Equal(Message(13), Text("UIController/COMMONPanel(Clone)/ExceptionLabel"));
 		Assert.False(Shown("UIController/TITLEPanel(Clone)"));
