@@ -99,6 +99,7 @@ public class AssetBundleManager : MonoBehaviour
             {
                 //최초 구버전 유무 확인 시 업데이트가 필요할 경우 신버전 에셋번들이 있는 버전으로 갱신
                 PlayerPrefs.SetInt("AssetBundleVersion", int.Parse(tWWW.text));
+                mAssetBundlVersion = int.Parse(tWWW.text);
             }
 
             while (!Caching.ready)
@@ -296,6 +297,11 @@ public class AssetBundleManager : MonoBehaviour
             ProgressBar.gameObject.SetActive(false);
 
             new GameObject("LOGIC_OBJECT", typeof(S05_PATCH_LOGIC));
+        }
+        else
+        {
+            tWWW.Dispose();
+            mState = false;
         }
     }
 

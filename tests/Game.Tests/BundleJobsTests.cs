@@ -25,9 +25,9 @@ public class BundleJobsTests : GameTest, IDisposable
 	}
 
 	// Starts the content server on a free port over the folder and points the settings at it.
-	void Serve(string folder)
+	void Serve(string folder, int port = 0)
 	{
-		content = Process.Start(new ProcessStartInfo("python3", "-u -m http.server 0 --bind 127.0.0.1")
+		content = Process.Start(new ProcessStartInfo("python3", "-u -m http.server " + port + " --bind 127.0.0.1")
 		{
 			WorkingDirectory = folder,
 			RedirectStandardOutput = true,
@@ -102,11 +102,12 @@ public class BundleJobsTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void ContentServerDownLeavesThePatchSceneWithoutVersions()
+	public void ContentServerDownHoldsThePatchSceneWithoutVersionsUntilItIsBack()
 	{
 		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 		free.Start();
-		PointAt(((IPEndPoint)free.LocalEndpoint).Port);
+		int port = ((IPEndPoint)free.LocalEndpoint).Port;
+		PointAt(port);
 		Program.BundleMode();
 		host.Start();
 		// The patch has got as far as the version fetch; the server goes down under it, and the fetch fails.
@@ -118,6 +119,9 @@ public class BundleJobsTests : GameTest, IDisposable
 		Assert.False(Shown("BundleNameLabel") || Shown("ProgressBar"));
 		Assert.False(Shown("UI_Temp/GoAdvanced") || Shown("UI_Temp/GoUpdate"));
 		Assert.Equal(0, PlayerPrefs.GetInt("AssetBundleVersion", 0));
+		// The patch asks again, and goes on once the content server is back.
+		Serve(ContentFolder, port);
+		Until(() => Find("LOGIC_OBJECT") != null, 30f);
 	}
 
 	[Theory]
