@@ -47,7 +47,10 @@ public class AssetBundleManager_Second : MonoBehaviour
     private void Awake()
     {
         // The logic object is shown before any download starts.
-        LogicObject.SetActive(true);
+        if (LogicObject != null)
+        {
+            LogicObject.SetActive(true);
+        }
 
         mState = true;
     }
@@ -165,7 +168,7 @@ public class AssetBundleManager_Second : MonoBehaviour
 
             // Split always returns at least one element, so an empty first entry means the list
             // file named no child packages.
-            if(!string.IsNullOrEmpty(strAssetBundleNames[0]))
+            if(strAssetBundleNames != null && !string.IsNullOrEmpty(strAssetBundleNames[0]))
             {
                 // The array is sized to the listed names, so slot i always belongs to
                 // strAssetBundleNames[i]. A name whose version file fails to load leaves its slot
