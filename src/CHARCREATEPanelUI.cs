@@ -160,6 +160,7 @@ public class CHARCREATEPanelUI : UIObj {
 	private void actStep(int currStep) {
 		switch (currStep) {
 		case (int)UtilitySetting.E_CREATE_STEP.STEP0:
+			this.StopCoroutine("testUIOpen");
 			if (null != this.SelectTribe) { this.SelectTribe.SetActive(true); }
 			if (null != this.SelectedTribeInfo) { this.SelectedTribeInfo.SetActive(true); this.SelectedTribeInfo.SetSelectTribeInfo(this.selectedTribeIndex); }
 			if (null != this.CharCustomizing) { this.CharCustomizing.SetActive(false); }
@@ -268,7 +269,7 @@ public class CHARCREATEPanelUI : UIObj {
 			}
 			
 			// A new character always starts from the Man gender preset of the chosen tribe.
-			this.CharCustomizing.CharPreset.SetPresets(this.selectedTribeIndex, (int)UtilitySetting.E_ChacaterGender_Type.Man);			// 생성시 초기 화면설정
+			this.CharCustomizing.CharPreset.SetPresets(this.SelectTribe.CurrSelectTribeIndex, (int)UtilitySetting.E_ChacaterGender_Type.Man);			// 생성시 초기 화면설정
 			this.ChangeStep(2);
 			this.CharacterCam.CameraNormalToCreate();
 			break;
