@@ -784,6 +784,10 @@ public class CHARSELECTPanelUI : UIObj {
             charModelObjs = new GameObject[6];
         }
 
+        if (null == mainCastleObjs) {
+            preLoadMainCastleOnjs();
+        }
+
         S01_GLOBAL_OBJECT.Instance.mPRESENT_SCENE_NUMBER = 1;
 
         PlayerPrefs.SetInt("IsRunState", 0);

@@ -131,6 +131,8 @@ public class TitleJobsTests : GameTest
 		Assert.True(Shown("UIController/TITLEPanel(Clone)"));
 		Connect();
 		Assert.Equal("Hero", Text("UIController/CHARSELECTPanel(Clone)/Slot1/CharacterNameLabel"));
+		// The character stands before the castle.
+		Assert.True(Shown("Z002(Clone)"));
 		Assert.Equal(new[] { 1, 3, 1 }, Received("veteran"));
 	}
 }
