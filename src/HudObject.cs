@@ -77,6 +77,8 @@ public class HudObject : MonoBehaviour
 				// The alpha drops by the growing delta, so the fade speeds up. With speed 0.3, it
 				// takes only a few frames to reach zero.
 				labelCol.a -= fadeOutDelta_T;
+				if(null != dmgLabel)
+					dmgLabel.color = labelCol;
 				if(labelCol.a <= 0.0f) 
 				{
 					// Reset deactivates the GameObject and clears isActive, so the object can be
