@@ -102,6 +102,16 @@ public class InGameManager : MonoBehaviour
 
         while (true)
         {
+            // Data that ends inside a field closes that field, as a comma would.
+            if (mCSV_STRING_TOTAL_DATA_INDEX >= mCSV_STRING_TOTAL_DATA.Length)
+            {
+                mCSV_STRING_ONE_DATA = tSTRING_VALUE.ToString();
+
+                mCSV_STRING_ONE_DATA_INDEX = 0;
+
+                break;
+            }
+
             // On a NUL, the characters gathered so far are dropped. mCSV_STRING_ONE_DATA keeps its
             // previous value.
             if (mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] == '\0')
@@ -130,7 +140,7 @@ public class InGameManager : MonoBehaviour
 
                 // Only CR+LF counts as a row end. A bare CR makes the loader treat the file as
                 // malformed.
-                if (mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] != '\n')
+                if (mCSV_STRING_TOTAL_DATA_INDEX >= mCSV_STRING_TOTAL_DATA.Length || mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] != '\n')
                 {
                     return 1;
                 }
