@@ -61,7 +61,7 @@ public class ItemSlot : MonoBehaviour
 
     public void SetSelectSlot( bool isActive )
     {
-        setSelectSpr( false );
+        setSelectSpr( isActive );
     }
 
     public UIAtlas GetSlectSlotAtlas()
