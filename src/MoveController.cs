@@ -255,7 +255,8 @@ public class MoveController : MonoBehaviour
                 //------------------------------------------------------------------------ 확대^^;; 축소!
                 if (2 == Input.touchCount)
                 {
-                    Ray mRay = mUI_CAMERA.ScreenPointToRay( Input.GetTouch(mMOVE_TOUCH_INDEX + 1).position );
+                    int mOtherTouchIndex = (Input.GetTouch(0).fingerId == mMOVE_TOUCH_INDEX) ? 1 : 0;
+                    Ray mRay = mUI_CAMERA.ScreenPointToRay( Input.GetTouch(mOtherTouchIndex).position );
 
 
                     RaycastHit mHit;
@@ -282,7 +283,7 @@ public class MoveController : MonoBehaviour
                         InGameManager.Instance.MainCamera.GetComponent<S12_CAMERA_OBJECT>().FixedCamera(true, true);
                     }
 
-                    if (TouchPhase.Ended == Input.GetTouch(mMOVE_TOUCH_INDEX + 1).phase)
+                    if (TouchPhase.Ended == Input.GetTouch(mOtherTouchIndex).phase)
                     {
                         InGameManager.Instance.MainCamera.GetComponent<S12_CAMERA_OBJECT>().FixedCamera(false, false);
                     }
