@@ -193,7 +193,8 @@ public class NPCActor : MonoBehaviour
 	{
 		// Action 2 plays once. After its clip length has elapsed, the NPC is forced back to action
 		// 1.
-		float tAnimTime = mObject.GetComponent<Animation>().GetClip (MotionToString(NpcInfo.mG_ACTION_INFO.mIndex)).length;
+		AnimationClip tClip = mObject.GetComponent<Animation>().GetClip (MotionToString(NpcInfo.mG_ACTION_INFO.mIndex));
+		float tAnimTime = (tClip != null) ? tClip.length : 0.0f;
 		if(TimeForMotion < tAnimTime)
 		{
 			return;
