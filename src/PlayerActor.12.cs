@@ -29,6 +29,10 @@ public partial class PlayerActor : MonoBehaviour {
 																				  AvatarInfo.mG_ACTION_INFO.mCoord_2[0], AvatarInfo.mG_ACTION_INFO.mCoord_2[1], AvatarInfo.mG_ACTION_INFO.mCoord_2[2], 
 																				  0.0f, 0, 0, 0, 0) == false)
 					return;
+
+				AvatarInfo.mG_ACTION_INFO.mIndex = 41;
+				PLAY_MOTION(true, false, true, true);
+				return;
 			}
 			else if(AvatarInfo.mLevel <= 112)
 			{
