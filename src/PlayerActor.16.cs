@@ -639,9 +639,9 @@ public partial class PlayerActor : MonoBehaviour
 			tG_ACTION_INFO.mTargetObjectServerIndex = 0;
 			tG_ACTION_INFO.mTargetObjectUniqueNumber = 0;
 
-			// The server must accept the change before the local state is replaced. On failure the
-			// character stays swimming and the check repeats next frame.
-			if( false == S02_NETWORK_OBJECT.Instance.T_G_ACTION_INFO_1(tG_ACTION_INFO.mIndex, tG_ACTION_INFO.mFront,tG_ACTION_INFO.mCoord_1[0], tG_ACTION_INFO.mCoord_1[1], tG_ACTION_INFO.mCoord_1[2],
+			// For this client's player the server must accept the change before the local state is
+			// replaced. On failure the character stays swimming and the check repeats next frame.
+			if( 0 == ClientIndex && false == S02_NETWORK_OBJECT.Instance.T_G_ACTION_INFO_1(tG_ACTION_INFO.mIndex, tG_ACTION_INFO.mFront,tG_ACTION_INFO.mCoord_1[0], tG_ACTION_INFO.mCoord_1[1], tG_ACTION_INFO.mCoord_1[2],
 																	  tG_ACTION_INFO.mCoord_2[0], tG_ACTION_INFO.mCoord_2[1], tG_ACTION_INFO.mCoord_2[2],
 															 		  tG_ACTION_INFO.mSpeed, tG_ACTION_INFO.mSkillIndex, tG_ACTION_INFO.mTargetObjectSort, tG_ACTION_INFO.mTargetObjectServerIndex, tG_ACTION_INFO.mTargetObjectUniqueNumber))
 			{
