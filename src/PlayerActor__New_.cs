@@ -23,7 +23,7 @@ public partial class PlayerActor : MonoBehaviour
 			{
 				// The fixed offset of -0.15 x and -0.35 y is in UI camera world units.
 				uiInfo.UIObj.transform.position = new Vector3(vector.x - 0.15f, vector.y - 0.35f, 0f);
-				if (null != mPET)
+				if (null != mPET && mHEAD != null)
 				{
 					// hairPos is reused here as a local position, so it overwrites the world
 					// position computed above. The pet sits 1.5 radii to the side, which with a
