@@ -202,7 +202,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 	
 	/// <summary>
 	/// Friend login notice: a 21-byte name at 8, then an int at 29. Every stored friend name
-	/// containing that name is marked logged in.
+	/// equal to that name is marked logged in.
 	/// </summary>
 	void R_LOGIN_INFO()
 	{
@@ -229,12 +229,11 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		{
 			UIFriends	F_CLS_003 	= UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIFriend").CurrSceneUIObj.GetComponent<UIFriends>() ;
 			
-			// Matching is by substring, so one notice can update several entries. An empty name
-			// matches every entry, because string.Contains("") is true. A null slot throws, and
-			// the catch ends the loop.
+			// Matching is by exact name. An empty name matches no entry, and a null slot is
+			// skipped.
 			for( int i = 0 ; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo.Length ; ++i )
 			{
-                if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[i].Contains(F_STR_000))
+                if (!string.IsNullOrEmpty(F_STR_000) && string.Equals(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[i], F_STR_000))
 				{
 					tempFriendItemData friendItemData = new tempFriendItemData() ;
 					friendItemData.IsLogin	= true ;
