@@ -569,9 +569,10 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
             if (InGameManager.Instance.Players[iPlayerIndex].AvatarInfo.mLevel < iLevel)
             {
                 InGameManager.Instance.Players[iPlayerIndex].LevelUpAndDown(0);
-                // On a level up, the current avatar's experience is reset to 0, even when the
-                // levelled player is someone else.
-                S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = 0;
+                // On a level up, the current avatar's experience is reset to 0, only when the
+                // levelled player is the local one.
+                if (iPlayerIndex == 0)
+                    S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = 0;
             }
             else
             {
@@ -579,7 +580,8 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
                 // On a level down or an equal level, experience is set from the level table using
                 // the global level. At this point the global level still holds the old value,
                 // because it is updated below.
-                S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = S03_DATA_OBJECT.Instance.GET_LEVEL_UP_EXPERIENCE_WITH_LEVEL_DATA(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel);
+                if (iPlayerIndex == 0)
+                    S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mExperience = S03_DATA_OBJECT.Instance.GET_LEVEL_UP_EXPERIENCE_WITH_LEVEL_DATA(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel);
             }
 
             InGameManager.Instance.Players[iPlayerIndex].AvatarInfo.mLevel = iLevel;
