@@ -162,8 +162,16 @@ public class S03_DATA_OBJECT : MonoBehaviour
 
         for (; ; )
         {
-            // A NUL character ends the data just like the end of the string does. Any partial
-            // field read before it is discarded.
+            // The end of the string delivers any partial field read before it.
+            if (mCSV_STRING_TOTAL_DATA_INDEX >= mCSV_STRING_TOTAL_DATA.Length)
+            {
+                mCSV_STRING_ONE_DATA = m_StringBuilder.ToString();
+                mCSV_STRING_ONE_DATA_INDEX = 0;
+
+                break;
+            }
+
+            // A NUL character ends the data. Any partial field read before it is discarded.
             if (mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] == 0)
             {
                 return 2;
@@ -188,7 +196,7 @@ public class S03_DATA_OBJECT : MonoBehaviour
 
                 // A lone '\r' still delivers its field, but returns 1. The loaders treat any
                 // nonzero result from a leading read as the end of the table.
-                if (mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] != '\n')
+                if (mCSV_STRING_TOTAL_DATA_INDEX >= mCSV_STRING_TOTAL_DATA.Length || mCSV_STRING_TOTAL_DATA[mCSV_STRING_TOTAL_DATA_INDEX] != '\n')
                 {
                     return 1;
                 } // 리턴 값이 1인 경우 키 값이 하나 더 있음을 의미합니다.
@@ -363,7 +371,7 @@ public class S03_DATA_OBJECT : MonoBehaviour
 
         for (int i = 0; i < mBADLANGUAGE.Length; ++i)
         {
-            if (str.Contains(mBADLANGUAGE[i].mBadWords))
+            if (!string.IsNullOrEmpty(mBADLANGUAGE[i].mBadWords) && str.Contains(mBADLANGUAGE[i].mBadWords))
             {
                 return true;
             }
@@ -382,7 +390,7 @@ public class S03_DATA_OBJECT : MonoBehaviour
 
         for (int i = 0; i < mBADLANGUAGE.Length; ++i)
         {
-            if (str.Contains(mBADLANGUAGE[i].mBadWords))
+            if (!string.IsNullOrEmpty(mBADLANGUAGE[i].mBadWords) && str.Contains(mBADLANGUAGE[i].mBadWords))
             {
                 str = str.Replace(mBADLANGUAGE[i].mBadWords, mBADLANGUAGE[i].mChangeWords);
             }
