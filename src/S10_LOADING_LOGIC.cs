@@ -207,6 +207,7 @@ public class S10_LOADING_LOGIC : MonoBehaviour
 			if (mASYNC_OPERATION.progress < 0.9f)
 			{
 				yield return null;
+				continue;
 			}
 
 			yield return new WaitForSeconds(1.0f);
