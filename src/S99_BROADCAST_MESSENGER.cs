@@ -50,8 +50,8 @@ public static class BroadCastMessenger
         // Unlike the generic versions, a missing event id is silently ignored here.
         if (EventDic.TryGetValue(eventType, out list))
         {
-            // The list is read live, so a callback that adds or removes listeners for the same id
-            // changes which entries this loop visits.
+            // The list is read live, so a callback that adds listeners for the same id changes
+            // which entries this loop visits; one that removes itself is not followed by a skip.
             for (int i = 0; i < list.Count; i++)
             {
                 PCallback callback = list[i] as PCallback;
@@ -59,6 +59,8 @@ public static class BroadCastMessenger
                 if (callback != null)
                 {
                     callback();
+                    if (i < list.Count && list[i] != callback)
+                        i--;
                 }
                 else
                 {
@@ -102,6 +104,8 @@ public static class BroadCastMessenger<T>
                 if (callback != null)
                 {
                     callback(arg1);
+                    if (i < list.Count && list[i] != callback)
+                        i--;
                 }
                 else
                 {
@@ -143,6 +147,8 @@ public static class BroadCastMessenger<T, U>
                 if (callback != null)
                 {
                     callback(arg1, arg2);
+                    if (i < list.Count && list[i] != callback)
+                        i--;
                 }
                 else
                 {
@@ -184,6 +190,8 @@ public static class BroadCastMessenger<T, U, V>
                 if (callback != null)
                 {
                     callback(arg1, arg2, arg3);
+                    if (i < list.Count && list[i] != callback)
+                        i--;
                 }
                 else
                 {
