@@ -321,11 +321,11 @@ public class TITLEPanelUI : UIObj
         // Must run after setServerInfoData, because it writes flags into the freshly allocated
         // ServerInfos.
         this.setRecommandServer();
+        this.currentSelectServerIndex = UtilitySetting.MIN_ZERO;
 
-        if (null != (UnityEngine.Object)this.TitleConnect)
+        if (null != (UnityEngine.Object)this.TitleConnect && 0 < this.ServerInfos.Length)
         {
-            // Reads ServerInfos[0] with no length check; if no locate entry is active the array is
-            // empty and this throws.
+            // Reads ServerInfos[0]; skipped when no locate entry is active and the array is empty.
             this.TitleConnect.SetCurrentServerInfo(ServerInfos[0].mServerName, ServerInfos[0].mServerState);
         }
 
@@ -533,7 +533,7 @@ public class TITLEPanelUI : UIObj
                     {
                         this.ServerInfos[tINDEX].mServerState = (int)E_SERVER_STATE.SERVER_BUSY;
                     }
-                    else if (tLOCATE_INFO.mPlayerPresentNum / tLOCATE_INFO.mPlayerLimitNum > 0.5f)
+                    else if ((float)tLOCATE_INFO.mPlayerPresentNum / tLOCATE_INFO.mPlayerLimitNum > 0.5f)
                     {
                         this.ServerInfos[tINDEX].mServerState = (int)E_SERVER_STATE.SERVER_NORMAL;
                     }
