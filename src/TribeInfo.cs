@@ -39,6 +39,8 @@ public class TribeInfo : MonoBehaviour
 
         setTribeNameLabel(currSelectTribeIndex);
         setTribeDescLabel(currSelectTribeIndex);
+        setActiveTribeUISpr(currSelectTribeIndex);
+        setEffectBlurColor(currSelectTribeIndex);
 
     }
 
