@@ -128,6 +128,7 @@ public class UIChar_Enhance : MonoBehaviour
         }
 
         this.AvatarInfo_Inven_Equip_Index = curritemInventoryInfoIndex;
+        this.isSubWeapon = false;
         // 선택한 아이템 info 오픈
         if (isEquip)
         {
@@ -167,8 +168,8 @@ public class UIChar_Enhance : MonoBehaviour
         this.SetBodyIcon_Sub(atlas, this.tempEquipInfo.mIndex);
         this.CheckActiveEnhanceBtn();
 
-        // isSubWeapon decides whether the result sequence redraws with SetBodyIcon_Sub. Only a
-        // full Reset() clears it.
+        // isSubWeapon decides whether the result sequence redraws with SetBodyIcon_Sub. A full
+        // Reset() or selecting a regular item clears it.
         this.isSubWeapon = true;
     }
 
