@@ -92,6 +92,7 @@ public class UIChar_Upward : UIObjContents {
         }
 
         AvatarInfo_Inven_Equip_Index = curritemInventoryInfoIndex;
+        isSubWeapon = false;
 
         if (isEquip == true) {
             CurrSelectItemInfo.SetActivate( true, 0, curritemInventoryInfoIndex, -1, atlas, false);
@@ -211,8 +212,8 @@ public class UIChar_Upward : UIObjContents {
     public void                     OnClickUpGrade() {
         // Both the current item's upgrade level and the next tier's level must be at or below the
         // character level; otherwise the request is never sent.
-        if( S03_DATA_OBJECT.Instance.GET_UPGRADE_LEVEL_WITH_ITEM_DATA(AvatarInfo_Inven_Equip_Index) > S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel ||
-			S03_DATA_OBJECT.Instance.GET_UPGRADE_LEVEL_WITH_ITEM_DATA(S03_DATA_OBJECT.Instance.GET_UPGRADE_NEXT_INDEX_WITH_ITEM_DATA(AvatarInfo_Inven_Equip_Index)) > S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel) { 
+        if( S03_DATA_OBJECT.Instance.GET_UPGRADE_LEVEL_WITH_ITEM_DATA(tempEquipInfo.mIndex) > S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel ||
+			S03_DATA_OBJECT.Instance.GET_UPGRADE_LEVEL_WITH_ITEM_DATA(S03_DATA_OBJECT.Instance.GET_UPGRADE_NEXT_INDEX_WITH_ITEM_DATA(tempEquipInfo.mIndex)) > S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mLevel) { 
             S01_GLOBAL_OBJECT.Instance.SHOW_MESSAGE_2(" 승급 될 아이템이 캐릭터 레벨보다 높다!! ", Color.red);
             return;
            
