@@ -278,7 +278,8 @@ public class UICharacterEnhanceScrollView : MonoBehaviour {
     /// </summary>
     public void TempChange_Enhance_Material_Amount(int itemIndex, int listIndex, int amount)
     {
-        if (invenItemList_Enhance_Material[listIndex].InvenItemSlotItemIndex_Material == itemIndex)
+        if (listIndex >= 0 && listIndex < invenItemList_Enhance_Material.Count &&
+            invenItemList_Enhance_Material[listIndex].InvenItemSlotItemIndex_Material == itemIndex)
         {
             invenItemList_Enhance_Material[listIndex].Amount += amount;
         }
@@ -286,7 +287,8 @@ public class UICharacterEnhanceScrollView : MonoBehaviour {
 
     public void TempChange_UpDown_Material_Amount(int itemIndex, int listIndex, int amount)
     {
-        if (invenItemList_Upward_Material[listIndex].InvenItemSlotItemIndex_Material == itemIndex)
+        if (listIndex >= 0 && listIndex < invenItemList_Upward_Material.Count &&
+            invenItemList_Upward_Material[listIndex].InvenItemSlotItemIndex_Material == itemIndex)
         {
             invenItemList_Upward_Material[listIndex].Amount += amount;
         }
