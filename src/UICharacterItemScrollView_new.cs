@@ -100,8 +100,8 @@ public class UICharacterItemScrollView_new : MonoBehaviour
                 }
             }
         }
-        // Maps the equip type to a group; dragon balls fall into ETC here although the sort puts
-        // them under JEWELRY.
+        // Maps the equip type to a group as the sort does; ETC takes only support and active
+        // items, other items match no group.
         int another_ = S03_DATA_OBJECT.Instance.GET_EQUIP_INFO_2_WITH_ITEM_DATA(item.mIndex);
         INVEN_TYPE curr_inventype = INVEN_TYPE.ETC;
         switch (another_)
@@ -115,6 +115,7 @@ public class UICharacterItemScrollView_new : MonoBehaviour
 
             case (int)GlobalEnumList.E_ITEM_EQUIP_TYPE.E_RING:
             case (int)GlobalEnumList.E_ITEM_EQUIP_TYPE.E_NECKCLACE:
+            case (int)GlobalEnumList.E_ITEM_EQUIP_TYPE.E_DRAGON_BALL:
                 curr_inventype = INVEN_TYPE.JEWELRY;
                 break;
 
@@ -122,7 +123,23 @@ public class UICharacterItemScrollView_new : MonoBehaviour
                 curr_inventype = INVEN_TYPE.WEAPON;
                 break;
             default:
-                curr_inventype = INVEN_TYPE.ETC;
+                switch (S03_DATA_OBJECT.Instance.GET_TYPE_INFO_2_WITH_ITEM_DATA(item.mIndex))
+                {
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_SUPPORT_BARRIER_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_SUPPORT_SPEED_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_SUPPORT_POWER_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_SUPPORT_ATTACK_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_SUPPORT_HP_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_ACTIVE_GRENADE_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_ACTIVE_MINE_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_ACTIVE_BOX_TYPE:
+                    case (int)GlobalEnumList.E_ITEM_TYPE.E_ACTIVE_BOMB_TYPE:
+                        curr_inventype = INVEN_TYPE.ETC;
+                        break;
+                    default:
+                        curr_inventype = (INVEN_TYPE)(-1);
+                        break;
+                }
                 break;
         }
 
