@@ -17,8 +17,7 @@ public class UIChat : UIObj
     public UIChatScrollView ChatScrollView;
 
     /// <summary>
-    /// -1 after reset means no tab has been chosen yet; SetChat still sends that value on to the
-    /// scroll view.
+    /// -1 after reset means no tab has been chosen yet; sending is skipped until a tab is chosen.
     /// </summary>
     private int currChattingType = 0;
 
@@ -69,6 +68,9 @@ public class UIChat : UIObj
             return;
 
         if(string.IsNullOrEmpty(InputChat.value))
+            return;
+
+        if(currChattingType < 0)
             return;
 
         // A nickname typed in the nickname field takes the place of the current avatar's name.
