@@ -40,9 +40,9 @@ public class UICommonSkill : MonoBehaviour
     private void setCommonSkills()
     {
         // mSkillInfo is a two-column array, so Length / 2 gives the row count; 8 entries give rows
-        // 0 to 3. Row i fills slot i, so CommonSkills needs at least as many entries as there are
-        // rows.
-        for (int i = 0; i < (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillInfo.Length / 2f); i++)
+        // 0 to 3. Row i fills slot i, so rows beyond the number of CommonSkills entries are
+        // skipped.
+        for (int i = 0; i < (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillInfo.Length / 2f) && i < CommonSkills.Length; i++)
         {
             if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillInfo[i, 0] > 0)
             {
