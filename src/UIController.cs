@@ -25,8 +25,8 @@ public class UIController : MonoBehaviour
 
     #region local Variabe
     /// <summary>
-    /// Keys are meant to run 0..Count-1 in add order; closeAllUI and
-    /// ClearCurrentSceneActivateUIObjLists index by position and rely on that.
+    /// Keys are meant to run 0..Count-1; ClearCurrentSceneActivateUIObjLists indexes by position
+    /// and relies on that.
     /// </summary>
     private Dictionary<int, UIObj> activatedUILists;
     #endregion
@@ -281,13 +281,14 @@ public class UIController : MonoBehaviour
             yield break;
         }
 
-        // The next key is the current count, e.g. with keys 0,1,2 the new screen gets 3. After a
-        // Remove the count drops and this key may already exist, in which case the screen is not
-        // added.
-        if (!activatedUILists.ContainsKey(activatedUILists.Count))
+        // The next key is the lowest unused one, e.g. with keys 0,1,2 the new screen gets 3. After a
+        // Remove leaves a gap, the new screen takes the gap's key.
+        int key = 0;
+        while (activatedUILists.ContainsKey(key))
         {
-            activatedUILists.Add(activatedUILists.Count, uiobj);
+            ++key;
         }
+        activatedUILists.Add(key, uiobj);
 
         yield return new WaitForEndOfFrame();
     }
@@ -304,10 +305,12 @@ public class UIController : MonoBehaviour
             return;
         }
 
-        if (!activatedUILists.ContainsKey(activatedUILists.Count))
+        int key = 0;
+        while (activatedUILists.ContainsKey(key))
         {
-            activatedUILists.Add(activatedUILists.Count, uiobj);
+            ++key;
         }
+        activatedUILists.Add(key, uiobj);
     }
 
     public void ContentsBackBtn(UtilitySetting.E_SCENE_TYPE sceneType, string name, int index)
@@ -435,8 +438,8 @@ public class UIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Removing leaves a gap in the keys; later AddCurrentSceneUIPrefabs keys are computed from the
-    /// new count.
+    /// Removing leaves a gap in the keys; later AddCurrentSceneUIPrefabs calls fill the lowest free
+    /// key.
     /// </summary>
     public void RemoveCurrentSceneActivateUIObjByIndex(int index)
     {
@@ -482,7 +485,7 @@ public class UIController : MonoBehaviour
 
         // Runs Count + 1 times over child positions, assuming one extra child (the camera) among
         // the first Count + 1 children; a child whose name contains "CAMERA" is kept.
-        for(int i = 0; i < activatedUILists.Count + 1; ++i)
+        for(int i = activatedUILists.Count; i >= 0; --i)
         {
             GameObject go = transform.GetChild(i).gameObject;
             if (go.name.Contains("CAMERA"))
@@ -490,8 +493,8 @@ public class UIController : MonoBehaviour
                 continue;
             }
 
-            // DestroyImmediate removes the child at once, so later children shift down one
-            // position while i keeps rising.
+            // DestroyImmediate removes the child at once, so the loop walks from the last
+            // position down to keep earlier positions stable.
             DestroyImmediate(go);
         }
 
@@ -648,10 +651,10 @@ public class UIController : MonoBehaviour
             return;
         }
 
-        // Looks up keys 0..Count-1 directly, so a gap left by a removal throws here.
-        for(int i = 0; i < activatedUILists.Count; ++i)
+        // Walks every entry, so a gap left by a removal is skipped.
+        foreach (var t in activatedUILists)
         {
-            activatedUILists[i].DeActivateUI();
+            t.Value.DeActivateUI();
         }
     }
 
