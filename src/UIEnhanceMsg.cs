@@ -30,9 +30,9 @@ public class UIEnhanceMsg : MonoBehaviour
 
     void MovePosition()
     {
-        // Only a message at or above the world origin floats away; the broadcast asks the listener
+        // Only a message at or above its local origin floats away; the broadcast asks the listener
         // to spawn the next message.
-        if (transform.position.y >= 0)
+        if (transform.localPosition.y >= 0)
         {
             TweenP.from = new Vector3(0f, 0f, 0f);
             TweenP.to = new Vector3(0f, 85f, 0f);
