@@ -109,6 +109,7 @@ public class UIEquipmentInfo : MonoBehaviour {
 		// alone, so melt and improve count as zero. setBtnEnable hides the button bar for this
 		// type.
 		currType = -1;
+		currImprove = 0;
 		if(isActive) {		
 			currItemIndex		= itemIndex;
 			currItemType		= getCurrItemType();
