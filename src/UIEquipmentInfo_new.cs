@@ -231,7 +231,7 @@ public class UIEquipmentInfo_new : MonoBehaviour
 
         // Only the opening path turns the character camera off here. Closing through this method
         // does not turn it back on; setActivate(false) does.
-        if (isActive)
+        if (isActive && currType != 8)
         {
             InGameManager.Instance.CharacterCam.SetActiveCharacterCamera(false);
         }
@@ -243,6 +243,7 @@ public class UIEquipmentInfo_new : MonoBehaviour
         // Marks a shop view. setBtnEnable then hides all buttons, and isVisibleAbility builds an
         // item record from the index alone.
         currType = -1; // [0:장비, 1:인벤, -1:상점]
+        currImprove = 0;
 
         if (isActive)
         {
