@@ -498,7 +498,8 @@ public class UIInGameActorInfo : MonoBehaviour
 				activeTargetInfo(1,
 				                 playerActor.AvatarInfo.mLevel,
 				                 playerActor.AvatarInfo.mAvatarName,
-				                 playerActor.AvatarInfo.mOutlawState, -1);
+				                 playerActor.AvatarInfo.mTribe[0],
+				                 playerActor.AvatarInfo.mOutlawState);
 				
 				setNameLabel(playerActor.AvatarInfo.mAvatarName, playerActor.AvatarInfo.mOutlawState == 0 ? Color.white : Color.red);
 				setLvLabel(false, playerActor.AvatarInfo.mLevel, playerActor.AvatarInfo.mOutlawState == 0 ? Color.white : Color.red);
