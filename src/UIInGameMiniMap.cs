@@ -121,11 +121,11 @@ public class UIInGameMiniMap : MonoBehaviour
 	{
 		for (int i = 0; i < this.enemeyPoint.Length; i++)
 		{
-			// Only a slot that is inactive and has no enemy index (-1) is free; the enemyIndex
-			// argument is not used here.
+			// Only a slot that is inactive and has no enemy index (-1) is free; the marker is
+			// tagged with the enemyIndex argument.
 			if(this.enemeyPoint[i].IsActive == false && this.enemeyPoint[i].EnemyIndex == -1)
 			{
-				this.enemeyPoint[i].SetActivePoints (i);
+				this.enemeyPoint[i].SetActivePoints (enemyIndex);
 				break;
 			}
 		}
@@ -350,10 +350,12 @@ public class UIInGameMiniMap : MonoBehaviour
 		// order so its arrayCount lines up with these slots.
 		portalPos = new Vector4[portalPosIcon.Length];
 		int arrayCount = 0;
-		// More valid portals than icons would index past portalPosIcon here; resePortalIcons
-		// guards that case but this loop does not.
+		// Valid portals beyond the icon count are skipped here, as in resePortalIcons.
 		for(int i = 0; i < InGameManager.Instance.PORTAL.Length; i++) {
 			if(0 >= InGameManager.Instance.PORTAL[i].mIndex)
+				continue;
+			
+			if(arrayCount >= portalPosIcon.Length)
 				continue;
 			
 			// 포탈 설정
