@@ -26,8 +26,7 @@ public class UIInGameSkill : MonoBehaviour {
     public void InitializeSetData()
     {
 	    currPageLastSkillIndex  = -1;
-	    // Buffer is created once and sized to the button count; later calls reuse it and keep
-	    // earlier values.
+	    // Buffer is created once and sized to the button count; later calls reuse it.
 	    if(reservationSkillList == null) {
 	    	reservationSkillList = new int[SkillHotBtn.Length];
 	    }
@@ -148,9 +147,9 @@ public class UIInGameSkill : MonoBehaviour {
     /// </summary>
     void setReserveSkillData()
     {
+	    System.Array.Clear(reservationSkillList, 0, reservationSkillList.Length);
 	    for(int i = 0 ; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillHotkeyInfo.Length ; ++i ) {
-	        // Rejected entries are skipped, so their buffer entries keep whatever value they held
-	        // before.
+	        // Rejected entries are skipped, so their buffer entries stay empty (0).
 	        if(false == checkCurrSkillReservePossible(i)) {
 	            continue;
 	        }
