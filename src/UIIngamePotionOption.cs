@@ -155,10 +155,10 @@ public class UIIngamePotionOption : MonoBehaviour {
     /// refused.
     /// </summary>
     bool LockPotion() {
-        if(PotionType == 1 && LockHpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[0]) {
+        if(PotionType == 1 && LockHpPotion != 0 && LockHpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[0]) {
             return true;
         }
-        if(PotionType == 2 && LockMpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[1]) {
+        if(PotionType == 2 && LockMpPotion != 0 && LockMpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[1]) {
             return true;
         }
 
@@ -255,7 +255,7 @@ public class UIIngamePotionOption : MonoBehaviour {
 
                     // With the locked potion equipped, icons are greyed but still clickable so the
                     // click can show the lock message.
-                    if(LockHpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[0]) {
+                    if(LockHpPotion != 0 && LockHpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[0]) {
                         Col_Potion[i].enabled = true;
                         Sp_PotionIcon[i].color = new Color32(72,72,72,255);
                     }
@@ -277,7 +277,7 @@ public class UIIngamePotionOption : MonoBehaviour {
                 if(index > -1) {
                     UtilitySetting.SET_LABEL(Label_PotionAmount[i], UtilitySetting.GetMAXAmountPotionItem((mpPotionFirstIndex + i)).ToString(), Label_PotionAmount[i].color);
 
-                    if(LockMpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[1]) {
+                    if(LockMpPotion != 0 && LockMpPotion == S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mItemHotkeyInfo[1]) {
                         Col_Potion[i].enabled = true;
                         Sp_PotionIcon[i].color = new Color32(72,72,72,255);
                     }
