@@ -252,8 +252,7 @@ public class UIInven : UIObj {
 
     /// <summary>
     /// Comparison for List.Sort: items whose type falls in the group picked by itemSortType go
-    /// first, the rest keep no set order. A pair that is both in the group returns 1, so the result
-    /// is not symmetric, and items within the group end up in no fixed order.
+    /// first, the rest keep no set order. A pair that is both in the group is ordered by slot index.
     /// </summary>
     private int comparer(tempInvenItemFactor a, tempInvenItemFactor b)
     {
@@ -265,7 +264,7 @@ public class UIInven : UIObj {
             case 1:     //무기
                 {
                     // Only the first tribe entry of the current character picks the weapon group;
-                    // any other value falls through to the shared return 1 below.
+                    // any other value falls through to the shared slot-order comparison below.
                     int curAvatarJobType = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mTribe[0];
 
                     switch (curAvatarJobType)
@@ -282,7 +281,7 @@ public class UIInven : UIObj {
                                 {
                                     if (true == ((13 == jj) || (14 == jj) || (15 == jj)))
                                     {
-                                        return 1;
+                                        return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                                     }
                                     else
                                     {
@@ -317,7 +316,7 @@ public class UIInven : UIObj {
                                 {
                                     if (true == ((16 == jj) || (17 == jj) || (18 == jj)))
                                     {
-                                        return 1;
+                                        return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                                     }
                                     else
                                     {
@@ -352,7 +351,7 @@ public class UIInven : UIObj {
                                 {
                                     if (true == ((19 == jj) || (20 == jj) || (21 == jj)))
                                     {
-                                        return 1;
+                                        return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                                     }
                                     else
                                     {
@@ -393,7 +392,7 @@ public class UIInven : UIObj {
                     {
                         if(true == ((9 == jj) || (10 == jj) || (12 == jj)))
                         {
-                            return 1;
+                            return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                         }
                         else
                         {
@@ -429,7 +428,7 @@ public class UIInven : UIObj {
                     {
                         if (true == ((7 == jj) || (11 == jj)))
                         {
-                            return 1;
+                            return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                         }
                         else
                         {
@@ -465,7 +464,7 @@ public class UIInven : UIObj {
                     {
                         if (true == (6 == jj))
                         {
-                            return 1;
+                            return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                         }
                         else
                         {
@@ -501,7 +500,7 @@ public class UIInven : UIObj {
                     {
                         if (true == (8 == jj))
                         {
-                            return 1;
+                            return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                         }
                         else
                         {
@@ -537,7 +536,7 @@ public class UIInven : UIObj {
                     {
                         if (true == (22 == jj))
                         {
-                            return 1;
+                            return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
                         }
                         else
                         {
@@ -572,9 +571,8 @@ public class UIInven : UIObj {
         }
 
         // Reached for sort type -1 or 0, or for a weapon sort whose tribe value is not 1, 2 or 3.
-        // Returning 1 for every pair gives List.Sort no real order, so the list order after such a
-        // sort is not fixed.
-        return 1;
+        // Items are then kept in slot order.
+        return a.invenItemSlotIndex.CompareTo(b.invenItemSlotIndex);
     }
 
     /// <summary>
@@ -655,18 +653,25 @@ public class UIInven : UIObj {
             else
             {
                 // For an item already in the inventory info, the entry with the same slot has its
-                // factor replaced. If no entry has that slot, nothing changes.
+                // factor replaced. If no entry has that slot, a new entry is added.
                 if(true == UtilitySetting.IsContainInventoryInfo(itemFactor.mIndex))
                 {
                     //업데이트
+                    bool isFound = false;
                     for (int ii = 0; ii < this.invenItemList.Count; ++ii)
                     {
                         tempInvenItemFactor curTempInvenItemFactor = this.invenItemList[ii];
                         if (invenItemInfoSlotIndex == curTempInvenItemFactor.invenItemSlotIndex)
                         {
                             curTempInvenItemFactor.invenItemFactor = itemFactor;
+                            isFound = true;
                             break;
                         }
+                    }
+
+                    if (false == isFound)
+                    {
+                        this.invenItemList.Add(new tempInvenItemFactor { invenItemSlotIndex = invenItemInfoSlotIndex, invenItemFactor = itemFactor });
                     }
                 }
                 else
