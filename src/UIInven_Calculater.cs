@@ -298,7 +298,7 @@ public class UIInven_Calculater : MonoBehaviour { //장비와 인벤 에서 사�
         strBuilder.Length = 0;
 
         //은전 스택템이면
-        if(currActivatedType == 2 || currActivatedType == 5) {
+        if(currActivatedType == 2 || currActivatedType == 3 || currActivatedType == 5 || currActivatedType == 7) {
 
             // strBuilder is filled as well, so that digits typed afterwards append to the maximum.
             strBuilder.Append(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventorySilverMoney.ToString());
