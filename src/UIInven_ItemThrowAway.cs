@@ -334,8 +334,7 @@ public class UIInven_ItemThrowAway : MonoBehaviour
 	public void UpdateThrowAwayItem()
 	{
 		// When the list still has entries, this removes the confirmed head and sends the next one.
-		// The close-and-refresh branch runs only when the call arrives with the list already
-		// empty.
+		// The close-and-refresh branch runs once the list is empty.
 		if(isCheckRemainSellItem())
 		{
 			// 버리기 리스트에 하나씩 지운다.
@@ -344,7 +343,8 @@ public class UIInven_ItemThrowAway : MonoBehaviour
 			{
 				sendNetworkThrowAwayItem(throwAwayItemList[0].itemInventoryInfoSlotIndex, throwAwayItemList[0].itemInventoryInfoSlotAmount);
 			}
-		}else{
+		}
+		if(false == isCheckRemainSellItem()){
 			// 버리기 리스트는 모두지웠다. Ui 갱신
 			UIInven uiInven = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIInven").CurrSceneUIObj.GetComponent<UIInven>();
 			if(null != uiInven)
@@ -369,7 +369,8 @@ public class UIInven_ItemThrowAway : MonoBehaviour
 			{
 				sendNetworkSellItem(throwAwayItemList[0].itemInventoryInfoSlotIndex, throwAwayItemList[0].itemInventoryInfoSlotAmount);
 			}
-		}else{
+		}
+		if(false == isCheckRemainSellItem()){
 			// 판매하기 리스트는 모두 지웠으므로 Ui 갱신
 			UIInven uiInven = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIInven").CurrSceneUIObj.GetComponent<UIInven>();
 			if(null != uiInven)
