@@ -124,6 +124,8 @@ public class UIQuickSlotManager : MonoBehaviour
     {
         int currWeapon = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mWeapon;
 
+        System.Array.Clear(reservationSkillList, 0, reservationSkillList.Length);
+
         // The hotkey array holds four entries per weapon. Weapon 1 uses entries 0-3, weapon 2 uses
         // 4-7 and weapon 3 uses 8-11. Any other weapon value is treated like weapon 1.
         for (int i = 0; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillHotkeyInfo.Length; i++)
