@@ -131,7 +131,8 @@ public class UISkillItem_New : MonoBehaviour
 
         S01_GLOBAL_OBJECT.Instance.PLAY_UI_EFFECT_SOUND(3);
 
-        int needUpgradePoint = S03_DATA_OBJECT.Instance.GET_NEED_LEARN_POINT_WITH_SKILL_DATA(CurrSkillIndex);
+        int needUpgradePoint = (true == UtilitySetting.IsContainNetSkillInfo(CurrSkillIndex)) ? 1 :
+            S03_DATA_OBJECT.Instance.GET_NEED_LEARN_POINT_WITH_SKILL_DATA(CurrSkillIndex);
 
         //포인트가 필요 이하인 경우
         if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillPoint < needUpgradePoint)
@@ -366,7 +367,8 @@ public class UISkillItem_New : MonoBehaviour
         }
         // This uses CurrSkillIndex while the checks above use the skillIndex argument; both are
         // equal when called from SetSkillData through SetSkillDataType.
-        int needUpgradePoint = S03_DATA_OBJECT.Instance.GET_NEED_LEARN_POINT_WITH_SKILL_DATA(CurrSkillIndex);
+        int needUpgradePoint = (true == UtilitySetting.IsContainNetSkillInfo(CurrSkillIndex)) ? 1 :
+            S03_DATA_OBJECT.Instance.GET_NEED_LEARN_POINT_WITH_SKILL_DATA(CurrSkillIndex);
 
         //포인트가 필요 이하인 경우
         if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mSkillPoint < needUpgradePoint)
