@@ -377,6 +377,9 @@ public class UITrade : UIObj
 	{
 		base.ActivateUI();
 
+		setActivateTradeBtnBoxCollider(true);
+		setActivateTradeCancelBtnBoxCollicer(true);
+
 		if(null != tradeInven)
 		{
 			tradeInven.SetActivate(true);
@@ -451,7 +454,7 @@ public class UITrade : UIObj
 
 		// Trade and cancel colliders start enabled. Only the trade collider is re-enabled by state
 		// updates. The cancel collider, once disabled by SetAcceptingTrade, is turned on again
-		// only here.
+		// here and whenever ActivateUI opens the screen.
 		setActivateTradeBtnBoxCollider(true);
 		setActivateTradeCancelBtnBoxCollicer(true);
 	}
