@@ -31,6 +31,7 @@ public class UITradeSlotItem : MonoBehaviour
 		currRegisteredItemIndex = itemIndex;
 
 		currRegisterItemAtlas = atlas;
+		isRegisterd = true;
 
 		setItemBGSpr(itemIndex);
 		setItemSprite(UtilitySetting.GET_ITEM_2DSPR_NAME(S03_DATA_OBJECT.Instance.GET_2D_DATA_NUMBERE_WITH_ITEM_DATA(currRegisteredItemIndex)), currRegisterItemAtlas);
@@ -50,8 +51,8 @@ public class UITradeSlotItem : MonoBehaviour
 
 	private void initialize()
 	{
-		// Hiding the icon comes before reset. reset itself leaves the sprite in place, so
-		// SetUnRegister and Reset clear the data but keep the old icon visible.
+		// Hiding the icon comes before reset. reset hides the sprite as well, so
+		// SetUnRegister and Reset clear the data and leave no old icon visible.
 		setItemSprite(string.Empty, null);
 
 		reset();
@@ -94,6 +95,7 @@ public class UITradeSlotItem : MonoBehaviour
 	{
 		currRegisteredItemIndex = -1;
 		currRegisterItemAtlas = null;
+		setItemSprite(string.Empty, null);
 
 		isRegisterd = false;
 	}
