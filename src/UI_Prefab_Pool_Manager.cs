@@ -62,6 +62,6 @@ public static class UI_Prefab_Pool_Manager
         sbPath.Append(global::UI_Utils.ResourcePathCheck(basePath));
         sbPath.Append(name);
 
-        var component = global::UI_Utils.CreateUI<UnityEngine.MonoBehaviour>("Temp", "page");
+        var component = global::UI_Utils.CreateUI<UnityEngine.MonoBehaviour>(basePath, name);
     }
 }
