@@ -19,7 +19,7 @@ public static class UI_Utils
         sbResourceNamme.Append(ResourcePathCheck(basePath));
         sbResourceNamme.Append(prefabName);
 
-        var prefab = Resources.Load(prefabName) as GameObject;
+        var prefab = Resources.Load(sbResourceNamme.ToString()) as GameObject;
         var create = UnityEngine.GameObject.Instantiate(prefab);
 
         return create.GetComponent<T>();
@@ -34,7 +34,7 @@ public static class UI_Utils
         sbResourceNamme.Append(ResourcePathCheck(basePath));
         sbResourceNamme.Append(prefabName);
 
-        var prefab = Resources.Load(prefabName) as GameObject;
+        var prefab = Resources.Load(sbResourceNamme.ToString()) as GameObject;
         var create = UnityEngine.GameObject.Instantiate(prefab);
 
         AttachUI(parent, create.transform);
