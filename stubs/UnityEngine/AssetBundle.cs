@@ -109,6 +109,8 @@ namespace UnityEngine
 				foreach (Object o in m_loaded.Values) DestroyImmediate(o);
 			m_loaded.Clear();
 			m_files.Clear();
+			// The bundle itself is gone: like a destroyed object it compares equal to null.
+			m_destroyed = true;
 		}
 
 		// name: the asset a placeholder file stands for.
