@@ -104,6 +104,7 @@ public class UIChar_Melt : MonoBehaviour {
 			tempEquipInfo = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO [UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo [curritemInventoryInfoIndex];
 		}
 		AvatarInfo_Inven_Equip_Index = curritemInventoryInfoIndex;
+		isSubWeapon = false;
 
 		// Mode 0 passes the index as an equip slot, mode 1 as an inventory slot; the unused slot
 		// is -1.
@@ -122,7 +123,7 @@ public class UIChar_Melt : MonoBehaviour {
 
 	/// <summary>
 	/// The sub weapon uses equipment index 12 and the extra SetActivate flag; isSubWeapon stays set
-	/// until a full Reset, so the result redraw uses the sub weapon path.
+	/// until a full Reset or a regular item is selected, so the result redraw uses the sub weapon path.
 	/// </summary>
 	public void OnSelectInvenItem_Sub(UIAtlas atlas) {
 		if(null == CurrSelectItemInfo) {
