@@ -1,6 +1,7 @@
 /// <summary>
-/// Client-to-server packet types 13 to 35, in the order of their senders in S02_NETWORK_OBJECT.2.cs;
-/// they fill the gap between the literal 12 (T_USE_STAT_POINT) and 36 (T_CHAT).
+/// Client-to-server packet types 13 to 35, in the order of their senders in
+/// S02_NETWORK_OBJECT.CharacterRequests.cs; they fill the gap between the literal 12
+/// (T_USE_STAT_POINT) and 36 (T_CHAT).
 /// </summary>
 public enum PACKET_SORT
 {
