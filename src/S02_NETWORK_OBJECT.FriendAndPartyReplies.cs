@@ -68,12 +68,12 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
         // Payload starts at byte 8; the bytes before it are not read by this handler.
         Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_030 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		int	F_INT_040 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;		
 		
@@ -81,7 +81,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		// Names are fixed 21-byte slots. GET_VALID_STRING is applied to the decoded text before
 		// use, so whatever follows the name inside the slot is handled there and not here.
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_NickName, 0, 21 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
 		F_STR_012 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
@@ -89,29 +89,29 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		// field.
 		Get_Position += 21 ;
 
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_000 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_001 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_002 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;		
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_003 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		// Reuses the same 21-byte buffer; the earlier name was already decoded into F_STR_012, so
 		// overwriting it is harmless.
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_NickName, 0, 21 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
 		string	F_STR_000 	= string.Empty;
 		
@@ -119,14 +119,14 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position += 21 ;				
 
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		// The last two ints are read only to keep the offset in step with the layout; nothing
 		// below uses them.
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_011 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -214,13 +214,13 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		string	F_STR_000 	= string.Empty;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_NickName, 0, 21 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 
         F_STR_000 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
 		Get_Position += 21 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 					
 		int	F_INT_001 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;	
@@ -268,13 +268,13 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		string	F_STR_000 	= string.Empty;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_NickName, 0, 21 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
 		F_STR_000 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
 		Get_Position += 21 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_001 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;			
@@ -291,12 +291,12 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_011 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -318,17 +318,17 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_020 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_011 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_030 	= BitConverter.ToInt32(Get_Four, 0);			
 		Get_Position += 4 ;
@@ -566,7 +566,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		string	F_STR_000 	= string.Empty;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_NickName, 0, 21 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
 		F_STR_000 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
@@ -574,43 +574,43 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		string	F_STR_010 	= string.Empty;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_NickName, 0, 21 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
 		F_STR_010 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
 		Get_Position += 21 ;		
 
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_020 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_021 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_022 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;		
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_023 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;		
 
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		float	F_FLOAT_020 	= BitConverter.ToSingle(Get_Four, 0);
 		Get_Position += 4 ;		
 
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		float	F_FLOAT_021 	= BitConverter.ToSingle(Get_Four, 0);
 		Get_Position += 4 ;	
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		float	F_FLOAT_022 	= BitConverter.ToSingle(Get_Four, 0);		
 		Get_Position += 4 ;		
@@ -627,7 +627,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -642,7 +642,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -657,7 +657,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -672,7 +672,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -687,7 +687,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -702,7 +702,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -717,7 +717,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 
         Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -732,7 +732,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -747,7 +747,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
@@ -765,7 +765,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		Array.Copy( (Array)mRecvBuffer_1, Get_Position, (Array)Get_Four, 0, 4 ) ;
+		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
 		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;

@@ -39,12 +39,12 @@ public class TITLEPanelUI : UIObj
     /// </summary>
     public void SetSelectServer(int selectedServerIndex)
     {
-        if (null != (UnityEngine.Object)this.TitleServerSelect)
+        if (null != this.TitleServerSelect)
         {
             this.TitleServerSelect.SetSelectServer(selectedServerIndex);
         }
 
-        if (null != (UnityEngine.Object)this.TitleConnect)
+        if (null != this.TitleConnect)
         {
             this.TitleConnect.SetCurrentServerInfo(ServerInfos[selectedServerIndex].mServerName, ServerInfos[selectedServerIndex].mServerState);
         }
@@ -82,7 +82,7 @@ public class TITLEPanelUI : UIObj
                     // FindCurrentSceneActivatUIObjByName is dereferenced with no null check, so a
                     // LOGIN panel must be registered in the title scene.
                     var tLOGINPanelUI = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.TITLE, "LOGIN").CurrSceneUIObj.GetComponent<LOGINPanelUI>();
-                    if (null != (UnityEngine.Object)tLOGINPanelUI)
+                    if (null != tLOGINPanelUI)
                     {
                         S02_NETWORK_OBJECT.Instance.T_LOAD(S02_NETWORK_OBJECT.Instance.mVERSION_VALUE, 0, tLOGINPanelUI.ID, tLOGINPanelUI.PW);
                     }
@@ -92,7 +92,7 @@ public class TITLEPanelUI : UIObj
             case 1:
                 {
                     var tCOMMONPanelUI = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.TITLE, "COMMON").CurrSceneUIObj.GetComponent<COMMONPanelUI>();
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(11), Color.red);
                     }
@@ -102,7 +102,7 @@ public class TITLEPanelUI : UIObj
             default:
                 {
                     var tCOMMONPanelUI = UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.TITLE, "COMMON").CurrSceneUIObj.GetComponent<COMMONPanelUI>();
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(12), Color.red);
                     }
@@ -128,7 +128,7 @@ public class TITLEPanelUI : UIObj
             case 0:
                 // The three Assign calls assume at least three entries in both the server array
                 // and the global avatar array.
-                if (null != (UnityEngine.Object)S01_GLOBAL_OBJECT.Instance)
+                if (null != S01_GLOBAL_OBJECT.Instance)
                 {
                     S01_GLOBAL_OBJECT.Instance.mG_ID = tG_ID;
                     S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[0].Assign(tG_AVATAR_INFO[0]);
@@ -150,7 +150,7 @@ public class TITLEPanelUI : UIObj
                     // No characters yet, so slot 1 is stored before opening character creation.
                     PlayerPrefs.SetInt("mAVATAR_SLOT", 1);
 
-                    if (null != (UnityEngine.Object)TitleController.Instance)
+                    if (null != TitleController.Instance)
                     {
                         TitleController.Instance.ChangeTitleStep(UtilitySetting.E_TITLESCENE_UI_TYPE.CHAR_CREATE);
                     }
@@ -172,7 +172,7 @@ public class TITLEPanelUI : UIObj
                         }
                     }
 
-                    if (null != (UnityEngine.Object)TitleController.Instance)
+                    if (null != TitleController.Instance)
                     {
                         TitleController.Instance.ChangeTitleStep(UtilitySetting.E_TITLESCENE_UI_TYPE.CHAR_SELECT);
                     }
@@ -183,7 +183,7 @@ public class TITLEPanelUI : UIObj
             // the generic message 12.
             case 1:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(31), Color.red);
                     }
@@ -192,7 +192,7 @@ public class TITLEPanelUI : UIObj
 
             case 2:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(32), Color.red);
                     }
@@ -201,7 +201,7 @@ public class TITLEPanelUI : UIObj
 
             case 3:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(33), Color.red);
                     }
@@ -210,7 +210,7 @@ public class TITLEPanelUI : UIObj
 
             case 4:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(34), Color.red);
                     }
@@ -219,7 +219,7 @@ public class TITLEPanelUI : UIObj
 
             case 5:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(35), Color.red);
                     }
@@ -228,7 +228,7 @@ public class TITLEPanelUI : UIObj
 
             case 6:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(36), Color.red);
                     }
@@ -237,7 +237,7 @@ public class TITLEPanelUI : UIObj
 
             case 7:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(37), Color.red);
                     }
@@ -246,7 +246,7 @@ public class TITLEPanelUI : UIObj
 
             case 8:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(38), Color.red);
                     }
@@ -255,7 +255,7 @@ public class TITLEPanelUI : UIObj
 
             case 9:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(39), Color.red);
                     }
@@ -264,7 +264,7 @@ public class TITLEPanelUI : UIObj
 
             case 10:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(40), Color.red);
                     }
@@ -273,7 +273,7 @@ public class TITLEPanelUI : UIObj
 
             default:
                 {
-                    if (null != (UnityEngine.Object)tCOMMONPanelUI)
+                    if (null != tCOMMONPanelUI)
                     {
                         tCOMMONPanelUI.SetLabelText(S03_DATA_OBJECT.Instance.GET_MESSAGE(12), Color.red);
                     }
@@ -311,7 +311,7 @@ public class TITLEPanelUI : UIObj
     {
         this.setactivate(true);
 
-        if (null != (UnityEngine.Object)S02_NETWORK_OBJECT.Instance)
+        if (null != S02_NETWORK_OBJECT.Instance)
         {
             S02_NETWORK_OBJECT.Instance.Close();
         }
@@ -323,13 +323,13 @@ public class TITLEPanelUI : UIObj
         this.setRecommandServer();
         this.currentSelectServerIndex = UtilitySetting.MIN_ZERO;
 
-        if (null != (UnityEngine.Object)this.TitleConnect && 0 < this.ServerInfos.Length)
+        if (null != this.TitleConnect && 0 < this.ServerInfos.Length)
         {
             // Reads ServerInfos[0]; skipped when no locate entry is active and the array is empty.
             this.TitleConnect.SetCurrentServerInfo(ServerInfos[0].mServerName, ServerInfos[0].mServerState);
         }
 
-        if (null != (UnityEngine.Object)this.TitleServerSelect)
+        if (null != this.TitleServerSelect)
         {
             this.TitleServerSelect.SetServerInfoData(ServerInfos);
         }
@@ -358,12 +358,12 @@ public class TITLEPanelUI : UIObj
     #region Private Method
     private void initialize()
     {
-        if (null != (UnityEngine.Object)this.TitleConnect)
+        if (null != this.TitleConnect)
         {
             this.TitleConnect.Initialized();
         }
 
-        if (null != (UnityEngine.Object)this.TitleServerSelect)
+        if (null != this.TitleServerSelect)
         {
             this.TitleServerSelect.Initialized();
         }
@@ -379,12 +379,12 @@ public class TITLEPanelUI : UIObj
         {
             case (int)E_TITLE_SERVER.TITLE_SERVER_CONNECT:
                 {
-                    if (null != (UnityEngine.Object)this.TitleConnect)
+                    if (null != this.TitleConnect)
                     {
                         this.TitleConnect.SetActive(true);
                     }
 
-                    if (null != (UnityEngine.Object)this.TitleServerSelect)
+                    if (null != this.TitleServerSelect)
                     {
                         this.TitleServerSelect.SetActive(false);
                     }
@@ -393,12 +393,12 @@ public class TITLEPanelUI : UIObj
 
             case (int)E_TITLE_SERVER.TITLE_SERVER_SELECT:
                 {
-                    if (null != (UnityEngine.Object)this.TitleConnect)
+                    if (null != this.TitleConnect)
                     {
                         this.TitleConnect.SetActive(false);
                     }
 
-                    if (null != (UnityEngine.Object)this.TitleServerSelect)
+                    if (null != this.TitleServerSelect)
                     {
                         this.TitleServerSelect.SetActive(true);
                     }
@@ -452,7 +452,7 @@ public class TITLEPanelUI : UIObj
 
     private void setStateLabel(UILabel label, string state, Color color)
     {
-        if (null != (UnityEngine.Object)label)
+        if (null != label)
         {
             UtilitySetting.SET_LABEL(label, state, color);
         }
@@ -592,7 +592,7 @@ public class TITLEPanelUI : UIObj
 
         this.initialize();
 
-        if (null != (UnityEngine.Object)S02_NETWORK_OBJECT.Instance)
+        if (null != S02_NETWORK_OBJECT.Instance)
         {
             S02_NETWORK_OBJECT.Instance.Close();
         }
