@@ -212,7 +212,7 @@ public class UIChar_Melt : MonoBehaviour {
 	/// </summary>
 	public void OnClickExit() {
 		Reset();
-		BroadCastMessenger.Broadcast (18);
+		BroadCastMessenger.Broadcast (BroadCastMessenger.TOP_INFO_UPWARD_EXIT);
 		gameObject.SetActive (false);
 	}
 
@@ -222,12 +222,12 @@ public class UIChar_Melt : MonoBehaviour {
 	/// </summary>
 	void OnEnable() {
 		BroadCastMessenger<int>.AddListener (17, OnServer_MeltResult);
-		BroadCastMessenger.AddListener (20, CloseReseut);
+		BroadCastMessenger.AddListener (BroadCastMessenger.UIENHANCE_CLOSERESET, CloseReseut);
 	}
 
 	void OnDisable() {
 		BroadCastMessenger<int>.RemoveListener (17, OnServer_MeltResult);
-		BroadCastMessenger.RemoveListener (20, CloseReseut);
+		BroadCastMessenger.RemoveListener (BroadCastMessenger.UIENHANCE_CLOSERESET, CloseReseut);
 	}
 
 	/// <summary>
