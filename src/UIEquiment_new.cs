@@ -89,8 +89,8 @@ public class UIEquiment_new : UIObjContents
         // back to tab 3.
         switch(selectEquipInfoSlotIndex)
         {
-            case (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON:
             case (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON:
+            case (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON:
                 SetInvenTypeButton(0);
                 break;
             case (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.HEAD:
@@ -282,7 +282,7 @@ public class UIEquiment_new : UIObjContents
             }
             else
             {
-                S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_EQUIP(currInvenSlotIndex, (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON);
+                S02_NETWORK_OBJECT.Instance.T_INVENTORY_TO_EQUIP(currInvenSlotIndex, (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON);
             }
     }
 
@@ -419,7 +419,7 @@ public class UIEquiment_new : UIObjContents
     }
 
     /// <summary>
-    /// Each tab index maps to one representative slot type for sorting the list: 0 to SUB_WEAPON, 1
+    /// Each tab index maps to one representative slot type for sorting the list: 0 to MAIN_WEAPON, 1
     /// to CHEST, 2 to WRISTS, 3 to SPECIAL.
     /// </summary>
     private void SetInvenTypeScrollList(int index)
@@ -427,7 +427,7 @@ public class UIEquiment_new : UIObjContents
         if(null != ItemScrollView)
         {
             if (0 == index)
-                ItemScrollView.SetCurrSelectItemTypeSort((int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON);
+                ItemScrollView.SetCurrSelectItemTypeSort((int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON);
             else if (1 == index)
                 ItemScrollView.SetCurrSelectItemTypeSort((int)UtilitySetting.EQUIPMENT_SLOT_INFOS.CHEST);
             else if (2 == index)
@@ -595,7 +595,7 @@ public class UIEquiment_new : UIObjContents
     {
         if (isEquipItem)
         {
-            if(currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON)
+            if(currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON)
             {
                 if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mWeaponInfo.mImprove >= 40)
                 {
@@ -630,7 +630,7 @@ public class UIEquiment_new : UIObjContents
         {
             // The main weapon slot uses the _Sub entry point, which takes only the icon atlas, not
             // an item index.
-            if(currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON)
+            if(currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON)
                 EnhanceInfo.OnSelectInvenItem_Sub(Slots[currSelectItemEquipInfoSlotIndex].GetSlectSlotAtlas());
             else
                 EnhanceInfo.OnSelectInvenItem(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mEquipInfo[currSelectItemEquipInfoSlotIndex].mIndex,
@@ -649,7 +649,7 @@ public class UIEquiment_new : UIObjContents
         int itemIndex = 0;
         if (isEquipItem)
         {
-            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON)
+            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON)
                 itemIndex = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mWeaponInfo.mIndex;
             else
                 itemIndex = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mEquipInfo[currSelectItemEquipInfoSlotIndex].mIndex;
@@ -689,7 +689,7 @@ public class UIEquiment_new : UIObjContents
         
         if (isEquipItem)
         {
-            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON)
+            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON)
                 UpwardInfo.OnSelectInvenItem_Sub(Slots[currSelectItemEquipInfoSlotIndex].GetSlectSlotAtlas());
             else
                 UpwardInfo.OnSelectInvenItem(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mEquipInfo[currSelectItemEquipInfoSlotIndex].mIndex,
@@ -707,7 +707,7 @@ public class UIEquiment_new : UIObjContents
         int itemIndex = 0;
         if (isEquipItem)
         {
-            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON)
+            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON)
                 itemIndex = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mWeaponInfo.mIndex;
             else
                 itemIndex = S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mEquipInfo[currSelectItemEquipInfoSlotIndex].mIndex;
@@ -732,7 +732,7 @@ public class UIEquiment_new : UIObjContents
 
         if (isEquipItem)
         {
-            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.MAIN_WEAPON)
+            if (currSelectItemEquipInfoSlotIndex == (int)UtilitySetting.EQUIPMENT_SLOT_INFOS.SUB_WEAPON)
                 MeltInfo.OnSelectInvenItem_Sub(Slots[currSelectItemEquipInfoSlotIndex].GetSlectSlotAtlas());
             else
                 MeltInfo.OnSelectInvenItem(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mEquipInfo[currSelectItemEquipInfoSlotIndex].mIndex,

@@ -1284,18 +1284,18 @@ public static class UtilitySetting
 		TYPE_00
 	}
 
-	// Equipment slot (index into mEquipInfo; 12 is mWeaponInfo).
+	// Equipment slot (index into mEquipInfo; 12 is mWeaponInfo, the second weapon).
 	public enum EQUIPMENT_SLOT_INFOS
 	{
 		HEAD = 1,
 		CHEST = 2,
 		ACCESSORIES = 3,
 		HANDS = 4,
-		SUB_WEAPON = 5,
+		MAIN_WEAPON = 5,
 		LEGS = 6,
 		SPECIAL = 7,
 		WRISTS = 8,
-		MAIN_WEAPON = 12
+		SUB_WEAPON = 12
 	}
 
 	// Shop sub tabs (UIShopSubTab.getSubTabIndex): weapons 0 to 2, equipment from 3, potions from 6, others 9.
