@@ -58,10 +58,6 @@ public static class UI_Prefab_Pool_Manager
 
     public static void CreateUI(string basePath, string name)
     {
-        System.Text.StringBuilder sbPath = new System.Text.StringBuilder();
-        sbPath.Append(global::UI_Utils.ResourcePathCheck(basePath));
-        sbPath.Append(name);
-
-        var component = global::UI_Utils.CreateUI<UnityEngine.MonoBehaviour>(basePath, name);
+        global::UI_Utils.CreateUI<UnityEngine.MonoBehaviour>(basePath, name);
     }
 }
