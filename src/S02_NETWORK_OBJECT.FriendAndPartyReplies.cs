@@ -70,20 +70,20 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_030 	= BitConverter.ToInt32(Get_Four, 0);
+		int	operation 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
-		int	F_INT_040 	= BitConverter.ToInt32(Get_Four, 0);
+		int	friendIndex 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;		
 		
-		string 	F_STR_012 	= string.Empty;
+		string 	friendName 	= string.Empty;
 		
 		// Names are fixed 21-byte slots. GET_VALID_STRING is applied to the decoded text before
 		// use, so whatever follows the name inside the slot is handled there and not here.
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
-		F_STR_012 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
+		friendName = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
 		// Advance by the full slot width, not the name length, to stay aligned with the next
 		// field.
@@ -91,31 +91,31 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_000 	= BitConverter.ToInt32(Get_Four, 0);
+		int	zoneNumber 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_001 	= BitConverter.ToInt32(Get_Four, 0);
+		int	tribe0 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_002 	= BitConverter.ToInt32(Get_Four, 0);
+		int	tribe1 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;		
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_003 	= BitConverter.ToInt32(Get_Four, 0);
+		int	level 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		// Reuses the same 21-byte buffer; the earlier name was already decoded into F_STR_012, so
+		// Reuses the same 21-byte buffer; the earlier name was already decoded into friendName, so
 		// overwriting it is harmless.
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
-		string	F_STR_000 	= string.Empty;
+		string	guildName 	= string.Empty;
 		
-		F_STR_000 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
+		guildName = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
 		Get_Position += 21 ;				
 
@@ -131,68 +131,68 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		int	F_INT_011 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
         
-		// Any exception here ends the handler silently, including an out-of-range F_INT_040 or a
+		// Any exception here ends the handler silently, including an out-of-range friendIndex or a
 		// null UI lookup result.
 		try
 		{
 			// If the lookup returns null, the member access throws and the catch ends the handler.
 			// A null component is checked in each case instead.
-			UIFriends	F_CLS_003 	= UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIFriend").CurrSceneUIObj.GetComponent<UIFriends>() ;
+			UIFriends	friendsPage 	= UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIFriend").CurrSceneUIObj.GetComponent<UIFriends>() ;
 			
 			// 1 and 2 add an entry, 3 and 4 remove one, 5 stores a new name and refreshes. Any
 			// other value does nothing.
-			switch( F_INT_030 )
+			switch( operation )
 			{
 			case 1:
 			case 2:
 				tempFriendItemData friendItemData = new tempFriendItemData() ;
 				friendItemData.IsLogin		= true ;
-				// F_INT_040 is used directly as an index into mFriendInfo. For 1 and 2 the stored
+				// friendIndex is used directly as an index into mFriendInfo. For 1 and 2 the stored
 				// name is used, not the name read from the packet.
-				friendItemData.Name			= S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[F_INT_040] ;
-				friendItemData.Lv			= F_INT_003 ;
-				friendItemData.GuildName	= F_STR_000 ;
+				friendItemData.Name			= S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[friendIndex] ;
+				friendItemData.Lv			= level ;
+				friendItemData.GuildName	= guildName ;
 				// Only the last two decimal digits are kept, e.g. 1203 % 100 = 3.
-				friendItemData.ZoneNumber	= F_INT_000 % 100 ;
-				friendItemData.Tribe[0]		= F_INT_001 ;
-				friendItemData.Tribe[1]		= F_INT_002 ;
+				friendItemData.ZoneNumber	= zoneNumber % 100 ;
+				friendItemData.Tribe[0]		= tribe0 ;
+				friendItemData.Tribe[1]		= tribe1 ;
 				
-				if( null != F_CLS_003 )
+				if( null != friendsPage )
 				{
-					F_CLS_003.AddFriendData( friendItemData ) ; 
+					friendsPage.AddFriendData( friendItemData ) ; 
 				}
 				
 				break ;            
 			case 3:
 			case 4:
-				if( null != F_CLS_003 )
+				if( null != friendsPage )
 				{
-					F_CLS_003.RemoveFriendData( F_INT_040 ) ;
+					friendsPage.RemoveFriendData( friendIndex ) ;
 				}
 				
 				break ;
 			case 5:
 				// The name slot must be written first, because the entry below reads its Name back
 				// from the same slot.
-				S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[F_INT_040] = F_STR_012 ;
+				S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[friendIndex] = friendName ;
 				tempFriendItemData friendItemData2 = new tempFriendItemData() ;
 				friendItemData2.IsLogin		= true ;
-				friendItemData2.Name		= S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[F_INT_040] ;
-				friendItemData2.Lv			= F_INT_003 ;
-				friendItemData2.GuildName	= F_STR_000 ;
-				friendItemData2.ZoneNumber	= F_INT_000 % 100 ;
-				friendItemData2.Tribe[0]	= F_INT_001 ;
-				friendItemData2.Tribe[1]	= F_INT_002 ;
+				friendItemData2.Name		= S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[friendIndex] ;
+				friendItemData2.Lv			= level ;
+				friendItemData2.GuildName	= guildName ;
+				friendItemData2.ZoneNumber	= zoneNumber % 100 ;
+				friendItemData2.Tribe[0]	= tribe0 ;
+				friendItemData2.Tribe[1]	= tribe1 ;
 				
-				if( null != F_CLS_003 )
+				if( null != friendsPage )
 				{
-					F_CLS_003.UpdateFriendList( friendItemData2 ) ;
+					friendsPage.UpdateFriendList( friendItemData2 ) ;
 				}
 				
 				break ;
 			default :
 				break ;
-			}//		switch( F_INT_030 )
+			}//		switch( operation )
 		}
 		catch( Exception ex )
 		{	
@@ -212,38 +212,38 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
         Get_Position = 8;
 		
-		string	F_STR_000 	= string.Empty;
+		string	friendName 	= string.Empty;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 
-        F_STR_000 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
+        friendName = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
 		Get_Position += 21 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 					
-		int	F_INT_001 	= BitConverter.ToInt32(Get_Four, 0);
+		int	zoneNumber 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;	
 		
 		try
 		{
-			UIFriends	F_CLS_003 	= UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIFriend").CurrSceneUIObj.GetComponent<UIFriends>() ;
+			UIFriends	friendsPage 	= UIController.Instance.FindCurrentSceneActivatUIObjByName(UtilitySetting.E_SCENE_TYPE.PLAY, "UIFriend").CurrSceneUIObj.GetComponent<UIFriends>() ;
 			
 			// Matching is by exact name. An empty name matches no entry, and a null slot is
 			// skipped.
 			for( int i = 0 ; i < S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo.Length ; ++i )
 			{
-                if (!string.IsNullOrEmpty(F_STR_000) && string.Equals(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[i], F_STR_000))
+                if (!string.IsNullOrEmpty(friendName) && string.Equals(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[i], friendName))
 				{
 					tempFriendItemData friendItemData = new tempFriendItemData() ;
 					friendItemData.IsLogin	= true ;
 					friendItemData.Name		= S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mFriendInfo[i] ;
 					// Same two-digit reduction as in R_FRIEND_INFO, e.g. 2507 → 7.
-					friendItemData.ZoneNumber	= F_INT_001 % 100 ;
+					friendItemData.ZoneNumber	= zoneNumber % 100 ;
 					
-					if( null != F_CLS_003 )
+					if( null != friendsPage )
 					{
-						F_CLS_003.UpdateFriendList( friendItemData ) ;
+						friendsPage.UpdateFriendList( friendItemData ) ;
 					}
 				}			
 			}
@@ -266,17 +266,17 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Get_Position = 8;
 		
-		string	F_STR_000 	= string.Empty;
+		string	friendName 	= string.Empty;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_NickName, 0, 21 ) ;
 		
-		F_STR_000 = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
+		friendName = S04_UTILITY_OBJECT.Instance.GET_VALID_STRING(System.Text.Encoding.Default.GetString(Get_NickName, 0, Get_NickName.Length));
 		
 		Get_Position += 21 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_001 	= BitConverter.ToInt32(Get_Four, 0);
+		int	zoneNumber 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;			
 	}
 	
@@ -293,16 +293,16 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	partyGatherTime 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_011 	= BitConverter.ToInt32(Get_Four, 0);
+		int	guildGatherTime 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
-		S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyGatherTime = F_INT_010 ;
-		S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mGuildGatherTime = F_INT_011 ;
+		S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyGatherTime = partyGatherTime ;
+		S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mGuildGatherTime = guildGatherTime ;
 	}
 	
 	/// <summary>
@@ -320,17 +320,17 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_020 	= BitConverter.ToInt32(Get_Four, 0);
+		int	objectIndex 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_011 	= BitConverter.ToInt32(Get_Four, 0);
+		int	uniqueNumber 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_030 	= BitConverter.ToInt32(Get_Four, 0);			
+		int	action 	= BitConverter.ToInt32(Get_Four, 0);			
 		Get_Position += 4 ;
 		
 		// PACKET_TO_G_PARTY_INFO parses the party block that follows and returns the next offset.
@@ -339,7 +339,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		// Actions 1, 2, 5, 6, 7 and 9 copy the parsed party name. Actions 8 and 10 clear it.
 		// Actions 3 and 4, and unknown codes, change nothing.
-		if( 1 == F_INT_030 )
+		if( 1 == action )
 		{
 			// A player matches only when the slot is valid and both the object index and the
 			// unique number agree. The scan covers 300 slots.
@@ -349,7 +349,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -368,7 +368,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				InGameManager.Instance.Players[Object_Index].AvatarInfo.mPartyName	= mG_PARTY_INFO_FOR_PACKET.mPartyName ;
 			}
 		}
-		else if( 2 == F_INT_030 )
+		else if( 2 == action )
 		{
 			for( Object_Index = 0 ; Object_Index < 300 ; ++Object_Index )
 			{
@@ -376,7 +376,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -392,15 +392,15 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				InGameManager.Instance.Players[Object_Index].AvatarInfo.mPartyName	= mG_PARTY_INFO_FOR_PACKET.mPartyName ;
 			}
 		}
-		else if( 3 == F_INT_030 )
+		else if( 3 == action )
 		{
 
 		}
-		else if( 4 == F_INT_030 )
+		else if( 4 == action )
 		{
 			
 		}
-		else if( 5 == F_INT_030 )
+		else if( 5 == action )
 		{
 			for( Object_Index = 0 ; Object_Index < 300 ; ++Object_Index )
 			{
@@ -408,7 +408,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -424,7 +424,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				InGameManager.Instance.Players[Object_Index].AvatarInfo.mPartyName	= mG_PARTY_INFO_FOR_PACKET.mPartyName ;
 			}
 		}
-		else if( 6 == F_INT_030 )
+		else if( 6 == action )
 		{
 			for( Object_Index = 0 ; Object_Index < 300 ; ++Object_Index )
 			{
@@ -432,7 +432,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -448,7 +448,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				InGameManager.Instance.Players[Object_Index].AvatarInfo.mPartyName	= mG_PARTY_INFO_FOR_PACKET.mPartyName ;
 			}
 		}
-		else if( 7 == F_INT_030 )
+		else if( 7 == action )
 		{
 			for( Object_Index = 0 ; Object_Index < 300 ; ++Object_Index )
 			{
@@ -456,7 +456,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -472,7 +472,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				InGameManager.Instance.Players[Object_Index].AvatarInfo.mPartyName	= mG_PARTY_INFO_FOR_PACKET.mPartyName ;
 			}
 		}
-		else if( 8 == F_INT_030 )
+		else if( 8 == action )
 		{
 			for( Object_Index = 0 ; Object_Index < 300 ; ++Object_Index )
 			{
@@ -480,7 +480,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -498,7 +498,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				InGameManager.Instance.Players[Object_Index].AvatarInfo.mPartyName	= string.Empty ;
 			}
 		}
-		else if( 9 == F_INT_030 )
+		else if( 9 == action )
 		{
 			for( Object_Index = 0 ; Object_Index < 300 ; ++Object_Index )
 			{
@@ -506,7 +506,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -522,7 +522,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				InGameManager.Instance.Players[Object_Index].AvatarInfo.mPartyName	= mG_PARTY_INFO_FOR_PACKET.mPartyName ;
 			}
 		}
-		else if( 10 == F_INT_030 )
+		else if( 10 == action )
 		{
 			for( Object_Index = 0 ; Object_Index < 300 ; ++Object_Index )
 			{
@@ -530,7 +530,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 				{
 					continue;
 				}
-				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == F_INT_020 ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == F_INT_011 ))
+				if(( InGameManager.Instance.Players[Object_Index].ObjectIndex == objectIndex ) && ( InGameManager.Instance.Players[Object_Index].UniqueNumber == uniqueNumber ))
 				{
 					break ;
 				}
@@ -629,7 +629,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -644,7 +644,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -659,7 +659,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -674,7 +674,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -689,7 +689,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -704,7 +704,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 		
 		mWaitForPacketResult = false ;
@@ -719,7 +719,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -734,7 +734,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -749,7 +749,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 
 		mWaitForPacketResult = false ;
@@ -767,7 +767,7 @@ public partial class S02_NETWORK_OBJECT : MonoBehaviour
 		
 		Array.Copy( mRecvBuffer_1, Get_Position, Get_Four, 0, 4 ) ;
 		
-		int	F_INT_010 	= BitConverter.ToInt32(Get_Four, 0);
+		int	result 	= BitConverter.ToInt32(Get_Four, 0);
 		Get_Position += 4 ;
 	}
 	#endregion	// ----------
