@@ -82,6 +82,12 @@ public class CommunityJobsTests : GameTest
 			Assert.Equal(20, other.Inventory.Where(item => item?.Index == Ids.LifePotion).Sum(item => item.Count));
 			Assert.Equal(Ids.StartSilver + 500, other.Silver);
 			Assert.Contains(26, Received("alpha"));
+
+			// The next trade opens with its cancel button usable again.
+			Do("tap " + Kim().name);
+			AskAndAnswer(kim, "OnClickTrade", 4, 6, 1);
+			Until(() => Shown(Trade));
+			Assert.True(Find(Trade + "/RegisterCancelBtnBoxCollider").GetComponent<UnityEngine.BoxCollider>().enabled);
 		}
 	}
 
@@ -315,7 +321,8 @@ public class CommunityJobsTests : GameTest
 			return WaitFor(65, packet => BitConverter.ToInt32(packet, 12) == mode && BitConverter.ToInt32(packet, 8) == result);
 		}
 
-		// Runs the game's frames until a packet of the type (that matches) has come.
+		// Runs the game's frames until a packet of the type (that matches) has come; the packet is taken,
+		// so a later wait needs a new one.
 		byte[] WaitFor(int type, Func<byte[], bool> match = null)
 		{
 			byte[] found = null;
@@ -324,6 +331,7 @@ public class CommunityJobsTests : GameTest
 				lock (packets)
 				{
 					found = packets.FirstOrDefault(packet => BitConverter.ToInt32(packet, 4) == type && (match == null || match(packet)));
+					packets.Remove(found);
 				}
 				return found != null;
 			});
