@@ -51,7 +51,8 @@ public static class BroadCastMessenger
         if (EventDic.TryGetValue(eventType, out list))
         {
             // The list is read live, so a callback that adds listeners for the same id changes
-            // which entries this loop visits; one that removes itself is not followed by a skip.
+            // which entries this loop visits; one that removes itself does not make the loop skip
+            // the next listener.
             for (int i = 0; i < list.Count; i++)
             {
                 PCallback callback = list[i] as PCallback;
