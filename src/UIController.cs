@@ -283,12 +283,7 @@ public class UIController : MonoBehaviour
 
         // The next key is the lowest unused one, e.g. with keys 0,1,2 the new screen gets 3. After a
         // Remove leaves a gap, the new screen takes the gap's key.
-        int key = 0;
-        while (activatedUILists.ContainsKey(key))
-        {
-            ++key;
-        }
-        activatedUILists.Add(key, uiobj);
+        activatedUILists.Add(getFreeKey(), uiobj);
 
         yield return new WaitForEndOfFrame();
     }
@@ -305,12 +300,7 @@ public class UIController : MonoBehaviour
             return;
         }
 
-        int key = 0;
-        while (activatedUILists.ContainsKey(key))
-        {
-            ++key;
-        }
-        activatedUILists.Add(key, uiobj);
+        activatedUILists.Add(getFreeKey(), uiobj);
     }
 
     public void ContentsBackBtn(UtilitySetting.E_SCENE_TYPE sceneType, string name, int index)
@@ -558,6 +548,17 @@ public class UIController : MonoBehaviour
         }
 
         return true;
+    }
+
+    // The lowest key not in use.
+    private int getFreeKey()
+    {
+        int key = 0;
+        while (activatedUILists.ContainsKey(key))
+        {
+            ++key;
+        }
+        return key;
     }
 
     private bool isValidActivatedUIList()
