@@ -48,14 +48,14 @@ public class AAAssetBundleManager : MonoBehaviour
         // the cache is cleared.
         using (var www_download = WWW.LoadFromCacheOrDownload(DownLoadBundleURL, 0))
         {
+            while (!www_download.isDone)
+            {
+                yield return null;
+            }
             if (www_download.error != null)
             {
                 Debug.Log(www_download.error);
                 yield break;
-            }
-            while (!www_download.isDone)
-            {
-                yield return null;
             }
 
             // 10 -> Local Persistent Directory 

@@ -347,11 +347,6 @@ public class AssetBundleManager : MonoBehaviour
             yield return null;
         } while (!WebRequest.isDone);
 
-        if (null != S01_GLOBAL_OBJECT.Instance.AssetBundleZone)
-        {
-            S01_GLOBAL_OBJECT.Instance.AssetBundleZone.Unload(false);
-        }
-
         for (int k = 0; k < S01_GLOBAL_OBJECT.Instance.AssetBundles.Length; k++)
         {
             if (null == S01_GLOBAL_OBJECT.Instance.AssetBundles[k])
@@ -404,11 +399,6 @@ public class AssetBundleManager : MonoBehaviour
             yield return null;
         } while (!MonsterBundleWebRequest.isDone);
 
-        if (null != S01_GLOBAL_OBJECT.Instance.AssetBundleZone)
-        {
-            S01_GLOBAL_OBJECT.Instance.AssetBundleZone.Unload(false);
-        }
-
         for (int k = 0; k < S01_GLOBAL_OBJECT.Instance.AssetBundleMonsters.Length; k++)
         {
             if (null == S01_GLOBAL_OBJECT.Instance.AssetBundleMonsters[k])
@@ -435,11 +425,6 @@ public class AssetBundleManager : MonoBehaviour
         {
             yield return null;
         } while (!NPCBundleWebRequest.isDone);
-
-        if (null != S01_GLOBAL_OBJECT.Instance.AssetBundleZone)
-        {
-            S01_GLOBAL_OBJECT.Instance.AssetBundleZone.Unload(false);
-        }
 
         for (int k = 0; k < S01_GLOBAL_OBJECT.Instance.AssetBundleNpcs.Length; k++)
         {

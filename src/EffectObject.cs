@@ -419,7 +419,7 @@ public class EffectObject : MonoBehaviour
                         mObject = AssetLoad.CreateMonsterEffectLoad(S03_DATA_OBJECT.Instance.GET_3D_DATA_NUMBER_WITH_MONSTER_DATA(InGameManager.Instance.Enemys[aMasterClientIndex].MonsterInfo.mIndex), aMotionEffect);
                     else
                     {
-                        tName = String.Format("11_EFFECT/C_{0:D3}_{1:D3}/{2:D3}", (Int32)InGameManager.Instance.Players[aMasterClientIndex].AvatarInfo.mTribe[0], InGameManager.Instance.Players[aMasterClientIndex].AvatarInfo.mGender, aMotionEffect);
+                        tName = String.Format("11_EFFECT/08_MONSTER/M_{0:D3}/FX/M_{0:D3}_{1:D3}_fx", S03_DATA_OBJECT.Instance.GET_3D_DATA_NUMBER_WITH_MONSTER_DATA(InGameManager.Instance.Enemys[aMasterClientIndex].MonsterInfo.mIndex), aMotionEffect);
                         mObject = Instantiate(Resources.Load<GameObject>(tName));
                     }
                     if (mObject == null)

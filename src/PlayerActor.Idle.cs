@@ -786,17 +786,15 @@ public partial class PlayerActor : MonoBehaviour
 
 							do
 							{
-								// Each block checks only whether its gating skill exists. It then
-								// casts the weapon buff skill for the current tribe and weapon.
-								// The first cast that succeeds ends the pass.
+								// Each block casts its buff skill if the avatar has it: the tribe's
+								// common buff, the weapon buff, then skills 82 and 83. The first
+								// cast that succeeds ends the pass.
 								int TempSkillIndex = S03_DATA_OBJECT.Instance.GetTribeCommonBuffSkillIndex(AvatarInfo.mTribe[0]);
 
 								if (CheckSkillExist(TempSkillIndex) == false)
 								{
 									break;
 								}
-
-								TempSkillIndex = S03_DATA_OBJECT.Instance.GetWeaponBuffSkillIndex(AvatarInfo.mTribe[0], AvatarInfo.mWeapon);
 
 								if (DO_SKILL(TempSkillIndex, false, false, 2, 1, 1) == true)
 								{
@@ -830,8 +828,6 @@ public partial class PlayerActor : MonoBehaviour
 									break;
 								}
 
-								TempSkillIndex = S03_DATA_OBJECT.Instance.GetWeaponBuffSkillIndex(AvatarInfo.mTribe[0], AvatarInfo.mWeapon);
-
 								if (DO_SKILL(TempSkillIndex, false, false, 2, 1, 1) == true)
 								{
 									return;
@@ -846,8 +842,6 @@ public partial class PlayerActor : MonoBehaviour
 								{
 									break;
 								}
-
-								TempSkillIndex = S03_DATA_OBJECT.Instance.GetWeaponBuffSkillIndex(AvatarInfo.mTribe[0], AvatarInfo.mWeapon);
 
 								if (DO_SKILL(TempSkillIndex, false, false, 2, 1, 1) == true)
 								{

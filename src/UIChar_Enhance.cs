@@ -608,6 +608,7 @@ public class UIChar_Enhance : MonoBehaviour
         // Reset(1) only clears the scroll view selection. The selected item, material and indices
         // stay, so the info panel can be reopened below.
         this.Reset(1);
+        this.CheckActiveEnhanceBtn();
 
         // The info panel reopens the same way it was first opened: equip slot, inventory slot, or
         // weapon slot with the extra flag.

@@ -437,6 +437,7 @@ public class UIChar_Melt : MonoBehaviour {
 		currMaterialSlotIndex = -1;
 
 		AvatarInfo_Inven_Material_Index = -1;
+		CheckActiveEnhanceBtn ();
 	}
 
 	/// <summary>

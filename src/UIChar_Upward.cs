@@ -538,7 +538,7 @@ public class UIChar_Upward : UIObjContents {
         if (itemCount == 0) {
             currMaterialIndex = -1;
             // The stone count drops to 0 once the last stones are spent, so the material slot is
-            // cleared and CheckActiveEnhanceBtn, called through Reset(1), hides the upgrade button
+            // cleared and CheckActiveEnhanceBtn, called after Reset(1), hides the upgrade button
             // until a new material is picked.
             MaterialIcon.gameObject.SetActive(false);
         } else {
@@ -577,6 +577,7 @@ public class UIChar_Upward : UIObjContents {
         }
 
         Reset(1);
+        CheckActiveEnhanceBtn();
 
         if (currIsEquip == true) {
             if (isSubWeapon)

@@ -485,12 +485,10 @@ public class UICharacterEnhanceScrollView : MonoBehaviour {
 
             if (S03_DATA_OBJECT.Instance.GET_TYPE_INFO_2_WITH_ITEM_DATA(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[i].mIndex) == 3)
             {
-                // The enhance id set here is 1019, 1021 and 1103, while resetInvenItemDatas uses
-                // 1019, 1020 and 1021. Which items appear depends on whether the screen was last
-                // filled here or by Reset.
+                // The same enhance materials as resetInvenItemDatas: 1019, 1020 and 1021.
                 if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[i].mIndex == 1019 ||
                     S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[i].mIndex == 1021 ||
-                    S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[i].mIndex == 1103)
+                    S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[i].mIndex == 1020)
                 {
                     TempInvenItemFactor_Material invenItem = new TempInvenItemFactor_Material();
 

@@ -333,7 +333,7 @@ public class UIController : MonoBehaviour
             }
         }
 
-        // The bound check accepts index == Count, so a found key always passes.
+        // A found key always passes the check.
         if (!isValidActivatedUIListIndex(index))
         {
             return -1;
@@ -374,7 +374,7 @@ public class UIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns index + 1 only when it passes the same check, which allows a value equal to Count.
+    /// Returns index + 1 only when it passes the same check, i.e. the list holds that key.
     /// </summary>
     public int FindCurrentSceneActivatNextUIObjIndexByIndex(int index)
     {
@@ -528,7 +528,7 @@ public class UIController : MonoBehaviour
     }
 
     /// <summary>
-    /// Allows findIndex up to Count inclusive, one past the highest key in a gap-free list.
+    /// Allows only a key the list holds.
     /// </summary>
     private bool isValidActivatedUIListIndex(int findIndex)
     {
@@ -542,7 +542,7 @@ public class UIController : MonoBehaviour
             return false;
         }
 
-        if(findIndex > activatedUILists.Count)
+        if(!activatedUILists.ContainsKey(findIndex))
         {
             return false;
         }

@@ -120,7 +120,7 @@ public class UIInGameChat : MonoBehaviour
         }
         else if (4 == currChatType)
         {
-            if (!string.IsNullOrEmpty(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mGuildName))
+            if (!string.IsNullOrEmpty(S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mPartyName))
             {
                 // 파티에 가입되어 있다면..
                 sendChat(

@@ -19,8 +19,7 @@ public class UIPopUpCommon : UIPopUpBase
     public GameObject IconObj;                   // 아이템 아이콘, 아이템 이름 루트
 
     /// <summary>
-    /// Callbacks persist across reuses: a null argument leaves the previous popup's callback in
-    /// place, so it may fire again.
+    /// Each popup with buttons sets both callbacks; a null one makes its button do nothing.
     /// </summary>
     System.Action confirmCallback;
     System.Action cancelCallback;
@@ -48,17 +47,8 @@ public class UIPopUpCommon : UIPopUpBase
     /// </summary>
     public void SetActiveConfrimPopup(string titleStr, string subString, string bottomString, System.Action onConfirmCallback, System.Action onCancelCallback)
     {
-        // Only non-null callbacks replace the stored ones; passing null keeps whatever an earlier
-        // popup set.
-        if (null != onConfirmCallback)
-        {
-            this.confirmCallback = onConfirmCallback;
-        }
-
-        if (null != onCancelCallback)
-        {
-            this.cancelCallback = onCancelCallback;
-        }
+        this.confirmCallback = onConfirmCallback;
+        this.cancelCallback = onCancelCallback;
 
         setActiveBtnRoot(true);
 
@@ -75,15 +65,8 @@ public class UIPopUpCommon : UIPopUpBase
     /// </summary>
     public void SetActiveOutLawPopup(int type, System.Action onConfirmCallback, System.Action onCancelCallback)
     {
-        if (null != onConfirmCallback)
-        {
-            this.confirmCallback = onConfirmCallback;
-        }
-
-        if (null != onCancelCallback)
-        {
-            this.cancelCallback = onCancelCallback;
-        }
+        this.confirmCallback = onConfirmCallback;
+        this.cancelCallback = onCancelCallback;
 
         setActiveBtnRoot(true);
         setTitleMsg("무림공적모드 설정");
@@ -114,15 +97,8 @@ public class UIPopUpCommon : UIPopUpBase
     /// </summary>
     public void SetActiveCommunityRequestPopup(int type, string targetAvatarName, System.Action onConfirmCallback, System.Action onCancelCallback)
     {
-        if (null != onConfirmCallback)
-        {
-            confirmCallback = onConfirmCallback;
-        }
-
-        if (null != onCancelCallback)
-        {
-            cancelCallback = onCancelCallback;
-        }
+        confirmCallback = onConfirmCallback;
+        cancelCallback = onCancelCallback;
 
         setActiveBtnRoot(true);
 
@@ -140,15 +116,8 @@ public class UIPopUpCommon : UIPopUpBase
     /// </summary>
     public void SetActiveCommunityResponsePopup(int type, string requesterAvatarName, System.Action onConfirmCallback, System.Action onCancelCallback)
     {
-        if (null != onConfirmCallback)
-        {
-            confirmCallback = onConfirmCallback;
-        }
-
-        if (null != onCancelCallback)
-        {
-            cancelCallback = onCancelCallback;
-        }
+        confirmCallback = onConfirmCallback;
+        cancelCallback = onCancelCallback;
 
         setActiveBtnRoot(true);
         setTitleMsg(getResponseTitleMessagebyType((int)type));
@@ -165,15 +134,8 @@ public class UIPopUpCommon : UIPopUpBase
     /// </summary>
     public void SetActiveQAPopup(int type, System.Action onConfirmCallback, System.Action onCancelCallback)
     {
-        if (null != onConfirmCallback)
-        {
-            confirmCallback = onConfirmCallback;
-        }
-
-        if (null != onCancelCallback)
-        {
-            cancelCallback = onCancelCallback;
-        }
+        confirmCallback = onConfirmCallback;
+        cancelCallback = onCancelCallback;
 
         setActiveBtnRoot(true);
 

@@ -1104,8 +1104,8 @@ public class UIQuestInfo : MonoBehaviour
 					{
 						continue;
 					}
-					// The comparison here is "not equal", unlike type 04, which uses "equal".
-					if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[i].mIndex != S03_DATA_OBJECT.Instance.GET_SOLUTION_1_WITH_QUEST_DATA(currQuestingStartIndex))
+					// The item to deliver must be in the inventory, as for type 04.
+					if (S01_GLOBAL_OBJECT.Instance.mG_AVATAR_INFO[UtilitySetting.CURR_AVATAR_INDEX].mInventoryInfo[i].mIndex == S03_DATA_OBJECT.Instance.GET_SOLUTION_1_WITH_QUEST_DATA(currQuestingStartIndex))
 					{
 						tQuestCompleteCondition	= true;
 						break;

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using GameServer;
 using Xunit;
 
@@ -59,7 +58,7 @@ public class ItemJobsTests : GameTest
 	}
 
 	[Fact]
-	public void EnhancingWithAWhetstoneRaisesTheImproveAndAnEmptyMaterialIsRefused()
+	public void EnhancingWithAWhetstoneRaisesTheImproveAndUsingItUpHidesTheButton()
 	{
 		EnterWorld("smith", "Hong");
 		Buy("smith", "OnClickShopEtc", 8);
@@ -74,13 +73,8 @@ public class ItemJobsTests : GameTest
 		Assert.Equal("[FFF392FF]" + UtilitySetting.EHANCE_MULTIPLE_VALUE + "[-]", Text(Equipment + "/EnhanceInfo" + Result));
 		Assert.Equal(1, Server("smith").Inventory[0].Improve);
 		Assert.DoesNotContain(Server("smith").Inventory, item => item?.Index == 1019);
-		// The whetstone is used up; the button stays and a second press sends its empty slot.
-		Assert.True(Shown(Equipment + "/EnhanceInfo/EnhanceButton"));
-		Do("call " + Equipment + "/EnhanceInfo UIChar_Enhance.OnClickEnchanceBtn");
-		Until(() => Text(Equipment + "/EnhanceInfo" + Result).StartsWith("[9C9C9CFF]"));
-		Assert.Equal(1, Server("smith").Inventory[0].Improve);
-		Assert.Equal(silver - Ids.EnhanceCost, Server("smith").Silver);
-		Assert.Equal(2, Received("smith").Count(type => type == 32));
+		// The whetstone is used up, so the button hides until another material is picked.
+		Until(() => !Shown(Equipment + "/EnhanceInfo/EnhanceButton"));
 	}
 
 	[Fact]
@@ -95,6 +89,7 @@ public class ItemJobsTests : GameTest
 		Until(() => Server("leveler").Inventory[0].Index == S03_DATA_OBJECT.Instance.GET_UPGRADE_NEXT_INDEX_WITH_ITEM_DATA(1));
 		Until(() => Text(Equipment + "/UpwardInfo/EnhanceResult/LBText_Large_Text") == S03_DATA_OBJECT.Instance.GET_NAME_WITH_ITEM_DATA(9));
 		Assert.DoesNotContain(Server("leveler").Inventory, item => item?.Index == Ids.LevelUpStone);
+		Until(() => !Shown(Equipment + "/UpwardInfo/EnhanceButton"));
 	}
 
 	[Fact]
@@ -111,6 +106,7 @@ public class ItemJobsTests : GameTest
 		Until(() => Text(Equipment + "/MeltInfo" + Result) == "[FFF392FF]1[-]");
 		Assert.Equal(1, Server("melter").Inventory[1].Melt);
 		Assert.DoesNotContain(Server("melter").Inventory, item => item?.Index == 10);
+		Until(() => !Shown(Equipment + "/MeltInfo/EnhanceButton"));
 		Until(() => Text(Money) == (silver - Ids.MeltCost).ToString("N0"));
 	}
 
